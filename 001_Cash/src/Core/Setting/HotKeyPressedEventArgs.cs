@@ -1,0 +1,26 @@
+using Cash.Common.Global;
+using Cash.Interfaces;
+using Cash.LogManager;
+using System;
+
+namespace Cash.Core.Setting
+{
+    [Serializable]
+    public class HotKeyPressedEventArgs : EventArgs
+    {
+        public HotKeyPressedEventArgs(HotKey hotKey)
+        {
+            // A null hot key is rejected here, so handlers can read HotKey without checking for
+            // null.
+            if (hotKey == null)
+                throw new ArgumentNullException("hotKey");
+            HotKey = hotKey;
+        }
+
+        public HotKey HotKey
+        {
+            get;
+            private set;
+        }
+    }
+}

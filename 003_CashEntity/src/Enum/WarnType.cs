@@ -1,0 +1,17 @@
+using System;
+
+namespace Cash.Entity.Enum
+{
+    /// <summary>
+    /// 库存预警类型
+    /// </summary>
+    public enum WarnType
+    {
+        /// <summary>
+        /// There are no Description attributes, so only these member names come back from the
+        /// helpers.
+        /// </summary>
+        SYYP = 0,
+        TSGLYP = 1
+    }
+}
