@@ -31,7 +31,7 @@ namespace Cash.Support.Data
                     return null;
                 }
                 // ChangeType throws for values that cannot convert rather than returning null.
-                var val = Convert.ChangeType(obj, typeof(T));
+                var val = Convert.ChangeType(obj, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
                 if (val != null)
                 {
                     return (T)val;

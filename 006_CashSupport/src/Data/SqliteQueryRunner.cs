@@ -16,24 +16,24 @@ namespace Cash.Support.Data
         /// Returns null for no row or a NULL value, so casting the result to a value type throws in
         /// that case.
         /// </summary>
-        public static object QueryForScalar<T>(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text)
+        public static T QueryForScalar<T>(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text)
         {
             using (var scope = new SqliteTranscationScope())
             {
                 #region 执行
-                return Singleton<SqlQueryTool>.GetInstance().QueryForScalar<T>(scope.CurrentConnection, scope.CurrentTransaction, sql, parameters, cmdType);
+                return (T)Singleton<SqlQueryTool>.GetInstance().QueryForScalar<T>(scope.CurrentConnection, scope.CurrentTransaction, sql, parameters, cmdType);
                 #endregion
             }
         }
 
-        public static T QueryForObject<T>(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text) where T : class
+        public static T QueryForObject<T>(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text) where T : class
         {
             var dt = QueryForDataTable(sql, parameters, cmdType);
             // Only the first row is mapped; no rows gives null.
             return dt.Rows.Count > 0 ? dt.Rows[0].MapClass<T>() : null;
         }
 
-        public static List<T> QueryForObjectList<T>(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text)
+        public static List<T> QueryForObjectList<T>(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text)
         {
             var list = new List<T>();
             var dt = QueryForDataTable(sql, parameters, cmdType);
@@ -60,7 +60,7 @@ namespace Cash.Support.Data
             return list;
         }
 
-        public static Dictionary<string, object> QueryForDictionary(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text)
+        public static Dictionary<string, object> QueryForDictionary(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text)
         {
             var dic = new Dictionary<string, object>();
             var dt = QueryForDataTable(sql, parameters, cmdType);
@@ -77,7 +77,7 @@ namespace Cash.Support.Data
             return dic;
         }
 
-        public static List<Dictionary<string, object>> QueryForDictionaryList(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text)
+        public static List<Dictionary<string, object>> QueryForDictionaryList(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text)
         {
             var list = new List<Dictionary<string, object>>();
             var dt = QueryForDataTable(sql, parameters, cmdType);
@@ -89,7 +89,7 @@ namespace Cash.Support.Data
             return list;
         }
 
-        public static DataTable QueryForDataTable(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text)
+        public static DataTable QueryForDataTable(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text)
         {
             var dataSet = QueryForDataSet(sql, parameters, cmdType);
             return dataSet != null && dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null;
@@ -134,7 +134,7 @@ namespace Cash.Support.Data
         /// <param name="parameters">执行命令所用参数的集合</param>
         /// <param name="cmdType">命令类型(存储过程, 文本, 等等)</param>
         /// <returns>包含结果的数据集</returns>
-        public static DataSet QueryForDataSet(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text)
+        public static DataSet QueryForDataSet(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text)
         {
             // Read queries never call Complete, so their transaction is rolled back on dispose
             // unless an outer scope owns it.
@@ -146,7 +146,7 @@ namespace Cash.Support.Data
             }
         }
 
-        public static int SaveOrUpdate(string sql, DbParameter[] parameters, CommandType cmdType = CommandType.Text)
+        public static int SaveOrUpdate(string sql, DbParameter[] parameters = null, CommandType cmdType = CommandType.Text)
         {
             using (var scope = new SqliteTranscationScope())
             {
