@@ -27,7 +27,7 @@ namespace Cash.DbRepair
             // When the till executable is not beside this tool, targetVersion stays null and every
             // script passes the version filter.
             var pathOfTargetAssembly =
-                AppDomain.CurrentDomain.BaseDirectory + "\\gsp_pos.exe";
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gsp_pos.exe");
             if (File.Exists(pathOfTargetAssembly))
             {
                 targetVersion = Assembly.LoadFile(pathOfTargetAssembly).GetName().Version;

@@ -3,6 +3,7 @@ namespace Cash.Forms
     using Cash.Configuration;
     using Cash.Core.Sales;
     using Cash.Entity;
+    using ColumnStyle = Cash.Entity.ColumnStyle;
     using Cash.Forms.Common;
     using Cash.Forms.Resources;
     using Cash.Forms.Utils;

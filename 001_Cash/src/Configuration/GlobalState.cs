@@ -1,6 +1,5 @@
 using System;
 using Cash.Entity;
-using Cash.Entity.Data;
 using System.Configuration;
 using Cash.Extension;
 using Cash.Support.Data;

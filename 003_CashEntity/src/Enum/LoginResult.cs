@@ -46,6 +46,26 @@ namespace Cash.Entity.Enum
         /// <summary>
         /// 用户离职
         /// </summary>
-        [Description("用户离职")] UserLeave = 80000006
+        [Description("用户离职")] UserLeave = 80000006,
+
+        /// <summary>
+        /// 登录成功（同 Success）
+        /// </summary>
+        [Description("成功")] 登录成功 = Success,
+
+        /// <summary>
+        /// 补录模式（客户端时间不正确，同 ClientTimeError）
+        /// </summary>
+        [Description("客户端时间不正确")] Complement = ClientTimeError,
+
+        /// <summary>
+        /// 用户已在其他收银台登录
+        /// </summary>
+        [Description("用户已登录")] HadLogined = 80000007,
+
+        /// <summary>
+        /// 发起请求地址是内网无法连接外网
+        /// </summary>
+        [Description("发起请求地址是内网无法连接外网")] 发起请求地址是内网无法连接外网 = 80000008
     }
 }

@@ -14,6 +14,8 @@ namespace Cash.Entity.Enum
         //新密码太长
         NewPwdError = 80000003,
         //其他错误
-        Error = 80000004
+        Error = 80000004,
+        //服务器异常（同 Error）
+        服务器异常 = Error
     }
 }

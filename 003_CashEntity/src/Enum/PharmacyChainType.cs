@@ -22,6 +22,31 @@ namespace Cash.Entity.Enum
         /// <summary>
         /// 加盟药店
         /// </summary>
-        JoinIn = 3
+        JoinIn = 3,
+        /// <summary>
+        /// 直营连锁店（同 Oneself）
+        /// </summary>
+        Chainstores = Oneself,
+        /// <summary>
+        /// 孤岛（单体药店，同 Single）
+        /// </summary>
+        Island = Single,
+        /// <summary>
+        /// 联盟/连锁加盟（同 JoinIn）
+        /// </summary>
+        LM = JoinIn,
+        Chains = JoinIn,
+        /// <summary>
+        /// 关联药店
+        /// </summary>
+        Relation = 4,
+        /// <summary>
+        /// 固定支付方式的药店
+        /// </summary>
+        MellaVan = 5,
+        /// <summary>
+        /// 无连锁信息
+        /// </summary>
+        None = -1
     }
 }

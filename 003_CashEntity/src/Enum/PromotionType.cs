@@ -11,22 +11,22 @@ namespace Cash.Entity.Enum
         /// 特价销售
         /// </summary>
         [Description("特价促销")]
-        SpecialOffer,
+        PriceOrVipPrice,
         /// <summary>
         /// 折扣销售
         /// </summary>
         [Description("折扣促销")]
-        Discount,
+        Off,
         /// <summary>
         /// 立减销售
         /// </summary>
         [Description("立减销售")]
-        ImdtPreferential,
+        Less,
         /// <summary>
         /// 买增销售
         /// </summary> 
         [Description("买增促销")]
-        BuyGivingOffer,
+        Gift,
         /// <summary>
         /// 会员日
         /// </summary>
@@ -36,6 +36,10 @@ namespace Cash.Entity.Enum
         /// 会员
         /// </summary>
         [Description("会  员")]
-        Vip
+        Vip,
+        /// <summary>
+        /// 买赠（赠送其他商品，同 Gift）
+        /// </summary>
+        Baoyi = Gift
     }
 }

@@ -12,6 +12,13 @@ namespace Cash.Entity.Enum
         StorageNegative = 0x8005,
         GrossProfitError = 0x8003,
         VipError = 0x8004,
-        OrderRowcountError = 0x8006
+        OrderRowcountError = 0x8006,
+        Success = Ok,
+        SalesSuccessRxFail = 0x1002,
+        SalesTypeIllegalError = InvalidSalesType,
+        SalesRMLFail = GrossProfitError,
+        SalesWarehouseFail = StorageError,
+        SalesMinWarehouseFail = StorageNegative,
+        SalesMemberNofound = VipError
     }
 }

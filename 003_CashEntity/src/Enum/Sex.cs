@@ -10,5 +10,7 @@ namespace Cash.Entity.Enum
     {
         男 = 0,
         女 = 1,
+        Male = 男,
+        Female = 女,
     }
 }

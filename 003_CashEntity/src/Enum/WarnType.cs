@@ -12,6 +12,11 @@ namespace Cash.Entity.Enum
         /// helpers.
         /// </summary>
         SYYP = 0,
-        TSGLYP = 1
+        TSGLYP = 1,
+        /// <summary>
+        /// 禁止销售（超过最大剂量不允许销售）
+        /// </summary>
+        Forbid = 2,
+        禁止销售 = Forbid
     }
 }

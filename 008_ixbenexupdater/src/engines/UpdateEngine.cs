@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -143,7 +143,7 @@ namespace ixbenex.updater.engines
                         installExecList.Add(fileInfo);
                     }
                     NetService.DownloadFile(string.Format("/pub/{0}/{1}/{2}/{3}", param.AppName, param.Channel,
-                                                          param.TargetVersion,fileInfo.FilePath), appFolder + "\\" + (fileInfo.FilePath.Replace("/", @"\")));
+                                                          param.TargetVersion,fileInfo.FilePath), Path.Combine(appFolder, fileInfo.FilePath.Replace('/', Path.DirectorySeparatorChar)));
                     Logger.Debug(string.Format(" downLoad{0}",fileInfo.FilePath.Replace("/", @"\")));
                     FireEvent(ItemResolved, null, null);
                     Logger.Debug(string.Format(" downLoad{0} ItemResolved", fileInfo.FilePath.Replace("/", @"\")));
@@ -160,7 +160,7 @@ namespace ixbenex.updater.engines
                         {
                             StartInfo =
                                 {
-                                    FileName = appFolder + "\\" + fileInfo.FilePath.Replace("/", @"\"),
+                                    FileName = Path.Combine(appFolder, fileInfo.FilePath.Replace('/', Path.DirectorySeparatorChar)),
                                     WorkingDirectory = appFolder,
                                     CreateNoWindow = true,
                                     UseShellExecute = false
@@ -191,7 +191,7 @@ namespace ixbenex.updater.engines
         private static void ClearUpdateFile(App application)
         {
             Logger.Debug("Start");
-            var dirs = ((new DirectoryInfo(application.AppPath).Directory)).GetDirectories(string.Format("{0}old*",application.AppName))
+            var dirs = ((new FileInfo(application.AppPath).Directory)).GetDirectories(string.Format("{0}old*",application.AppName))
                 .OrderByDescending(e=>e.CreationTime)
                 .ToList();
             while (dirs.Count > 2)
@@ -212,7 +212,7 @@ namespace ixbenex.updater.engines
                 return;
             }
             string dirPath =new FileInfo(application.AppPath).DirectoryName; 
-            string historyFolder = String.Format("{0}\\{1}old{2}", dirPath, application.AppName, application.AppVer);
+            string historyFolder = Path.Combine(dirPath, application.AppName + "old" + application.AppVer);
             if (Directory.Exists(historyFolder))
             {
                 var folderInfo = new DirectoryInfo(historyFolder);
@@ -221,8 +221,8 @@ namespace ixbenex.updater.engines
                 {
                     foreach (FileInfo file in files)
                     {
-                        File.Copy(String.Format("{0}\\{1}", historyFolder, file.Name),
-                                  String.Format("{0}\\{1}", dirPath, file.Name), true);
+                        File.Copy(Path.Combine(historyFolder, file.Name),
+                                  Path.Combine(dirPath, file.Name), true);
                     }
 
                 }
@@ -263,7 +263,7 @@ namespace ixbenex.updater.engines
         {
             Logger.Debug("Start");
             string appFolder =new FileInfo(application.AppPath).DirectoryName;
-            var historyFolder = String.Format("{0}\\{1}old{2}", appFolder, application.AppName, application.AppVer);
+            var historyFolder = Path.Combine(appFolder, application.AppName + "old" + application.AppVer);
             if (!Directory.Exists(historyFolder))
             {
                 Directory.CreateDirectory(historyFolder);
@@ -271,11 +271,11 @@ namespace ixbenex.updater.engines
             foreach (var file in webFiles)
             {
                 //备份旧文件
-                var oldFile = string.Format("{0}\\{1}", appFolder, file.FilePath.Replace("/",@"\"));
-                var bakFile = String.Format("{0}\\{1}", historyFolder, file.FilePath.Replace("/", @"\"));
+                var oldFile = Path.Combine(appFolder, file.FilePath.Replace('/', Path.DirectorySeparatorChar));
+                var bakFile = Path.Combine(historyFolder, file.FilePath.Replace('/', Path.DirectorySeparatorChar));
                 if (File.Exists(oldFile))
                 {
-                    var bakDir = bakFile.Substring(0, bakFile.LastIndexOf('\\'));
+                    var bakDir = Path.GetDirectoryName(bakFile);
                     if (!Directory.Exists(bakDir))
                     {
                         Directory.CreateDirectory(bakDir);
@@ -308,8 +308,8 @@ namespace ixbenex.updater.engines
             var folderInfo = new DirectoryInfo(appFolder);
             foreach (var sqlite in folderInfo.GetFiles("*.sqlite"))
             {
-                File.Copy(String.Format("{0}\\{1}", appFolder, sqlite.Name),
-                              String.Format("{0}\\{1}", historyFolder, sqlite.Name), true);
+                File.Copy(Path.Combine(appFolder, sqlite.Name),
+                              Path.Combine(historyFolder, sqlite.Name), true);
             }
             _hasBackup = true;
             Logger.Debug("End");
@@ -323,13 +323,13 @@ namespace ixbenex.updater.engines
             for (var i = webFiles.Count - 1; i >= 0; i--)
             {
                 var file = webFiles[i];
-                if (file.DownOnce && File.Exists( dirPath + "\\" + file.FilePath))
+                if (file.DownOnce && File.Exists( Path.Combine(dirPath, file.FilePath)))
                 {
                     //不更新target元素配置里的文件。
                     webFiles.Remove(file);
                     continue;
                 }
-                if (Files.EqualFile(file) && File.Exists(dirPath + "\\" + file.FilePath))
+                if (Files.EqualFile(file) && File.Exists(Path.Combine(dirPath, file.FilePath)))
                 {
                     //如果本地文件和服务器上的一样，并且存在。就删除下载列表里的元素。
                     webFiles.Remove(file);

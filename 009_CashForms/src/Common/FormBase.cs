@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Cash.Configuration;
 using Cash.Entity;
 using BRITETIX.Common.Support.Forms;
+using ColumnStyle = Cash.Entity.ColumnStyle;
 
 namespace Cash.Forms.Common
 {

@@ -16,6 +16,7 @@ using NLog;
 
 namespace Cash.Forms.ViewForm.Sell
 {
+    using Resources = Cash.Forms.Properties.Resources;
     /// <summary>
     /// 处方信息登记Form
     /// </summary>

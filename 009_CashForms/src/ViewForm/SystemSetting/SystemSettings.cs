@@ -5,6 +5,7 @@ namespace Cash.Forms.ViewForm.SystemSetting
     using Cash.Entity.Enum;
     using Cash.Forms.Common;
     using Cash.Forms.Properties;
+    using Cash.Forms.UserControls;
     using Cash.Forms.Utils;
     using Cash.PrintComponent.Driver;
     using System;

@@ -9,7 +9,7 @@ namespace Cash.Core.Sync.Updater
     /// 药店信息
     /// </summary>
     [AliasName(AliasName = "同步药店信息")]
-    class PharmacyDataUpdater : CleanAndInsertDataUpdater<Pharmacy>
+    class PharmacyDataUpdater : CleanAndInsertDataUpdater<Entity.Pharmacy>
     {
         /// <summary>
         /// Used only when no local row with this id exists yet; existing rows go through the update
@@ -49,7 +49,7 @@ namespace Cash.Core.Sync.Updater
         {
         }
 
-        protected override void ReplaceData(Pharmacy pharmacy)
+        protected override void ReplaceData(Entity.Pharmacy pharmacy)
         {
             var dbParameter = new System.Data.Common.DbParameter[]
             {

@@ -10,7 +10,7 @@ using Cash.Annonation;
 namespace Cash.Core.Sync.Updater
 {
     [AliasName(AliasName = "同步员工信息")]
-    class UsersDataUpdater : CleanAndInsertDataUpdater<User>
+    class UsersDataUpdater : CleanAndInsertDataUpdater<Entity.User>
     {
         /// <summary>
         /// There is no delete step, so users missing from the download stay in the local table.
@@ -32,7 +32,7 @@ namespace Cash.Core.Sync.Updater
         {
         }
 
-        protected override void ReplaceData(User obj)
+        protected override void ReplaceData(Entity.User obj)
         {
             // The pharmacy id comes from global state, so each synced user is tied to the store
             // doing the sync.

@@ -1,0 +1,211 @@
+namespace Cash.Forms.ViewForm.Sell
+{
+    partial class MaterialRecommend
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.formHead1 = new Cash.Forms.UserControls.FormHead();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.btSubmit = new Cash.Forms.UserControls.CustomButton();
+            this.btEsc = new Cash.Forms.UserControls.CustomButton();
+            this.label1 = new System.Windows.Forms.Label();
+            this.dataView = new System.Windows.Forms.DataGridView();
+            this.checkColumn = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.dataView)).BeginInit();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // formHead1
+            // 
+            this.formHead1.BackColor = System.Drawing.Color.Transparent;
+            this.formHead1.BackgroundImage = global::Cash.Forms.Properties.Resources.head_1;
+            this.formHead1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.formHead1.CanDrag = false;
+            this.formHead1.CloseImage = global::Cash.Forms.Properties.Resources.close_icon2;
+            this.formHead1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.formHead1.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.formHead1.MinStateImage = global::Cash.Forms.Properties.Resources.min_icon3;
+            this.formHead1.ShowIcon = false;
+            this.formHead1.ShowMinState = false;
+            this.formHead1.ShowSetting = false;
+            this.formHead1.Size = new System.Drawing.Size(800, 38);
+            this.formHead1.Title = "    荐品";
+            this.formHead1.TitleFont = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.formHead1.Name = "formHead1";
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.FromArgb(231, 231, 231);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Size = new System.Drawing.Size(800, 60);
+            this.panel1.Controls.Add(this.btSubmit);
+            this.panel1.Controls.Add(this.btEsc);
+            this.panel1.Name = "panel1";
+            // 
+            // btSubmit
+            // 
+            this.btSubmit.BackColor = System.Drawing.Color.FromArgb(239, 83, 78);
+            this.btSubmit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btSubmit.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btSubmit.ForeColor = System.Drawing.Color.White;
+            this.btSubmit.IsConfirm = true;
+            this.btSubmit.Location = new System.Drawing.Point(560, 13);
+            this.btSubmit.Size = new System.Drawing.Size(108, 34);
+            this.btSubmit.Text = "确定";
+            this.btSubmit.UseVisualStyleBackColor = false;
+            this.btSubmit.Click += new System.EventHandler(this.OnSubmitClick);
+            this.btSubmit.Name = "btSubmit";
+            // 
+            // btEsc
+            // 
+            this.btEsc.BackColor = System.Drawing.Color.FromArgb(247, 247, 247);
+            this.btEsc.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btEsc.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btEsc.ForeColor = System.Drawing.Color.Black;
+            this.btEsc.Location = new System.Drawing.Point(680, 13);
+            this.btEsc.Size = new System.Drawing.Size(108, 34);
+            this.btEsc.Text = "取消";
+            this.btEsc.UseVisualStyleBackColor = false;
+            this.btEsc.Click += new System.EventHandler(this.OnEscClick);
+            this.btEsc.Name = "btEsc";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = false;
+            this.label1.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.label1.Location = new System.Drawing.Point(12, 44);
+            this.label1.Size = new System.Drawing.Size(600, 30);
+            this.label1.Text = "以下药品为推荐搭配药品，请勾选要添加的药品：";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.label1.Name = "label1";
+            // 
+            // dataView
+            // 
+            this.dataView.AllowUserToAddRows = false;
+            this.dataView.AllowUserToDeleteRows = false;
+            this.dataView.AutoGenerateColumns = false;
+            this.dataView.BackgroundColor = System.Drawing.Color.White;
+            this.dataView.ColumnHeadersHeight = 30;
+            this.dataView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.dataView.DefaultCellStyle.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.dataView.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.dataView.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.FromArgb(255, 231, 185);
+            this.dataView.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.FromArgb(238, 83, 78);
+            this.dataView.EnableHeadersVisualStyles = false;
+            this.dataView.Location = new System.Drawing.Point(12, 80);
+            this.dataView.MultiSelect = false;
+            this.dataView.RowHeadersVisible = false;
+            this.dataView.RowTemplate.Height = 32;
+            this.dataView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataView.Size = new System.Drawing.Size(776, 270);
+            this.dataView.ReadOnly = false;
+            this.dataView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.checkColumn, this.Column1, this.Column2, this.Column3, this.Column4, this.Column5, this.Column6 });
+            this.dataView.Name = "dataView";
+            // 
+            // checkColumn
+            // 
+            this.checkColumn.HeaderText = "";
+            this.checkColumn.Width = 30;
+            this.checkColumn.Name = "checkColumn";
+            // 
+            // Column1
+            // 
+            this.Column1.DataPropertyName = "MatCode";
+            this.Column1.HeaderText = "商品编码";
+            this.Column1.ReadOnly = true;
+            this.Column1.Width = 110;
+            this.Column1.Name = "Column1";
+            // 
+            // Column2
+            // 
+            this.Column2.DataPropertyName = "MatName";
+            this.Column2.HeaderText = "商品名称";
+            this.Column2.ReadOnly = true;
+            this.Column2.Width = 160;
+            this.Column2.Name = "Column2";
+            // 
+            // Column3
+            // 
+            this.Column3.DataPropertyName = "Spec";
+            this.Column3.HeaderText = "规格";
+            this.Column3.ReadOnly = true;
+            this.Column3.Width = 110;
+            this.Column3.Name = "Column3";
+            // 
+            // Column4
+            // 
+            this.Column4.DataPropertyName = "ManufName";
+            this.Column4.HeaderText = "生产厂家";
+            this.Column4.ReadOnly = true;
+            this.Column4.Width = 160;
+            this.Column4.Name = "Column4";
+            // 
+            // Column5
+            // 
+            this.Column5.DataPropertyName = "BatchNum";
+            this.Column5.HeaderText = "批号";
+            this.Column5.ReadOnly = true;
+            this.Column5.Width = 100;
+            this.Column5.Name = "Column5";
+            // 
+            // Column6
+            // 
+            this.Column6.DataPropertyName = "Retail";
+            this.Column6.HeaderText = "零售价";
+            this.Column6.ReadOnly = true;
+            this.Column6.Width = 80;
+            this.Column6.Name = "Column6";
+            // 
+            // MaterialRecommend
+            // 
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(800, 420);
+            this.Controls.Add(this.dataView);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.formHead1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "MaterialRecommend";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "荐品";
+            ((System.ComponentModel.ISupportInitialize)(this.dataView)).EndInit();
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private Cash.Forms.UserControls.FormHead formHead1;
+        private System.Windows.Forms.Panel panel1;
+        private Cash.Forms.UserControls.CustomButton btSubmit;
+        private Cash.Forms.UserControls.CustomButton btEsc;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.DataGridView dataView;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn checkColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column6;
+    }
+}

@@ -1,0 +1,193 @@
+namespace Cash.Forms.ViewForm.Sell
+{
+    partial class MaterialWarnRegister
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.formHead1 = new Cash.Forms.UserControls.FormHead();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.btSubmit = new Cash.Forms.UserControls.CustomButton();
+            this.btEsc = new Cash.Forms.UserControls.CustomButton();
+            this.label1 = new System.Windows.Forms.Label();
+            this.tbName = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.tbCardCode = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.tbPhone = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.tbAddress = new System.Windows.Forms.TextBox();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // formHead1
+            // 
+            this.formHead1.BackColor = System.Drawing.Color.Transparent;
+            this.formHead1.BackgroundImage = global::Cash.Forms.Properties.Resources.head_1;
+            this.formHead1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.formHead1.CanDrag = false;
+            this.formHead1.CloseImage = global::Cash.Forms.Properties.Resources.close_icon2;
+            this.formHead1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.formHead1.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.formHead1.MinStateImage = global::Cash.Forms.Properties.Resources.min_icon3;
+            this.formHead1.ShowIcon = false;
+            this.formHead1.ShowMinState = false;
+            this.formHead1.ShowSetting = false;
+            this.formHead1.Size = new System.Drawing.Size(480, 38);
+            this.formHead1.Title = "    特殊药品购买登记";
+            this.formHead1.TitleFont = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.formHead1.Name = "formHead1";
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.FromArgb(231, 231, 231);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Size = new System.Drawing.Size(480, 60);
+            this.panel1.Controls.Add(this.btSubmit);
+            this.panel1.Controls.Add(this.btEsc);
+            this.panel1.Name = "panel1";
+            // 
+            // btSubmit
+            // 
+            this.btSubmit.BackColor = System.Drawing.Color.FromArgb(239, 83, 78);
+            this.btSubmit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btSubmit.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btSubmit.ForeColor = System.Drawing.Color.White;
+            this.btSubmit.IsConfirm = true;
+            this.btSubmit.Location = new System.Drawing.Point(240, 13);
+            this.btSubmit.Size = new System.Drawing.Size(108, 34);
+            this.btSubmit.Text = "确定";
+            this.btSubmit.UseVisualStyleBackColor = false;
+            this.btSubmit.Click += new System.EventHandler(this.OnSubmitClick);
+            this.btSubmit.Name = "btSubmit";
+            // 
+            // btEsc
+            // 
+            this.btEsc.BackColor = System.Drawing.Color.FromArgb(247, 247, 247);
+            this.btEsc.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btEsc.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btEsc.ForeColor = System.Drawing.Color.Black;
+            this.btEsc.Location = new System.Drawing.Point(360, 13);
+            this.btEsc.Size = new System.Drawing.Size(108, 34);
+            this.btEsc.Text = "取消";
+            this.btEsc.UseVisualStyleBackColor = false;
+            this.btEsc.Click += new System.EventHandler(this.OnEscClick);
+            this.btEsc.Name = "btEsc";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = false;
+            this.label1.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.label1.Location = new System.Drawing.Point(10, 56);
+            this.label1.Size = new System.Drawing.Size(110, 24);
+            this.label1.Text = "姓名：";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label1.Name = "label1";
+            // 
+            // tbName
+            // 
+            this.tbName.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.tbName.Location = new System.Drawing.Point(130, 56);
+            this.tbName.Size = new System.Drawing.Size(300, 26);
+            this.tbName.Name = "tbName";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = false;
+            this.label2.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.label2.Location = new System.Drawing.Point(10, 100);
+            this.label2.Size = new System.Drawing.Size(110, 24);
+            this.label2.Text = "身份证号：";
+            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label2.Name = "label2";
+            // 
+            // tbCardCode
+            // 
+            this.tbCardCode.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.tbCardCode.Location = new System.Drawing.Point(130, 100);
+            this.tbCardCode.Size = new System.Drawing.Size(300, 26);
+            this.tbCardCode.Name = "tbCardCode";
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = false;
+            this.label3.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.label3.Location = new System.Drawing.Point(10, 144);
+            this.label3.Size = new System.Drawing.Size(110, 24);
+            this.label3.Text = "电话：";
+            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label3.Name = "label3";
+            // 
+            // tbPhone
+            // 
+            this.tbPhone.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.tbPhone.Location = new System.Drawing.Point(130, 144);
+            this.tbPhone.Size = new System.Drawing.Size(300, 26);
+            this.tbPhone.Name = "tbPhone";
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = false;
+            this.label4.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.label4.Location = new System.Drawing.Point(10, 188);
+            this.label4.Size = new System.Drawing.Size(110, 24);
+            this.label4.Text = "地址：";
+            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label4.Name = "label4";
+            // 
+            // tbAddress
+            // 
+            this.tbAddress.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.tbAddress.Location = new System.Drawing.Point(130, 188);
+            this.tbAddress.Size = new System.Drawing.Size(300, 26);
+            this.tbAddress.Name = "tbAddress";
+            // 
+            // MaterialWarnRegister
+            // 
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(480, 330);
+            this.Controls.Add(this.tbAddress);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.tbPhone);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.tbCardCode);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.tbName);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.formHead1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "MaterialWarnRegister";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "特殊药品购买登记";
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private Cash.Forms.UserControls.FormHead formHead1;
+        private System.Windows.Forms.Panel panel1;
+        private Cash.Forms.UserControls.CustomButton btSubmit;
+        private Cash.Forms.UserControls.CustomButton btEsc;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox tbName;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox tbCardCode;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox tbPhone;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox tbAddress;
+    }
+}
