@@ -1,6 +1,7 @@
 namespace com.ixbenex.launcher.engines
 {
-    using com.ixbenex.launcher.util;
+    using global::ixbenex.updater.engines;
+    using global::ixbenex.updater.util;
     using log4net;
     using System;
     using System.Collections.Generic;

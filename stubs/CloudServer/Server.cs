@@ -119,11 +119,23 @@ namespace CloudServer
             foreach (var part in body.Split('&'))
             {
                 var m = Regex.Match(part, "^([A-Za-z_][A-Za-z0-9_.]*)=(.*)$", RegexOptions.Singleline);
-                if (m.Success) { key = m.Groups[1].Value; form[key] = m.Groups[2].Value; }
+                if (m.Success && (key == null || !raw || Closed(form[key]))) { key = m.Groups[1].Value; form[key] = m.Groups[2].Value; }
                 else if (key != null) form[key] += "&" + part;
             }
             if (!raw) foreach (var k in new List<string>(form.Keys)) form[k] = WebUtility.UrlDecode(form[k]);
             return form;
+        }
+
+        /// <summary>False while a raw JSON value still has open brackets or an open string (its text held a '&amp;').</summary>
+        private static bool Closed(string v)
+        {
+            int depth = 0; bool str = false;
+            for (int i = 0; i < v.Length; i++)
+                if (str) { if (v[i] == '\\') i++; else if (v[i] == '"') str = false; }
+                else if (v[i] == '"') str = true;
+                else if (v[i] == '{' || v[i] == '[') depth++;
+                else if (v[i] == '}' || v[i] == ']') depth--;
+            return depth <= 0 && !str;
         }
     }
 

@@ -63,6 +63,7 @@ namespace CloudServer
             string p = r.Path;
             switch (p)
             {
+                case "/": return Text("ok");   // reachability probe; the HTTP Date header gives the server's clock
                 case "/gsp/pos/login.do": return Login(r);
                 case "/gsp/pos/logout.do": return Logout(r);
                 case "/gsp/pos/changePwd.do": return ChangePwd(r);
@@ -110,7 +111,7 @@ namespace CloudServer
                 case "/saleReturn/saleReturn/SaleReturnAction_querySaleData.do": return ReturnOrders(r);
                 case "/saleReturn/saleReturn/SaleReturnAction_findItemData.do":
                     var sale = Rows("sales").FirstOrDefault(x => S(x, "_sid") == r["id"] || (r["code"] ?? "") != "" && S(x, "_code") == r["code"]);
-                    return JsonReply(new JArray(sale == null ? new JArray[0] : Lines(sale).Where(l => Returnable(l) > 0).Select(l => ReturnRow(sale, l))));
+                    return JsonReply(JArray.FromObject(sale == null ? new object[0][] : Lines(sale).Where(l => Returnable(l) > 0).Select(l => ReturnRow(sale, l)).ToArray()));
                 case "/saleReturn/saleReturn/SaleReturnAction_saveData.do": return Save(SaveReturn(r));
 
                 case "/jaldatia-evipManager/getEpharmacyInfo": return Evip(Ok, "", (bool?)Db["evipEnabled"] ?? false);
@@ -347,7 +348,7 @@ namespace CloudServer
         private Reply Community(Request r)
         {
             JObject q = null;
-            try { q = JObject.Parse(r[""] ?? "{}"); } catch { }
+            try { q = JObject.Parse(r[""] ?? ""); } catch { }
             var list = Rows("communityPrescriptions").Where(x => q == null || q.Properties().All(p => string.IsNullOrEmpty((string)p.Value)
                 || (S(x, p.Name) ?? "").Contains((string)p.Value)));
             return JsonReply(new JObject { ["code"] = q == null ? "1" : "0", ["message"] = q == null ? "参数错误" : "", ["data"] = new JObject { ["prescriptions"] = new JArray(list) } });
@@ -534,7 +535,11 @@ namespace CloudServer
         }
 
         // ---- ads and updates (files under the pub folder) ----
-        private string PubPath(string urlPath) => Path.Combine(_pub, Uri.UnescapeDataString(urlPath.Substring("/pub/".Length)).Replace('/', Path.DirectorySeparatorChar));
+        private string PubPath(string urlPath)
+        {
+            string f = Path.GetFullPath(Path.Combine(_pub, Uri.UnescapeDataString(urlPath.Substring("/pub/".Length)).Replace('/', Path.DirectorySeparatorChar)));
+            return f.StartsWith(Path.GetFullPath(_pub)) ? f : "";   // nothing outside the pub folder
+        }
         private static bool IsImage(string f) => new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(Path.GetExtension(f).ToLower());
         private IEnumerable<string> Files(string dir)
         {

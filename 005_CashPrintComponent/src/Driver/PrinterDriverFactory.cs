@@ -22,9 +22,7 @@ namespace Cash.PrintComponent.Driver
                     lptDriver.InitalizePrinter(new PrinterConfig { PrinterPort = printer.PrinterPort });
                     return lptDriver;
                 case PortClass.Printer:
-                    var driver = new PosSystemDriver();
-                    driver.InitalizePrinter(new PrinterConfig { PrinterPort = printer.PrinterName });
-                    return driver;
+                    return GetSystemDriver(printer);
                 case PortClass.File:
                     var posFileDriver = new PosFileDriver();
                     posFileDriver.InitalizePrinter(new PrinterConfig { PrinterPort = printer.PrinterPort });
@@ -33,6 +31,16 @@ namespace Cash.PrintComponent.Driver
                     // Unknown port classes are rejected rather than returning null.
                     throw new ArgumentOutOfRangeException("PortClass", printer.PortClass, null);
             }
+        }
+
+        /// <summary>
+        /// 单独的方法：System.Printing 只在用到 Windows 打印机时才加载（Mono 下没有它）
+        /// </summary>
+        private static IPrinterDriver GetSystemDriver(PosPrinter printer)
+        {
+            var driver = new PosSystemDriver();
+            driver.InitalizePrinter(new PrinterConfig { PrinterPort = printer.PrinterName });
+            return driver;
         }
 
         #endregion

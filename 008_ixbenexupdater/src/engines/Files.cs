@@ -99,7 +99,7 @@ namespace ixbenex.updater.engines {
                 cmd.Parameters.Add(ConnHelper.GetParameter(DbType.Int32, file.AppId, "@appid"));
                 // The leading % makes this a suffix match, and slashes become backslashes, so
                 // "bin/a.dll" matches a stored "C:\app\bin\a.dll" with the same md5.
-                cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, "%" + file.FilePath.Replace("/", "\\"), "@path"));
+                cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, "%" + file.FilePath.Replace('/', System.IO.Path.DirectorySeparatorChar), "@path"));
                 cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, file.Md5, "@md"));
 
                 return (long)cmd.ExecuteScalar() > 0;

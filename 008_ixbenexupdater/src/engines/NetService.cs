@@ -45,6 +45,11 @@ namespace ixbenex.updater.engines
         private static string Server = ConfigServer();
 
         /// <summary>
+        ///     版本查询服务器地址（与更新服务器相同）
+        /// </summary>
+        public static string VersionServer { get { return Server; } }
+
+        /// <summary>
         /// 是否在线
         /// </summary>
         public static bool IsOnline
@@ -70,7 +75,7 @@ namespace ixbenex.updater.engines
             }
         }
 
-        public static string DownloadString(string relativUrl, Dictionary<string, string> parameters, int timeout /*ms*/)
+        public static string DownloadString(string relativUrl, Dictionary<string, string> parameters = null, int timeout /*ms*/ = 10000)
         {
             var html = string.Empty;
             var req = new StringBuilder();
@@ -131,7 +136,7 @@ namespace ixbenex.updater.engines
         internal static void DownloadFile(string fileUrl, string filePath)
         {
             var web = new WebClient();
-            var dirPath = filePath.Substring(0, filePath.LastIndexOf(@"\", System.StringComparison.Ordinal));
+            var dirPath = Path.GetDirectoryName(filePath);
             if (!Directory.Exists(dirPath))
             {
                 Directory.CreateDirectory(dirPath);

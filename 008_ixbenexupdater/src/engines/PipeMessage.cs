@@ -23,5 +23,14 @@ namespace ixbenex.updater.engines
             Array.Copy(MessageBody, 0, bytes, 5, MessageBody.Length);
             return bytes;
         }
+
+        /// <summary> 从收到的字节中解析一条消息（ToBytes 的逆过程） </summary>
+        internal static PipeMessage Parse(byte[] bytes)
+        {
+            var message = new PipeMessage { MessageType = bytes[0], MessageLength = Converter.ToInt32(new[] { bytes[1], bytes[2], bytes[3], bytes[4] }) };
+            message.MessageBody = new byte[message.MessageLength];
+            Array.Copy(bytes, 5, message.MessageBody, 0, message.MessageLength);
+            return message;
+        }
     }
 }

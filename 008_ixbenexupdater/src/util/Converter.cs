@@ -19,5 +19,15 @@ namespace ixbenex.updater.util {
 
             return bytes;
         }
+
+        /// <summary> 将4字节数组（低位在前）转换成整数 </summary>
+        public static int ToInt32(byte[] bytes) {
+            int value = 0;
+            for (int i = bytes.Length - 1; i >= 0; i--) {
+                value = (value << BitsOfByte) | bytes[i];
+            }
+
+            return value;
+        }
     }
 }

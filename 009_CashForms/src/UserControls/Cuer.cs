@@ -240,7 +240,7 @@ namespace Cash.Forms.UserControls
         /// <returns></returns>
         static IntPtr GetHandle(Control control)
         {
-            if (!control.IsHandleCreated)
+            if (!control.IsHandleCreated || Environment.OSVersion.Platform != PlatformID.Win32NT) // cue banners are user32 (Windows) edit controls
             {
                 return IntPtr.Zero;
             }

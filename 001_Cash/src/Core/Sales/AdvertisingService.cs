@@ -49,7 +49,7 @@ namespace Cash.Core.Sales
                         return _paths;
                     try
                     {
-                        var str = NetworkProvider.DownloadString("/pub/prod/imgs.txt", timeout: 10000, isCompress: false);
+                        var str = NetworkProvider.DownloadString("/pub/prod/imgs.txt", timeout: 10000, isGzip: false);
                         // The list is "|"-separated pairs of path then base. A trailing element
                         // with no partner is ignored.
                         var imgs = str.Split('|');

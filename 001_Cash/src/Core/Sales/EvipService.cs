@@ -188,7 +188,7 @@ namespace Cash.Core.Sales
                 message = "";
                 // Calls the service without compression, unlike the other calls. A success code
                 // with a null data value counts as not enabled.
-                EvipReturnObject<bool?> result = JsonConvert.DeserializeObject<EvipReturnObject<bool?>>(NetworkProvider.DownloadString("/jaldatia-evipManager/getEpharmacyInfo", timeout: 15000, isCompress: false));
+                EvipReturnObject<bool?> result = JsonConvert.DeserializeObject<EvipReturnObject<bool?>>(NetworkProvider.DownloadString("/jaldatia-evipManager/getEpharmacyInfo", timeout: 15000, isGzip: false));
                 if (result.code == "000000")
                 {
                     return result.data ?? false;

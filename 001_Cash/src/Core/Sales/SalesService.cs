@@ -665,7 +665,7 @@ namespace Cash.Core.Sales
 			DateTime dateFrom = date.AddDays(-7.0);
 			date = ServiceTime.Now.Date;
 			DateTime dateTo = date.AddDays(1.0);
-			SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(dateFrom, dateTo, single: false, GlobalState.IsDa, upload: true));
+			SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(dateFrom, dateTo, upState: false, GlobalState.IsDa, isSalesUp: true));
 		}
 
 		public static SalesPrintData GetSalesPrintDataByCode(string code)

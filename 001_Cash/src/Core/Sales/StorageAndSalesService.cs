@@ -589,7 +589,7 @@ order by validateDate");
         /// <param name="item"></param>
         public void UpdateStorage(SalesItem item)
         {
-            if (item.TypeNum != "F")
+            if (item.TypeNum == "F")
             {
                 return;
             }
@@ -863,7 +863,7 @@ VALUES (@id,@pharmacyId,@retailTotal,@retailDiscount,@receivableTotal,@receivabl
             {
                 DatabaseProvider.GetDbParameter(GlobalState.CurrentPharmacy.Id,"@pharmacyId")
             };
-            var countNum = SqliteQueryRunner.QueryForScalar<int>(strCount, dbParameters.ToArray());
+            var countNum = SqliteQueryRunner.QueryForScalar<int?>(strCount, dbParameters.ToArray());
             if ((countNum ?? 0) > 0)
             {
                 return true;
@@ -886,7 +886,7 @@ VALUES (@id,@pharmacyId,@retailTotal,@retailDiscount,@receivableTotal,@receivabl
                 DatabaseProvider.GetDbParameter(date,"@date")
             };
 
-            var countNum = SqliteQueryRunner.QueryForScalar<int>(" select  count(*) from t_sales where pharmacyId=@pharmacyId and orderDate<@date and isDelete=0 and upState=0 ", dbParameters.ToArray());
+            var countNum = SqliteQueryRunner.QueryForScalar<int?>(" select  count(*) from t_sales where pharmacyId=@pharmacyId and orderDate<@date and isDelete=0 and upState=0 ", dbParameters.ToArray());
             // A null scalar is reported as 0 unsent sales.
             if (!countNum.HasValue)
             {
@@ -917,7 +917,7 @@ VALUES (@id,@pharmacyId,@retailTotal,@retailDiscount,@receivableTotal,@receivabl
             dbParameters.Add(DatabaseProvider.GetDbParameter(matId, "@matid"));
             dbParameters.Add(DatabaseProvider.GetDbParameter(cardCode, "@cardCode"));
             // The scalar is read as int, so fractional sums are not kept. An empty result gives 0.
-            var result = SqliteQueryRunner.QueryForScalar<int>(sbSql.ToString(), dbParameters.ToArray());
+            var result = SqliteQueryRunner.QueryForScalar<int?>(sbSql.ToString(), dbParameters.ToArray());
             return result ?? 0;
         }
 

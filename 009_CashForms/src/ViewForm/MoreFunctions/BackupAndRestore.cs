@@ -120,7 +120,7 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             // CheckVersion compares on restore.
             var now = ServiceTime.Now;
             var nowStr = string.Format("{0}{1}{2}{3}{4}{5}", now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Millisecond);
-            var fileStr = string.Format("{0}\\ff{1}.bak", path, nowStr);
+            var fileStr = Path.Combine(path, string.Format("ff{0}.bak", nowStr));
             // Without the overwrite flag this throws IOException if a file with the same name
             // already exists.
             File.Copy("localdb.sqlite", fileStr);

@@ -495,7 +495,6 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(253)))));
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Controls.Add(this.lbl_Sum);
             this.Controls.Add(this.dgv_Return);
@@ -515,6 +514,7 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             this.Controls.Add(this.dtp_From);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.formHead1);
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(253)))));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "ReportDay";
             this.ShowInTaskbar = false;

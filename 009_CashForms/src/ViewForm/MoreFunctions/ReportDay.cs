@@ -69,7 +69,7 @@ namespace Cash.Forms.ViewForm.MoreFunctions
         }
 
         /// <summary>
-        /// 合计金额
+        /// 合计金额（退货明细的金额为负数）
         /// </summary>
         public static decimal SumTotal(IEnumerable<ReportDayItem> items)
         {
@@ -90,31 +90,30 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             dgv_Return.DataSource = _returns;
             var salesTotal = SumTotal(_sales);
             var returnTotal = SumTotal(_returns);
-            lbl_Sum.Text = string.Format("销售合计：{0:0.00}　退货合计：{1:0.00}　实收合计：{2:0.00}", salesTotal, returnTotal, salesTotal - returnTotal);
+            lbl_Sum.Text = string.Format("销售合计：{0:0.00}　退货合计：{1:0.00}　实收合计：{2:0.00}", salesTotal, returnTotal, salesTotal + returnTotal);
         }
 
         private void OnPrintClick(object sender, EventArgs e)
         {
-            var table = new DataTable("ReportDay");
-            foreach (var name in new[] { "SalesType", "Code", "MatName", "Spec", "UnitName", "BatchNum" })
-                table.Columns.Add(name, typeof(string));
-            foreach (var name in new[] { "Amount", "Price", "Total" })
-                table.Columns.Add(name, typeof(decimal));
-            foreach (var x in _sales.Concat(_returns))
-            {
-                table.Rows.Add(x.SalesType, x.Code, x.MatName, x.Spec, x.UnitName, x.BatchNum, x.Amount ?? 0m, x.Price ?? 0m, x.Total ?? 0m);
-            }
             var salesTotal = SumTotal(_sales);
             var returnTotal = SumTotal(_returns);
+            var table = new DataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Value");
+            table.Rows.Add("开始时间", dtp_From.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+            table.Rows.Add("结束时间", dtp_To.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+            foreach (var x in _sales.Concat(_returns))
+            {
+                var value = x.Amount == null ? string.Format("{0:0.00}", x.Total) : string.Format("{0:0.##}×{1:0.00}={2:0.00}", x.Amount, x.Price, x.Total);
+                table.Rows.Add(string.Format("{0}{1} {2}", x.SalesType == "退货" ? "[退]" : "", x.MatName, x.Spec), value);
+            }
+            table.Rows.Add("销售合计", salesTotal.ToString("0.00"));
+            table.Rows.Add("退货合计", returnTotal.ToString("0.00"));
+            table.Rows.Add("实收合计", (salesTotal + returnTotal).ToString("0.00"));
             var head = new Dictionary<string, object>
             {
                 { "PharmacyName", GlobalState.CurrentPharmacy.Name },
                 { "Cashier", cmb_Casher.Text },
-                { "FromTime", dtp_From.Value.ToString("yyyy-MM-dd HH:mm:ss") },
-                { "ToTime", dtp_To.Value.ToString("yyyy-MM-dd HH:mm:ss") },
-                { "SalesTotal", salesTotal },
-                { "ReturnTotal", returnTotal },
-                { "Total", salesTotal - returnTotal },
                 { "CurrentTime", ServiceTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }
             };
             PrintTools.PrintBill("日结报表", table, head);

@@ -140,7 +140,7 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             // 
             // colMoney
             // 
-            this.colMoney.DataPropertyName = "Money";
+            this.colMoney.DataPropertyName = "Value";
             this.colMoney.DefaultCellStyle.Format = "0.00";
             this.colMoney.HeaderText = "金额";
             this.colMoney.Name = "colMoney";

@@ -51,13 +51,13 @@ namespace Cash.Forms.ViewForm.MoreFunctions
         }
 
         /// <summary>
-        /// 交班统计：销售总额、各付款方式收款、服务器上的退货金额和应交金额（销售总额减退货金额）。
+        /// 交班统计：销售总额、各付款方式收款、服务器上的退货金额（退款为负数）和应交金额（两者之和）。
         /// </summary>
         public static DataTable GetShiftSummary(int pharmacyId, int casher, DateTime startTime, DateTime endTime, IEnumerable<PayType> payTypes)
         {
             var table = new DataTable("ShiftsWork");
             table.Columns.Add("Name", typeof(string));
-            table.Columns.Add("Money", typeof(decimal));
+            table.Columns.Add("Value", typeof(decimal));
             var total = SalesService.GetSalesTotalMoney(pharmacyId, casher, startTime, endTime);
             table.Rows.Add("销售总额", total);
             foreach (var payType in payTypes)
@@ -66,7 +66,7 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             }
             var returnMoney = SalesService.GetSalesReturnTotalMoney(casher, startTime, endTime);
             table.Rows.Add("退货金额", returnMoney);
-            table.Rows.Add("应交金额", total - returnMoney);
+            table.Rows.Add("应交金额", total + returnMoney);
             return table;
         }
 
@@ -76,15 +76,22 @@ namespace Cash.Forms.ViewForm.MoreFunctions
                 return;
             try
             {
+                var bill = new DataTable();
+                bill.Columns.Add("Name");
+                bill.Columns.Add("Value");
+                bill.Rows.Add("上班时间", lbl_StartTime.Text);
+                bill.Rows.Add("交班时间", lbl_EndTime.Text);
+                foreach (DataRow row in _summary.Rows)
+                {
+                    bill.Rows.Add(row["Name"], string.Format("{0:0.00}", row["Value"]));
+                }
                 var head = new Dictionary<string, object>
                 {
                     { "PharmacyName", GlobalState.CurrentPharmacy.Name },
                     { "Cashier", GlobalState.CurrentUser.FullName },
-                    { "StartTime", lbl_StartTime.Text },
-                    { "EndTime", lbl_EndTime.Text },
                     { "CurrentTime", ServiceTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }
                 };
-                PrintTools.PrintBill("交班单", _summary, head);
+                PrintTools.PrintBill("交班单", bill, head);
             }
             catch (Exception ex)
             {

@@ -228,7 +228,6 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(253)))));
             this.ClientSize = new System.Drawing.Size(760, 500);
             this.Controls.Add(this.btn_Upload);
             this.Controls.Add(this.lbl_Count);
@@ -239,6 +238,7 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             this.Controls.Add(this.dtp_From);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.formHead1);
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(253)))));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "UploadData";
             this.ShowInTaskbar = false;

@@ -1,5 +1,3 @@
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cash.Tests")]
-
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,6 +7,8 @@ using Cash.Entity;
 using Cash.Forms.Common;
 using Cash.Support.Tools;
 using NLog;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Cash.Tests")]
 
 namespace Cash.Forms.ViewForm.Sell
 {

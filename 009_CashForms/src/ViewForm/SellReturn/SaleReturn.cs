@@ -24,6 +24,8 @@ namespace Cash.Forms.ViewForm.SellReturn
         /// </summary>
         private readonly List<ReturnSalesItem> _returnList = new List<ReturnSalesItem>();
 
+        private readonly BindingSource bs_Return = new BindingSource();
+
         public SaleReturn()
         {
             InitializeComponent();
@@ -122,11 +124,11 @@ namespace Cash.Forms.ViewForm.SellReturn
                 dgv_Order.Rows.Clear();
                 return;
             }
-            // 行：[0]销售单ID [1]单号 [2]销售时间 [3]金额 [4]收银员
+            // 行：[0]销售单ID [1]单号 [2]销售时间 [3]收银员 [4]金额
             dgv_Order.Rows.Clear();
             foreach (var o in orders)
             {
-                dgv_Order.Rows.Add(o[0], o[1], o[2], o[3], o[4]);
+                dgv_Order.Rows.Add(o[0], o[1], o[2], o[4], o[3]);
             }
         }
 
@@ -221,12 +223,18 @@ namespace Cash.Forms.ViewForm.SellReturn
             }
         }
 
+        private void OnCancelClick(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
         protected override void InitHotKeys()
         {
             base.InitHotKeys();
             RegisterHotKey(Keys.None, Keys.Escape, () =>
             {
-                Close();
+                OnCancelClick(btn_Cancel, null);
                 return true;
             });
         }

@@ -72,7 +72,7 @@ namespace Cash.Core.Sync.Updater
             {
                 // A null stored price list counts as 0, the same default used for the incoming
                 // value, so null and 0 compare as equal.
-                var oldPriceOrderId = Support.Data.SqliteQueryRunner.QueryForScalar<int>(GET_OLDPRICEORDER_ID, dbParameter, System.Data.CommandType.Text) ?? 0;
+                var oldPriceOrderId = Support.Data.SqliteQueryRunner.QueryForScalar<int?>(GET_OLDPRICEORDER_ID, dbParameter, System.Data.CommandType.Text) ?? 0;
                 // A different price list makes the stored goods and sales data stale, so they are
                 // removed before the new price list id is written.
                 if (oldPriceOrderId != (pharmacy.PriceOrderId ?? 0))

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Cash.Configuration;
+using Cash.Core.Pharmacy;
+using Cash.Core.Sales;
+using Cash.Core.Vip;
+using Cash.Support.Tools;
+using Cash.Core.Sync;
+using Cash.Core.User;
+using Cash.Entity;
+using Cash.Entity.Enum;
+using Cash.Support.Data;
+using Cash.Util;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Cash.Tests
+{
+    /// <summary>
+    /// 001's services as the till joins them, against the stand-in cloud server (stubs/CloudServer, in-process).
+    /// </summary>
+    [Collection("db")]
+    public class CoreTests : IDisposable
+    {
+        private readonly int _port = FreePort();
+
+        public CoreTests()
+        {
+            TestDb.Reset();
+            CloudServer.Server.Start(_port);
+            AppConfig.CurrentServer = "127.0.0.1:" + _port;
+            GlobalState.Clear();
+        }
+
+        public void Dispose()
+        {
+            CloudServer.Server.Stop();
+            AppConfig.AutoRound = false;
+        }
+
+        private static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            var port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private static long Count(string table) => Convert.ToInt64(SqliteQueryRunner.QueryForScalar<object>("select count(*) from " + table));
+
+        /// <summary>Logs in online as the till does at its login screen, then syncs every table.</summary>
+        private static void LoginAndSync()
+        {
+            Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
+            GlobalState.CurrentPharmacy = PharmacyService.GetPharmacyByUserNameOnline("sy01");
+            var service = new SynchronousDataService();
+            var done = new ManualResetEventSlim();
+            Exception error = null;
+            service.UpdateComplete += s => done.Set();
+            service.CatchException += e => { error = e; done.Set(); };
+            service.SyncData(GlobalState.CurrentPharmacy.ChainType, true);
+            Assert.True(done.Wait(60000));
+            Assert.Null(error);
+            GlobalState.CurrentUser = UserService.GetUser("sy01");
+        }
+
+        [Fact]
+        public void OnlineLoginTakesTheServersVerdict()
+        {
+            Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
+            Assert.True(Cash.Net.NetworkService.IsOnline);
+            Assert.Equal(LoginResult.UserPwdError, AuthService.Login("sy01", "654321", false));
+            Assert.Equal(LoginResult.UserLocked, AuthService.Login("sy02", "123456", false));
+            Assert.Equal(LoginResult.UserInfoError, AuthService.Login("nobody", "123456", false));
+        }
+
+        [Fact]
+        public void OfflineLoginChecksTheLocalUserPasswordLockAndCashierRole()
+        {
+            var md5 = Md5Until.EncryptPassword("123456");
+            Assert.Equal("e10adc3949ba59abbe56e057f20f883e", md5);
+            TestDb.Reset(TestDb.Schema + string.Format(@"
+INSERT INTO t_pharmacy(id,name,status,chainType) VALUES (1,'测试药店',3,1);
+INSERT INTO t_user(id,pharmacyId,username,fullName,[lock],password) VALUES
+ (1,1,'sy01','收银员',0,'{0}'),(2,1,'sy02','锁定',1,'{0}'),(3,1,'clerk','营业员',0,'{0}'),(4,1,'gj01','高级',0,'{1}');
+INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),('b',1,2,'52'),('c',1,3,'12'),('d',1,4,'53');", md5, md5.ToUpper()));
+            CloudServer.Server.Stop();
+            Assert.Equal(LoginResult.Success, AuthService.Login("SY01", "123456", false));
+            Assert.False(Cash.Net.NetworkService.IsOnline);
+            Assert.Equal(LoginResult.Success, AuthService.Login("gj01", "123456", false));
+            Assert.Equal(LoginResult.UserPwdError, AuthService.Login("sy01", "12345", false));
+            Assert.Equal(LoginResult.UserLocked, AuthService.Login("sy02", "123456", false));
+            Assert.Equal(LoginResult.UserNoAuth, AuthService.Login("clerk", "123456", false));
+            Assert.Equal(LoginResult.UserInfoError, AuthService.Login("nobody", "123456", false));
+        }
+
+        [Fact]
+        public void SyncFillsTheTillTablesPageByPage()
+        {
+            // 3100 more batches make the storage answer two pages of 3000.
+            var storage = (JArray)CloudServer.Server.Store.Db["storage"];
+            for (var i = 0; i < 3100; i++)
+            {
+                storage.Add(new JObject { ["id"] = 10000 + i, ["shelfId"] = 21, ["matId"] = 303, ["amount"] = 1, ["unitId"] = 2, ["batchNum"] = "P" + i,
+                    ["validateDate"] = "2029-01-01 00:00:00", ["shelfName"] = "A01西药架", ["isInventory"] = 0, ["disabled"] = 0, ["cost"] = 3 });
+            }
+            LoginAndSync();
+
+            Assert.Equal(1001, GlobalState.CurrentPharmacy.Id);
+            Assert.Equal(3105, Count("t_storage"));
+            Assert.Equal(5, Count("t_material"));
+            Assert.Equal(5, Count("t_material_sales"));
+            Assert.Equal(5, Count("t_user"));
+            Assert.Equal(2, Count("t_vip"));
+            Assert.Equal(2, Count("t_viptype"));
+            Assert.Equal(1, Count("t_promotionItem"));
+            Assert.Equal(5, Count("t_payment_type"));
+            Assert.Equal(1, Count("t_mat_warn"));
+            Assert.Equal(1, Count("t_material_piats"));
+            Assert.Equal(5, Count("t_auth_userRole"));
+            // The synced users log in offline with the server's password hash and roles.
+            CloudServer.Server.Stop();
+            Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
+            Assert.Equal(LoginResult.UserLocked, AuthService.Login("sy02", "123456", false));
+            Assert.True(Cash.Extension.UserExtension.IsGjsk(UserService.GetUser("gj01")));
+            Assert.False(GlobalState.IsDa);
+        }
+    
+        private static SalesItem Line(string matCode, decimal amount)
+        {
+            var item = Singleton<StorageAndSalesService>.GetInstance().GetSalesItems(matCode).First();
+            item.Amount = amount;
+            SalesService.AddRow(item);
+            return item;
+        }
+
+        /// <summary>Sells Vitamin C (promotion: 20% off) and ibuprofen (member discount 0.95) to member V0001 and saves the sale.</summary>
+        private static SalesOrder SellToMember()
+        {
+            foreach (var s in new Action[] { Singleton<PromotionService>.ReBuildInstance, Singleton<VipService>.ReBuildInstance,
+                Singleton<StorageAndSalesService>.ReBuildInstance, Singleton<PaymentService>.ReBuildInstance }) s();
+            AppConfig.AutoRound = true;
+            AppConfig.RoundOption = "0";
+            SalesService.CurrentOrder = new SalesOrder { SalesModel = "常规模式" };
+            SalesService.CurrentOrder.Member = Singleton<VipService>.GetInstance().GetMemberByVipCode("V0001");
+            var vitaminC = Line("Y0003", 2);
+            var ibuprofen = Line("Y0002", 1);
+            var order = SalesService.CurrentOrder;
+
+            Assert.Equal(64, vitaminC.PromState);
+            Assert.Equal(10.88M, vitaminC.Total);
+            Assert.Equal(4, ibuprofen.PromState);
+            Assert.Equal(17.58M, ibuprofen.Total);
+            Assert.Equal(28.4M, order.Total);
+            Assert.Equal(0.06M, order.Round);
+            Assert.Equal(28.46M, vitaminC.Credit + ibuprofen.Credit);
+
+            order.Casher = GlobalState.CurrentUser.Id;
+            order.PosNum = AppConfig.PosNum;
+            order.RowCount = order.Items.Count;
+            order.VipCode = order.Member.CardCode;
+            order.Payments.Add(new SalesPayment { PayType = 1, Payment = 20M });
+            order.Payments.Add(new SalesPayment { PayType = PayType.Member, Payment = 8.4M });
+            var rx = new Rx { PatientName = "孙丽", Doctor = "周医生", PrescriptionCode = "CF001" };
+            rx.RegisterItems.AddRange(order.Items.Select(CopyHelp.SalesItemToRegisterItem));
+            order.Rxes.Add(rx);
+            Singleton<StorageAndSalesService>.GetInstance().SaveSalesData(order);
+            return order;
+        }
+
+        private static object Scalar(string sql) => SqliteQueryRunner.QueryForScalar<object>(sql);
+
+        [Fact]
+        public void SellingPricesTheLinesAndSavesTheSaleStockAndMemberTogether()
+        {
+            // The seed's promotion targets no one (0); 1 = every customer.
+            ((JArray)CloudServer.Server.Store.Db["promotions"])[0]["target"] = 1;
+            LoginAndSync();
+            var order = SellToMember();
+
+            Assert.Equal(1, Count("t_sales"));
+            Assert.Equal(2, Count("t_sales_item"));
+            Assert.Equal(2, Count("t_sales_payment"));
+            Assert.Equal(1, Count("t_sales_promotions"));
+            Assert.Equal(1, Count("t_prescriptionChain"));
+            Assert.Equal(2, Count("t_prescription_itemChain"));
+            Assert.Equal(198M, Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250401'")));
+            Assert.Equal(59M, Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250301'")));
+            Assert.Equal(148.46M, Convert.ToDecimal(Scalar("select credit from t_vip where cardCode = 'V0001'")));
+            Assert.Equal(491.6M, Convert.ToDecimal(Scalar("select value from t_vip where cardCode = 'V0001'")));
+
+            // A failing step leaves nothing behind: the second sale's payment refers to no pay type column it can write.
+            var stock = Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250401'"));
+            SalesService.CurrentOrder = new SalesOrder { SalesModel = "常规模式" };
+            Line("Y0003", 1);
+            SalesService.CurrentOrder.Member = new Member { Id = 201, CardCode = "V0001" };
+            SqliteQueryRunner.SaveOrUpdate("drop table t_vip");
+            Assert.ThrowsAny<Exception>(() => Singleton<StorageAndSalesService>.GetInstance().SaveSalesData(SalesService.CurrentOrder));
+            Assert.Equal(1, Count("t_sales"));
+            Assert.Equal(stock, Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250401'")));
+        }
+
+        [Fact]
+        public void UploadSendsUnuploadedSalesAndMarksThemWithTheServersCode()
+        {
+            ((JArray)CloudServer.Server.Store.Db["promotions"])[0]["target"] = 1;
+            LoginAndSync();
+            var order = SellToMember();
+            var sales = SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true);
+            Assert.Equal(1, SalesUploadService.UploadSalesOrder(sales));
+
+            var code = (string)Scalar("select code from t_sales");
+            Assert.StartsWith("XS", code);
+            Assert.Equal("1", Scalar("select upState from t_sales").ToString());
+            Assert.Equal(code, (string)Scalar("select distinct code from t_sales_item"));
+            // The server took the stock and the member's credit and stored value.
+            var server = CloudServer.Server.Store.Db;
+            Assert.Equal(198M, (decimal)server["storage"].First(x => (string)x["batchNum"] == "B20250401")["amount"]);
+            Assert.Equal(148.46M, (decimal)server["vips"].First(x => (string)x["cardCode"] == "V0001")["credit"]);
+            // Nothing is left to upload; a refused sale keeps upState 0.
+            Assert.Equal(0, SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true)));
+            SqliteQueryRunner.SaveOrUpdate("update t_sales set upState = 0, vipCode = 'NOPE', timeStamp = 'x'");
+            Assert.Equal(0, SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true)));
+            Assert.Equal("0", Scalar("select upState from t_sales").ToString());
+        }
+    }
+}
