@@ -32,6 +32,8 @@ namespace Cash.Tests
         {
             TestDb.Reset();
             CloudServer.Server.Start(_port);
+            // The seed's promotion targets no one (0); 1 = every customer.
+            CloudServer.Server.Store.Db["promotions"][0]["target"] = 1;
             AppConfig.CurrentServer = "127.0.0.1:" + _port;
             GlobalState.Clear();
         }
@@ -160,6 +162,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             Assert.Equal(0.06M, order.Round);
             Assert.Equal(28.46M, vitaminC.Credit + ibuprofen.Credit);
 
+            order.SalesType = "销售";
             order.Casher = GlobalState.CurrentUser.Id;
             order.PosNum = AppConfig.PosNum;
             order.RowCount = order.Items.Count;
@@ -178,8 +181,6 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void SellingPricesTheLinesAndSavesTheSaleStockAndMemberTogether()
         {
-            // The seed's promotion targets no one (0); 1 = every customer.
-            ((JArray)CloudServer.Server.Store.Db["promotions"])[0]["target"] = 1;
             LoginAndSync();
             var order = SellToMember();
 
@@ -194,11 +195,11 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             Assert.Equal(148.46M, Convert.ToDecimal(Scalar("select credit from t_vip where cardCode = 'V0001'")));
             Assert.Equal(491.6M, Convert.ToDecimal(Scalar("select value from t_vip where cardCode = 'V0001'")));
 
-            // A failing step leaves nothing behind: the second sale's payment refers to no pay type column it can write.
+            // A failing step leaves nothing behind: here the member's credit can't be written.
             var stock = Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250401'"));
             SalesService.CurrentOrder = new SalesOrder { SalesModel = "常规模式" };
+            SalesService.CurrentOrder.Member = Singleton<VipService>.GetInstance().GetMemberByVipCode("V0001");
             Line("Y0003", 1);
-            SalesService.CurrentOrder.Member = new Member { Id = 201, CardCode = "V0001" };
             SqliteQueryRunner.SaveOrUpdate("drop table t_vip");
             Assert.ThrowsAny<Exception>(() => Singleton<StorageAndSalesService>.GetInstance().SaveSalesData(SalesService.CurrentOrder));
             Assert.Equal(1, Count("t_sales"));
@@ -208,7 +209,6 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void UploadSendsUnuploadedSalesAndMarksThemWithTheServersCode()
         {
-            ((JArray)CloudServer.Server.Store.Db["promotions"])[0]["target"] = 1;
             LoginAndSync();
             var order = SellToMember();
             var sales = SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true);
@@ -216,7 +216,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
 
             var code = (string)Scalar("select code from t_sales");
             Assert.StartsWith("XS", code);
-            Assert.Equal("1", Scalar("select upState from t_sales").ToString());
+            Assert.True(Convert.ToBoolean(Scalar("select upState from t_sales")));
             Assert.Equal(code, (string)Scalar("select distinct code from t_sales_item"));
             // The server took the stock and the member's credit and stored value.
             var server = CloudServer.Server.Store.Db;
@@ -224,9 +224,86 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             Assert.Equal(148.46M, (decimal)server["vips"].First(x => (string)x["cardCode"] == "V0001")["credit"]);
             // Nothing is left to upload; a refused sale keeps upState 0.
             Assert.Equal(0, SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true)));
-            SqliteQueryRunner.SaveOrUpdate("update t_sales set upState = 0, vipCode = 'NOPE', timeStamp = 'x'");
+            SqliteQueryRunner.SaveOrUpdate("update t_sales set upState = 0, vipCode = 'NOPE', timeStamp = timeStamp + 1");
             Assert.Equal(0, SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true)));
-            Assert.Equal("0", Scalar("select upState from t_sales").ToString());
+            Assert.False(Convert.ToBoolean(Scalar("select upState from t_sales")));
+        }
+    
+        [Fact]
+        public void ReturnsAndTheDayReportWorkOnTheUploadedSale()
+        {
+            LoginAndSync();
+            SellToMember();
+            SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true));
+            var code = (string)Scalar("select code from t_sales");
+            var from = DateTime.Today.ToString("yyyy-MM-dd");
+
+            var found = SalesService.GetReturnItem(new Dictionary<string, string> { ["saleCode"] = code, ["currentPage"] = "1", ["pageSize"] = "10" });
+            Assert.Equal(2, found.totalCount);
+            var line = found.list.First(x => (string)x[2] == "Y0003");
+            Assert.Equal(code, line[1]);
+            Assert.Equal(2M, Convert.ToDecimal(line[21]));
+            Assert.Single(SalesService.GetReturnOrder(new Dictionary<string, string> { ["startDate"] = from, ["endDate"] = from }));
+
+            var returnCode = SalesService.SaveReturn(new Dictionary<string, string> { ["items"] = "[{\"id\":" + line[0] + ",\"returnAmount\":1}]" });
+            Assert.StartsWith("TH", returnCode);
+            Assert.Throws<Exception>(() => SalesService.SaveReturn(new Dictionary<string, string> { ["items"] = "[{\"id\":" + line[0] + ",\"returnAmount\":5}]" }));
+            Assert.True(SalesService.GetSalesReturnTotalMoney(GlobalState.CurrentUser.Id, DateTime.Today, DateTime.Today.AddDays(1)) != 0M);
+
+            var report = ReportDayService.GetSalesForReportDay(false, GlobalState.CurrentUser.Id, "销售", DateTime.Today, DateTime.Today.AddDays(1), null, out var message);
+            Assert.Contains(report, x => x.Code == code && x.MatCode == "Y0002");
+            var local = ReportDayService.GetSalesForReportDay(true, GlobalState.CurrentUser.Id, "销售", DateTime.Today, DateTime.Today.AddDays(1), null, out message);
+            Assert.Contains(local, x => x.Code == code && x.MatCode == "Y0003");
+        }
+
+        [Fact]
+        public void PrescriptionsAndPricingSlipsComeFromTheServer()
+        {
+            LoginAndSync();
+            SalesService.SalesModel = "常规模式";
+            var rx = Assert.Single(SalesService.GetPrescriptions());
+            Assert.Equal("CF20251201001", rx.PrescriptionCode);
+            Assert.Equal(rx.Id, rx.PreId);
+
+            var pricing = Assert.Single(SalesService.GetAllPricing());
+            Assert.Equal(801, pricing.Id);
+            var herb = Assert.Single(pricing.Items);
+            Assert.Equal(3, herb.Repeat);
+            Assert.Equal(10M, herb.Amount);
+            Assert.Equal(801, herb.PricingId);
+            // The slip's herbs are taken from the local stock for the till's lines.
+            var lines = Singleton<StorageAndSalesService>.GetInstance().GetPricingStorage(pricing);
+            Assert.Equal("Z20250301", Assert.Single(lines).BatchNum);
+
+            var community = SalesService.GetCommunityPrescriptions(new Dictionary<string, string> { ["patientName"] = "吴刚" });
+            Assert.Equal("SQ20251201001", Assert.Single(community).PrescriptionCode);
+        }
+
+        [Fact]
+        public void MembersAreFoundLocallyAndEMembersBindThroughTheServer()
+        {
+            LoginAndSync();
+            var vips = Singleton<VipService>.GetInstance();
+            Assert.Equal(2, vips.GetMemberForPaging("V000", 10, 1).DataCount);
+            var member = vips.GetMemberByVipCode("V0002");
+            Assert.Equal("刘洋", member.FullName);
+            Assert.Equal("金卡会员", member.MemberType.Name);
+            Assert.Equal(2M, member.MemberType.CreditRate);
+
+            Assert.True(EvipService.GetPharmacyInfo(out var message));
+            var evip = Assert.Single(EvipService.GetEvip("13900000009", out message));
+            var asMember = EvipService.EVip2Member(evip);
+            Assert.Equal("小孙", asMember.FullName);
+            Assert.Equal(Sex.Male, asMember.Sex);
+            Assert.True(asMember.IsEvip);
+            Assert.Equal(0.95M, asMember.MemberType.OffValue);
+
+            Assert.True(EvipService.BindVip("E10002", member.Id.ToString(), out message));
+            vips.BindEvip(member.Id, "E10002");
+            Assert.Equal("E10002", vips.GetMemberByVipCode("V0002").EvipId);
+            Assert.Single(EvipService.GetEvip("V0002", out message));
+            Assert.False(EvipService.BindVip("E10001", member.Id.ToString(), out message));
+            Assert.True(EvipService.CloseBindingTip("E10001", out message));
         }
     }
 }

@@ -31,6 +31,16 @@ namespace Cash.Forms.Common
             base.OnLoad(e);
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            // 对话框留在背景之上
+            if (_blackBack != null)
+            {
+                BringToFront();
+            }
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);

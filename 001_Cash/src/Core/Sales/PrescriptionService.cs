@@ -299,7 +299,7 @@ namespace Cash.Core.Sales
                                 @prescriptionCode,@salesCode,@salesDate,@matCode, @dosage,
                                 @spec,@unitName,@manufName,@amount,@price,
                                 @priceTotal,@useMethod,@matName,@matId,@frequencyDay,
-                                @dailyFrequency,@dosePerintake, @salesItemId,@createDate,@createUserId 
+                                @dailyFrequency,@dosePerIntake, @salesItemId,@createDate,@createUserId 
                            )";
 
                 // This runs inside the scope opened by SavePrescriptionChain.

@@ -229,7 +229,7 @@ order by validateDate");
             sbSql.Append(" SELECT a.licenseNum LicenseNum, a.isSubmit IsSubmit, a.isRx IsRx,a.dosage Dosage,  a.id MatId, a.matCode MatCode,a.commonName  MatName,a.spec Spec,a.manufName ManufName,a.typeNum TypeNum, b.amount BatchAmount , b.amount Amount,b.batchNum BatchNum,b.shelfName  ShelfName,b.shelfId ShelfId ,b.validateDate  ValidateDate,b.cost Cost, c.retail Retail,c.vipPrice VipPrice,c.wholeSale WholeSale ,d.name  UnitName, (case  a.postStatus  when  1   then  '启用'   else    '未启用'  end ) as  PostStatus ,c.isCredit IsCredit,c.isOffer IsOffer ");
             // The materials are those listed on the recommendation sheet for this pharmacy. Only
             // batches with amount above 0 are joined, so items without stock are dropped.
-            sbSql.Append(" from (SELECT  *  FROM  t_material where id In  ( select matid from t_recommend_medicine where pharmacyId=@pharmacyId and headid =@headid ) and pharmacyId=@pharmacyId ) a ");
+            sbSql.Append(" from (SELECT  *  FROM  t_material where id In  ( select matid from t_recommend_medicine where pharmacyId=@pharmacyId and headid =@headId ) and pharmacyId=@pharmacyId ) a ");
             sbSql.Append(" inner join  (  SELECT  pharmacyId,matid,amount,batchNum,shelfName,shelfId,validateDate,cost FROM  t_storage where   pharmacyId=@pharmacyId  and disabled=0 and amount>0  )  b on  a.pharmacyId=b.pharmacyId   and a.id=b.matId ");
             sbSql.Append(" left  join  (SELECT * FROM  t_material_sales where pharmacyId=@pharmacyId )  c on  a.pharmacyId=c.pharmacyId   and a.id=c.id  left join t_unit  d on a.pharmacyId=d.pharmacyId and a.unitId=d.id");
 
@@ -608,7 +608,7 @@ order by validateDate");
                 // The amount is subtracted from the single batch row identified by material, batch
                 // number and shelf. Example: stock 50 minus a sale of 3 leaves 47.
                 const string sql =
-                    @"update  t_storage set amount=amount-@Amount  where pharmacyId =@pharmacyId  and matId =@matId  and batchNum =@batchNum and shelfId=@shelfId ";
+                    @"update  t_storage set amount=amount-@amount  where pharmacyId =@pharmacyId  and matId =@matId  and batchNum =@batchNum and shelfId=@shelfId ";
                 SqliteQueryRunner.SaveOrUpdate(sql, dbParameters);
             }
             catch (Exception e)
@@ -707,7 +707,7 @@ order by validateDate");
                     DatabaseProvider.GetDbParameter(item.SalesItemVice.fullCut,"@fullCut"),
                     DatabaseProvider.GetDbParameter(item.SalesItemVice.createDate,"@createDate"),
                     DatabaseProvider.GetDbParameter(item.SalesItemVice.spec,"@spec"),
-                    DatabaseProvider.GetDbParameter(item.SalesItemVice.matid,"@matid"),
+                    DatabaseProvider.GetDbParameter(item.SalesItemVice.matid,"@matId"),
                     DatabaseProvider.GetDbParameter(item.SalesItemVice.matName,"@matName"),
                     DatabaseProvider.GetDbParameter(item.Saler,"@saler")
                 };

@@ -171,7 +171,7 @@ namespace Cash.Forms.ViewForm.Sell
             this.Column2.DataPropertyName = "MatName";
             this.Column2.HeaderText = "商品名称";
             this.Column2.ReadOnly = true;
-            this.Column2.Width = 160;
+            this.Column2.Width = 150;
             this.Column2.Name = "Column2";
             // 
             // Column3
@@ -195,7 +195,7 @@ namespace Cash.Forms.ViewForm.Sell
             this.Column5.DataPropertyName = "ManufName";
             this.Column5.HeaderText = "生产厂家";
             this.Column5.ReadOnly = true;
-            this.Column5.Width = 160;
+            this.Column5.Width = 140;
             this.Column5.Name = "Column5";
             // 
             // Column6
