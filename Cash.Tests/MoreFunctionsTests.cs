@@ -149,6 +149,21 @@ INSERT INTO t_sales_payment(pharmacyId,salesId,payType,payment) VALUES (1001,1,1
         }
 
         [Fact]
+        public void SystemSettingsAreSavedAndReadBackAtTheNextStart()
+        {
+            using (var form = new Cash.Forms.ViewForm.SystemSetting.SystemSettings())
+            {
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                form.Controls.Find("txt_PosNum", true)[0].Text = "07";
+                ((System.Windows.Forms.Button)form.Controls.Find("btn_Sub", true)[0]).PerformClick();
+            }
+            AppConfig.PosNum = "01";
+            ConfigurationService.InitAppConfig();
+            Assert.Equal("07", AppConfig.PosNum);
+        }
+
+        [Fact]
         public void RestoreRefusesABackupOfAnotherVersion()
         {
             var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.sqlite");

@@ -148,8 +148,12 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
         {
             Line(1, "B-FAR", 2M);
             SalesService.CurrentOrder.RealPay = 95.5M;
+            AppConfig.DefaultVip = true;
+            AppConfig.VipCode = "V0001";
             using (var form = new Settlement())
             {
+                AppConfig.DefaultVip = false;
+                Assert.Equal("V0001", SalesService.CurrentOrder.MemberCardCode);
                 Assert.Equal("未选择会员，不能使用储值卡支付！", form.AddPayment(PayType.Member, 10M));
                 Assert.Null(form.AddPayment(1, 50M));
                 Assert.Equal("实收金额不足！", form.Submit());
@@ -170,6 +174,73 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
             }
             Assert.Equal(0M, order.PayBack);
             Assert.Equal(new[] { "3:45.5", "1:50" }, order.Payments.Select(p => p.PayType + ":" + p.Payment.ToString("0.##")));
+        }
+
+        [Fact]
+        public void ASettledSaleIsSavedWithItsPaymentsAndUploaded()
+        {
+            // Logged in and synced from the stand-in server, as the till does at its login screen.
+            TestDb.Reset();
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            CloudServer.Server.Start(port);
+            try
+            {
+                AppConfig.CurrentServer = "127.0.0.1:" + port;
+                Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
+                GlobalState.CurrentPharmacy = Cash.Core.Pharmacy.PharmacyService.GetPharmacyByUserNameOnline("sy01");
+                var sync = new Cash.Core.Sync.SynchronousDataService();
+                var done = new System.Threading.ManualResetEventSlim();
+                sync.UpdateComplete += x => done.Set();
+                sync.CatchException += x => done.Set();
+                sync.SyncData(GlobalState.CurrentPharmacy.ChainType, true);
+                Assert.True(done.Wait(60000));
+                GlobalState.CurrentUser = UserService.GetUser("sy01");
+                Singleton<PaymentService>.ReBuildInstance();
+
+                var item = Singleton<StorageAndSalesService>.GetInstance().GetSalesItems("Y0001").First(s => s.BatchNum == "B20250101");
+                var stock = item.BatchAmount;
+                item.Amount = 2M;
+                item.Price = item.Retail;
+                SalesService.AddRow(item, true);
+                // The e-member's coupon (满50减5) pays part; the server writes it off on settling.
+                string message;
+                SalesService.CurrentOrder.EvipInfo = EvipService.GetEvip("EV0001", out message).Single();
+                var coupon = Settlement.GetCoupons(SalesService.CurrentOrder.EvipInfo).Single();
+                using (var form = new Settlement())
+                {
+                    Assert.Null(form.UseCoupon(new CouponInfo(5M) { Id = "NONE" }));
+                    Assert.Null(form.AddPayment(1, 100M));
+                    Assert.StartsWith("优惠券核销失败", form.Submit());
+                }
+                using (var form = new Settlement())
+                {
+                    Assert.Null(form.UseCoupon(coupon));
+                    Assert.NotNull(form.UseCoupon(coupon));
+                    Assert.Null(form.AddPayment(1, 100M));
+                    Assert.Null(form.Submit());
+                }
+                var change = 105M - SalesService.CurrentOrder.RealPay;
+                SalesService.Settle();
+
+                Func<string, object> scalar = sql => Cash.Support.Data.SqliteQueryRunner.QueryForScalar<object>(sql);
+                Assert.Equal(new[] { "4:5", "1:100", "0:" + (-change).ToString("0.##") }, Cash.Support.Data.SqliteQueryRunner.QueryForDataTable("select payType, payment from t_sales_payment order by id").Rows
+                    .Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.##")));
+                Assert.Equal(stock - 2M, Convert.ToDecimal(scalar("select amount from t_storage where batchNum = 'B20250101'")));
+                Assert.Empty(SalesService.CurrentOrder.Items);
+                // Settling uploads in the background; the server's code marks the sale.
+                for (int i = 0; i < 300 && !Convert.ToBoolean(scalar("select upState from t_sales")); i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.StartsWith("XS", (string)scalar("select code from t_sales"));
+            }
+            finally
+            {
+                CloudServer.Server.Stop();
+            }
         }
 
         [Fact]

@@ -18,14 +18,16 @@ namespace Cash.Tests
     /// of their own, against the stand-in update server (in-process, so in the "db" collection with its other users).
     /// </summary>
     [Collection("db")]
-    public class UpdaterTests : IDisposable
+    public class UpdaterTests : IDisposable, IClassFixture<UpdaterTests.XDisplay>
     {
         private static readonly string Bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "upd-" + Guid.NewGuid().ToString("N"));
+        private readonly string _display;
         private string Till => Path.Combine(_dir, "till");
 
-        public UpdaterTests()
+        public UpdaterTests(XDisplay display)
         {
+            _display = display.Name;
             Directory.CreateDirectory(Till);
             foreach (var f in new[] { "Launcher.exe", "Launcher.exe.config", "com.ixbenex.launcher.engines.dll", "updater.exe", "updater.exe.config",
                                       "log4net.dll", "System.Data.SQLite.dll", "System.Data.SQLite.dll.config" })
@@ -166,7 +168,7 @@ namespace Cash.Tests
             {
                 WorkingDirectory = Till, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             };
-            info.EnvironmentVariables["DISPLAY"] = Display.Name;
+            info.EnvironmentVariables["DISPLAY"] = _display;
             using (var p = Process.Start(info))
             {
                 var output = p.StandardOutput.ReadToEndAsync();
@@ -181,20 +183,25 @@ namespace Cash.Tests
             }
         }
 
-        /// <summary>The X display for updater.exe's window: $DISPLAY, or an Xvfb of the tests' own.</summary>
-        private static class Display
+        /// <summary>The X display for updater.exe's window: $DISPLAY, or an Xvfb of the tests' own while they run.</summary>
+        public sealed class XDisplay : IDisposable
         {
-            public static readonly string Name = Start();
+            private readonly Process _xvfb;
+            public readonly string Name = Environment.GetEnvironmentVariable("DISPLAY");
 
-            private static string Start()
+            public XDisplay()
             {
-                var name = Environment.GetEnvironmentVariable("DISPLAY");
-                if (!string.IsNullOrEmpty(name)) return name;
+                if (!string.IsNullOrEmpty(Name)) return;
                 int n = Enumerable.Range(90, 100).First(i => !File.Exists("/tmp/.X" + i + "-lock"));
-                var xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -nolisten tcp") { UseShellExecute = false });
-                AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { xvfb.Kill(); } catch (InvalidOperationException) { } };
+                _xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -nolisten tcp")
+                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
                 for (int i = 0; i < 50 && !File.Exists("/tmp/.X11-unix/X" + n); i++) Thread.Sleep(100);
-                return ":" + n;
+                Name = ":" + n;
+            }
+
+            public void Dispose()
+            {
+                if (_xvfb != null && !_xvfb.HasExited) Process.Start("kill", _xvfb.Id.ToString()).WaitForExit();   // TERM: it removes its lock
             }
         }
     }

@@ -207,18 +207,19 @@ namespace com.ixbenex.launcher.engines
 
         private static Process CreateProcess(int appId, string appName, string channel, Version target, string pipe, bool createNoWindow = false, bool useShell = true)
         {
-            Directory.CreateDirectory("Update\\x64");
-            Directory.CreateDirectory("Update\\x86");
-            File.Copy(UpdaterName, string.Format("Update\\{0}", UpdaterName), true);
-            File.Copy("updater.exe.config", "Update\\updater.exe.config", true);
-            File.Copy("data.sqlite", "Update\\data.sqlite", true);
-            File.Copy("updater.pdb", "Update\\updater.pdb", true);
-            File.Copy("log4net.dll", "Update\\log4net.dll", true);
-            File.Copy("log4net.xml", "Update\\log4net.xml", true);
-            File.Copy("System.Data.SQLite.dll", "Update\\System.Data.SQLite.dll", true);
-            File.Copy("System.Data.SQLite.xml", "Update\\System.Data.SQLite.xml", true);
-            File.Copy(@"x64\SQLite.Interop.dll", @"Update\x64\SQLite.Interop.dll", true);
-            File.Copy(@"x86\SQLite.Interop.dll", @"Update\x86\SQLite.Interop.dll", true);
+            Directory.CreateDirectory(Path.Combine("Update", "x64"));
+            Directory.CreateDirectory(Path.Combine("Update", "x86"));
+            File.Copy(UpdaterName, Path.Combine("Update", UpdaterName), true);
+            File.Copy("updater.exe.config", Path.Combine("Update", "updater.exe.config"), true);
+            File.Copy("data.sqlite", Path.Combine("Update", "data.sqlite"), true);
+            File.Copy("updater.pdb", Path.Combine("Update", "updater.pdb"), true);
+            File.Copy("log4net.dll", Path.Combine("Update", "log4net.dll"), true);
+            CopyFile("log4net.xml", Path.Combine("Update", "log4net.xml"), true);
+            File.Copy("System.Data.SQLite.dll", Path.Combine("Update", "System.Data.SQLite.dll"), true);
+            CopyFile("System.Data.SQLite.xml", Path.Combine("Update", "System.Data.SQLite.xml"), true);
+            CopyFile(Path.Combine("x64", "SQLite.Interop.dll"), Path.Combine("Update", "x64", "SQLite.Interop.dll"), true);
+            CopyFile(Path.Combine("x86", "SQLite.Interop.dll"), Path.Combine("Update", "x86", "SQLite.Interop.dll"), true);
+            CopyFile("System.Data.SQLite.dll.config", Path.Combine("Update", "System.Data.SQLite.dll.config"), true);
 
             CopyFile("mscorjit.dll", "Update\\mscorjit.dll", true);
             CopyFile("mscorlib.dll", "Update\\mscorlib.dll", true);
@@ -260,7 +261,7 @@ namespace com.ixbenex.launcher.engines
             {
                 StartInfo =
                   {
-                      FileName = @"Update\" + UpdaterName,
+                      FileName = Path.Combine("Update", UpdaterName),
                       WorkingDirectory =  Application.StartupPath,
                       CreateNoWindow = createNoWindow,
                       UseShellExecute = useShell,

@@ -48,11 +48,7 @@ namespace Cash.Forms.Utils
                     { "Members", data.Members },
                     { "Salers", data.Salers }
                 };
-                var parameters = new Dictionary<string, object>
-                {
-                    { "PharmacyName", GlobalState.CurrentPharmacy?.Name },
-                    { "BillStyle", AppConfig.PrintStandard }
-                };
+                var parameters = new Dictionary<string, object> { { "PharmacyName", GlobalState.CurrentPharmacy?.Name } };
                 PrinterFactory.GetPrinterInstance().Print(CurrentPrinter, "SalesOrder.xml", printData, parameters);
             }
             catch (Exception ex)

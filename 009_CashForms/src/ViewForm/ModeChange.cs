@@ -18,7 +18,7 @@ namespace Cash.Forms.ViewForm
             rbChinese.Checked = SalesService.SalesModel.StartsWith("中药");
             rbNormal.Checked = !rbChinese.Checked;
             ckComplement.Checked = GlobalState.IsComplement;
-            dtComplement.Value = GlobalState.ComplementDate ?? ServiceTime.Now.Date;
+            dtComplement.Value = (GlobalState.IsComplement ? GlobalState.ComplementDate : null) ?? ServiceTime.Now.Date;
         }
 
         /// <summary>

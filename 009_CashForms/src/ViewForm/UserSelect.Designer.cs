@@ -25,7 +25,6 @@ namespace Cash.Forms.ViewForm
             this.dataView = new System.Windows.Forms.DataGridView();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.dataView)).BeginInit();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
@@ -121,7 +120,7 @@ namespace Cash.Forms.ViewForm
             this.dataView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataView.Size = new System.Drawing.Size(536, 260);
             this.dataView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellDoubleClick);
-            this.dataView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.Column1, this.Column2, this.Column3 });
+            this.dataView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.Column1, this.Column2 });
             this.dataView.Name = "dataView";
             // 
             // Column1
@@ -129,7 +128,7 @@ namespace Cash.Forms.ViewForm
             this.Column1.DataPropertyName = "UserCode";
             this.Column1.HeaderText = "编号";
             this.Column1.ReadOnly = true;
-            this.Column1.Width = 140;
+            this.Column1.Width = 160;
             this.Column1.Name = "Column1";
             // 
             // Column2
@@ -137,16 +136,8 @@ namespace Cash.Forms.ViewForm
             this.Column2.DataPropertyName = "FullName";
             this.Column2.HeaderText = "姓名";
             this.Column2.ReadOnly = true;
-            this.Column2.Width = 160;
+            this.Column2.Width = 200;
             this.Column2.Name = "Column2";
-            // 
-            // Column3
-            // 
-            this.Column3.DataPropertyName = "DepartmentName";
-            this.Column3.HeaderText = "部门";
-            this.Column3.ReadOnly = true;
-            this.Column3.Width = 200;
-            this.Column3.Name = "Column3";
             // 
             // UserSelect
             // 
@@ -177,6 +168,5 @@ namespace Cash.Forms.ViewForm
         private System.Windows.Forms.DataGridView dataView;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Column3;
     }
 }

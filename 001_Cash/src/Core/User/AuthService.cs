@@ -57,7 +57,7 @@ namespace Cash.Core.User
             {
                 string value = username + "|" + date;
                 System.Collections.Generic.List<System.Data.Common.DbParameter> paramsList = new System.Collections.Generic.List<System.Data.Common.DbParameter>();
-                paramsList.Add(DatabaseProvider.GetDbParameter("LoginUser", "@Id", DbType.String));
+                paramsList.Add(DatabaseProvider.GetDbParameter("LoginUser", "@id", DbType.String));
                 paramsList.Add(DatabaseProvider.GetDbParameter(pharmacyId, "@pharmacyId", DbType.Int32));
                 paramsList.Add(DatabaseProvider.GetDbParameter(value, "@value", DbType.String));
 

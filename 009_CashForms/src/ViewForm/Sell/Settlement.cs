@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Cash.Configuration;
 using Cash.Core.Sales;
 using Cash.Entity;
 using Cash.Forms.Common;
@@ -13,7 +14,8 @@ using NLog;
 namespace Cash.Forms.ViewForm.Sell
 {
     /// <summary>
-    /// 结算（F10）：按付款方式（t_payment_type）收款，可用会员储值卡和e会员优惠券，显示实收和找零。
+    /// 结算（F10）：按付款方式（t_payment_type）收款，可用会员储值卡和e会员优惠券，显示实收和找零；
+    /// 未选会员而设置了默认药店会员时，单据记在默认会员卡上。
     /// 确定时把付款写入当前单据（找零记为付款方式0的负数），由销售界面保存单据。
     /// </summary>
     public partial class Settlement : BlackBackForm
@@ -40,6 +42,12 @@ namespace Cash.Forms.ViewForm.Sell
             cmbPayType.DisplayMember = "Name";
             cmbPayType.ValueMember = "Id";
             lReceivable.Text = Receivable.ToString("￥0.00");
+            // 使用默认药店会员: a sale without a member goes on the default member's card (the
+            // sales screen clears it again when settlement is cancelled).
+            if (_order.Member == null && AppConfig.DefaultVip)
+            {
+                _order.MemberCardCode = AppConfig.VipCode;
+            }
             if (_order.Member != null)
             {
                 lVipValue.Text = string.Format("会员：{0}  储值余额：{1:0.00}", _order.Member.FullName, _order.Member.Value ?? 0);
@@ -47,6 +55,7 @@ namespace Cash.Forms.ViewForm.Sell
             listCoupon.DataSource = GetCoupons(_order.EvipInfo);
             listCoupon.Visible = btCoupon.Visible = listCoupon.DataSource.Count > 0;
             ShowPayments();
+            ActiveControl = tbPayment;
             SalesService.PlayVoice(true);
         }
 
@@ -66,7 +75,7 @@ namespace Cash.Forms.ViewForm.Sell
         /// <summary>
         /// The e-member's coupons and general coupons as coupon controls show them.
         /// </summary>
-        private static List<CouponInfo> GetCoupons(IxbenexVip evip)
+        internal static List<CouponInfo> GetCoupons(IxbenexVip evip)
         {
             List<CouponInfo> coupons = new List<CouponInfo>();
             if (evip == null)
@@ -76,9 +85,11 @@ namespace Cash.Forms.ViewForm.Sell
             foreach (Coupon c in evip.coupons ?? new List<Coupon>())
             {
                 int type;
+                decimal baseLine;
                 coupons.Add(new CouponInfo(c.faceValue)
                 {
                     Id = c.id, EvipId = evip.evipInfo?.id, ActivityId = c.activityId, Conditions = c.expression,
+                    BaseLine = decimal.TryParse(c.expression, out baseLine) ? baseLine : 0M,
                     CouponType = int.TryParse(c.couponType, out type) ? type : 1, Validate = ToDate(c.endDate)
                 });
             }
@@ -154,17 +165,25 @@ namespace Cash.Forms.ViewForm.Sell
         }
 
         /// <summary>
-        /// Uses the chosen coupon (at most what is still to pay); the coupon is written off on
-        /// the server only when the order is settled.
+        /// Uses a coupon for at most what is still to pay (one coupon per order); the coupon is
+        /// written off on the server only when the order is settled. Returns the refusal, or null.
         /// </summary>
-        private void OnCouponClick(object sender, EventArgs e)
+        internal string UseCoupon(CouponInfo coupon)
         {
-            CouponInfo coupon = listCoupon.SelectedCoupon;
             if (coupon == null || _payments.Any(p => p.PayType == CouponPayType))
             {
-                return;
+                return "每单只能使用一张优惠券！";
             }
-            string message = AddPayment(CouponPayType, Math.Min(coupon.Value, Math.Max(Receivable - Paid, 0M)), coupon.Id, coupon.CouponType);
+            if (Receivable < coupon.BaseLine)
+            {
+                return string.Format("应收金额未满{0:0.##}元，不能使用该优惠券！", coupon.BaseLine);
+            }
+            return AddPayment(CouponPayType, Math.Min(coupon.Value, Math.Max(Receivable - Paid, 0M)), coupon.Id, coupon.CouponType);
+        }
+
+        private void OnCouponClick(object sender, EventArgs e)
+        {
+            string message = UseCoupon(listCoupon.SelectedCoupon);
             if (message != null)
             {
                 MessageBox.Show(message, "提示信息");
@@ -173,7 +192,8 @@ namespace Cash.Forms.ViewForm.Sell
 
         /// <summary>
         /// Checks that the payments cover the receivable, writes the coupon off, and fills the
-        /// order's payments and change. Returns the refusal, or null when the order may be settled.
+        /// order's sales type, payments and change. Returns the refusal, or null when the order
+        /// may be settled.
         /// </summary>
         internal string Submit()
         {
@@ -195,6 +215,7 @@ namespace Cash.Forms.ViewForm.Sell
                 }
             }
             decimal change = Paid - Receivable;
+            _order.SalesType = "销售";
             _order.Payments.Clear();
             _order.Payments.AddRange(_payments);
             if (change > 0M)

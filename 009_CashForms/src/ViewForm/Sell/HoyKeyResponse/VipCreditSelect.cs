@@ -27,6 +27,7 @@ namespace Cash.Forms.ViewForm.Sell.HoyKeyResponse
             InitializeComponent();
             if (isValue)
             {
+                Text = "会员储值查询";
                 formHead1.Title = "    会员储值查询";
                 Column4.DataPropertyName = "Value";
                 Column4.HeaderText = "储值余额";
