@@ -105,7 +105,7 @@ CREATE TABLE IF NOT EXISTS t_user (            -- never cleaned by sync (replace
   maxOff       REAL,
   maxRound     REAL,
   password     TEXT,                           -- MD5 (Md5Until.EncryptPassword), compared case-insensitively
-  usercode     TEXT,
+  userCode     TEXT,
   PRIMARY KEY (id, pharmacyId)
 );
 

@@ -32,8 +32,6 @@ namespace Cash.Tests
         {
             TestDb.Reset();
             CloudServer.Server.Start(_port);
-            // The seed's promotion targets no one (0); 1 = every customer.
-            CloudServer.Server.Store.Db["promotions"][0]["target"] = 1;
             AppConfig.CurrentServer = "127.0.0.1:" + _port;
             GlobalState.Clear();
         }
@@ -114,17 +112,17 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             LoginAndSync();
 
             Assert.Equal(1001, GlobalState.CurrentPharmacy.Id);
-            Assert.Equal(3105, Count("t_storage"));
-            Assert.Equal(5, Count("t_material"));
-            Assert.Equal(5, Count("t_material_sales"));
-            Assert.Equal(5, Count("t_user"));
+            Assert.Equal(3106, Count("t_storage"));
+            Assert.Equal(6, Count("t_material"));
+            Assert.Equal(6, Count("t_material_sales"));
+            Assert.Equal(8, Count("t_user"));
             Assert.Equal(2, Count("t_vip"));
             Assert.Equal(2, Count("t_viptype"));
             Assert.Equal(1, Count("t_promotionItem"));
             Assert.Equal(5, Count("t_payment_type"));
-            Assert.Equal(1, Count("t_mat_warn"));
+            Assert.Equal(2, Count("t_mat_warn"));
             Assert.Equal(1, Count("t_material_piats"));
-            Assert.Equal(5, Count("t_auth_userRole"));
+            Assert.Equal(16, Count("t_auth_userRole"));
             // The synced users log in offline with the server's password hash and roles.
             CloudServer.Server.Stop();
             Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
@@ -264,6 +262,9 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             var rx = Assert.Single(SalesService.GetPrescriptions());
             Assert.Equal("CF20251201001", rx.PrescriptionCode);
             Assert.Equal(rx.Id, rx.PreId);
+            var drug = Assert.Single(Singleton<StorageAndSalesService>.GetInstance().GetPrescriptionItems(rx));
+            Assert.Equal("Y0001", drug.MatCode);
+            Assert.Equal(2M, drug.Amount);
 
             var pricing = Assert.Single(SalesService.GetAllPricing());
             Assert.Equal(801, pricing.Id);
@@ -277,6 +278,26 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
 
             var community = SalesService.GetCommunityPrescriptions(new Dictionary<string, string> { ["patientName"] = "吴刚" });
             Assert.Equal("SQ20251201001", Assert.Single(community).PrescriptionCode);
+        }
+
+        [Fact]
+        public void SyncedRolesAndDrugRulesReachTheTillsChecks()
+        {
+            LoginAndSync();
+            SalesService.SalesModel = "常规模式";
+            Assert.Equal(new[] { 106, 107 }, UserService.GetSYYYY("").Select(u => u.Id).OrderBy(i => i));
+            Assert.Equal("吴婷", Assert.Single(UserService.GetSYYYY("吴")).FullName);
+            Assert.True(UserService.GetCFSF(UserService.GetUser("gj01").Id));
+            Assert.False(UserService.GetCFSF(UserService.GetUser("sy01").Id));
+            Assert.True(UserService.GetZLFZ(UserService.GetUser("zl01").Id));
+            Assert.Single(UserService.GetZYYPCFFH());
+
+            Singleton<MaterialService>.ReBuildInstance();
+            var materials = Singleton<MaterialService>.GetInstance();
+            var ibuprofen = Singleton<StorageAndSalesService>.GetInstance().GetSalesItems("Y0002").First();
+            Assert.Equal("Y0003", Assert.Single(materials.GetRecommend(ibuprofen.MatId, new List<SalesItem> { ibuprofen })).MatCode);
+            Assert.Equal("布洛芬缓释胶囊", materials.HaveForbiden(306, new List<SalesItem> { ibuprofen }));
+            Assert.Equal(WarnType.Forbid, Assert.Single(materials.GetMaterialWarn(306)).WarnType);
         }
 
         [Fact]

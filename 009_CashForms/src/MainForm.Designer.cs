@@ -163,6 +163,10 @@ namespace Cash.Forms
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
+            // ListSource
+            // 
+            this.ListSource.DataSource = typeof(Cash.Entity.SalesItem);
+            // 
             // dataView
             // 
             this.dataView.AllowUserToAddRows = false;

@@ -25,7 +25,8 @@ namespace Cash.Forms.Common
                     StartPosition = FormStartPosition.Manual,
                     Bounds = owner.Bounds
                 };
-                // 先于对话框显示，对话框便在其上
+                // 先于对话框显示，对话框便在其上；点中背景时把对话框重新激活到前面
+                _blackBack.Activated += (sender, args) => Activate();
                 _blackBack.Show(owner);
             }
             base.OnLoad(e);
@@ -33,12 +34,12 @@ namespace Cash.Forms.Common
 
         protected override void OnShown(EventArgs e)
         {
-            base.OnShown(e);
-            // 对话框留在背景之上
+            // 对话框留在背景之上（Mono 先映射对话框再显示背景）；须在 Shown 事件之前，其处理可能再开模态窗口
             if (_blackBack != null)
             {
                 BringToFront();
             }
+            base.OnShown(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

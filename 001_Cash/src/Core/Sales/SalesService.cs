@@ -192,6 +192,8 @@ namespace Cash.Core.Sales
 					CurrentOrder.EvipId = CurrentOrder?.EvipInfo?.evipInfo?.id;
 					CurrentOrder.EvipCardCode = CurrentOrder?.EvipInfo?.evipInfo?.cardCode;
 					CurrentOrder.CreateDate = ServiceTime.Now;
+					// 重打小票按 timeStamp 找单，每单须不同
+					CurrentOrder.TimeStamp = CurrentOrder.CreateDate.Ticks;
 					if (GlobalState.IsComplement)
 					{
 						DateTime? complementDate = GlobalState.ComplementDate;

@@ -34,12 +34,14 @@ namespace Cash.Forms.ViewForm.MoreFunctions
         private void OnShiftsWorkLoaded(object sender, EventArgs e)
         {
             _endTime = ServiceTime.Now;
+            // 未启用款员交班（ForceChange）时不记录上班时间，班次从本次登录开始
+            var startTime = GlobalState.UserShiftWorkStart == default(DateTime) ? GlobalState.UserLoginTime : GlobalState.UserShiftWorkStart;
             lbl_Casher.Text = GlobalState.CurrentUser.FullName;
-            lbl_StartTime.Text = GlobalState.UserShiftWorkStart.ToString("yyyy-MM-dd HH:mm:ss");
+            lbl_StartTime.Text = startTime.ToString("yyyy-MM-dd HH:mm:ss");
             lbl_EndTime.Text = _endTime.ToString("yyyy-MM-dd HH:mm:ss");
             try
             {
-                _summary = GetShiftSummary(GlobalState.CurrentPharmacy.Id, GlobalState.CurrentUser.Id, GlobalState.UserShiftWorkStart, _endTime,
+                _summary = GetShiftSummary(GlobalState.CurrentPharmacy.Id, GlobalState.CurrentUser.Id, startTime, _endTime,
                     Singleton<PaymentService>.GetInstance().PayTypes);
                 dgv_Summary.DataSource = _summary;
             }
