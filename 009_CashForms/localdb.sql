@@ -718,3 +718,8 @@ INSERT OR IGNORE INTO t_posSettings_new (setName, setValue) VALUES ('forceChange
 -- The server the till logs in to and syncs with (AppConfig.CurrentServer, host:port; the ServerSetting dialog changes it):
 -- the stand-in server on this machine.
 INSERT OR IGNORE INTO t_servers ([server], [selected]) VALUES ('127.0.0.1:8090', 1);
+-- The receipt printer and cash box are a device: on this machine the file port stands in (PortClass.File = 4;
+-- PosFileDriver appends the slips to logs/<port> beside the till). The settings screen changes it.
+INSERT OR IGNORE INTO t_posSettings_new (setName, setValue) VALUES ('printerName', '通用打印机(文件)');
+INSERT OR IGNORE INTO t_posSettings_new (setName, setValue) VALUES ('printerPort', 'receipt.txt');
+INSERT OR IGNORE INTO t_posSettings_new (setName, setValue) VALUES ('printerClass', '4');
