@@ -162,7 +162,7 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
             }
             var order = SalesService.CurrentOrder;
             Assert.Equal(4.5M, order.PayBack);
-            Assert.Equal(new[] { "1:100", "0:-4.5" }, order.Payments.Select(p => p.PayType + ":" + p.Payment.ToString("0.##")));
+            Assert.Equal(new[] { "1:100", "0:4.5" }, order.Payments.Select(p => p.PayType + ":" + p.Payment.ToString("0.##")));
 
             order.Member = new Member { CardCode = "V0001", Value = 50 };
             using (var form = new Settlement())
@@ -226,7 +226,7 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
                 SalesService.Settle();
 
                 Func<string, object> scalar = sql => Cash.Support.Data.SqliteQueryRunner.QueryForScalar<object>(sql);
-                Assert.Equal(new[] { "4:5", "1:100", "0:" + (-change).ToString("0.##") }, Cash.Support.Data.SqliteQueryRunner.QueryForDataTable("select payType, payment from t_sales_payment order by id").Rows
+                Assert.Equal(new[] { "4:5", "1:100", "0:" + change.ToString("0.##") }, Cash.Support.Data.SqliteQueryRunner.QueryForDataTable("select payType, payment from t_sales_payment order by id").Rows
                     .Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.##")));
                 Assert.Equal(stock - 2M, Convert.ToDecimal(scalar("select amount from t_storage where batchNum = 'B20250101'")));
                 Assert.Empty(SalesService.CurrentOrder.Items);

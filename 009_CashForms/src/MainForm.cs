@@ -2149,7 +2149,7 @@ namespace Cash.Forms
                 else
                 {
                     KeyValuePair<string, string> pair = this._dicAdvertising.Skip<KeyValuePair<string, string>>(this._showIndex).FirstOrDefault<KeyValuePair<string, string>>();
-                    string path = AppDomain.CurrentDomain.BaseDirectory + @"pic\" + pair.Key;
+                    string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pic", pair.Key);
                     if (dictionary.ContainsKey(path))
                     {
                         defaultAdvertisement = dictionary[path];

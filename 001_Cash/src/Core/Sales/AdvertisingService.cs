@@ -149,7 +149,7 @@ namespace Cash.Core.Sales
         {
             // Images live in a "pic" folder under the application base directory. The trailing
             // separator lets file names be appended directly.
-            return AppDomain.CurrentDomain.BaseDirectory + "pic\\";
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pic") + Path.DirectorySeparatorChar;
         }
 
         /// <summary>

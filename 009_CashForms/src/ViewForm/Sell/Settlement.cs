@@ -16,7 +16,7 @@ namespace Cash.Forms.ViewForm.Sell
     /// <summary>
     /// 结算（F10）：按付款方式（t_payment_type）收款，可用会员储值卡和e会员优惠券，显示实收和找零；
     /// 未选会员而设置了默认药店会员时，单据记在默认会员卡上。
-    /// 确定时把付款写入当前单据（找零记为付款方式0的负数），由销售界面保存单据。
+    /// 确定时把付款写入当前单据（找零记为付款方式0，小票上按“找零”列出），由销售界面保存单据。
     /// </summary>
     public partial class Settlement : BlackBackForm
     {
@@ -220,7 +220,7 @@ namespace Cash.Forms.ViewForm.Sell
             _order.Payments.AddRange(_payments);
             if (change > 0M)
             {
-                _order.Payments.Add(new SalesPayment { PharmacyId = _order.PharmacyId, PayType = 0, Payment = -change });
+                _order.Payments.Add(new SalesPayment { PharmacyId = _order.PharmacyId, PayType = 0, Payment = change });
             }
             _order.PayBack = change;
             return null;
