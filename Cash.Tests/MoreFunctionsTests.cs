@@ -164,6 +164,15 @@ INSERT INTO t_sales_payment(pharmacyId,salesId,payType,payment) VALUES (1001,1,1
         }
 
         [Fact]
+        public void AdsListAndImagesComeFromTheServerIntoThePicFolder()
+        {
+            Assert.Equal(new[] { "ad1.png", "ad2.png" }, AdvertisingService.CreateInstance().Paths.Keys.OrderBy(k => k));
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pic", "ad2.png");
+            for (var i = 0; i < 100 && !File.Exists(file); i++) Thread.Sleep(100);
+            Assert.True(File.Exists(file));
+        }
+
+        [Fact]
         public void RestoreRefusesABackupOfAnotherVersion()
         {
             var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.sqlite");
