@@ -38,6 +38,15 @@ INSERT INTO t_user(id,pharmacyId,username,fullName,[lock],password,userCode) VAL
             var data = SalesService.GetSalesPrintDataByCode(SalesService.PreviousOrder.TimeStamp.ToString());
             Assert.Equal(SalesService.PreviousOrder.Id, data.Id);
             Assert.Equal("001", data.CashierCode);
+
+            // Each Settle uploads in the background (no server here, so each try is logged as failed, one log row a sale);
+            // wait until those threads are done, so they don't meet the next test's fresh database.
+            string logged = null, now;
+            while ((now = string.Join("|", Cash.Support.Data.SqliteQueryRunner.QueryForObjectList<string>("select salesId || upTime from t_sales_upLog order by salesId"))) != logged || logged.Split('|').Length < 2)
+            {
+                logged = now;
+                System.Threading.Thread.Sleep(1000);
+            }
         }
     }
 }
