@@ -48,7 +48,9 @@ namespace Cash.Forms.ViewForm.Sell
                 }
             }
             DialogResult = DialogResult.OK;
-            AddItems(items);
+            // Added once the sales screen has taken the line that opened this dialog and cleared its price and
+            // discount boxes; before that its RowAdding would give these lines that line's price.
+            Owner.BeginInvoke((Action)(() => AddItems(items)));
         }
 
         private void OnEscClick(object sender, EventArgs e)
