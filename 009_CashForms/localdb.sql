@@ -136,10 +136,10 @@ CREATE TABLE IF NOT EXISTS t_viptype (
   pharmacyId INTEGER NOT NULL,
   name       TEXT,
   offType    INTEGER,
-  offValue   DECIMAL,
+  offValue   REAL,
   remark     TEXT,
-  value      DECIMAL,
-  mark       DECIMAL,
+  value      REAL,
+  mark       REAL,
   isInt      INTEGER,
   PRIMARY KEY (id, pharmacyId)
 );
@@ -152,8 +152,8 @@ CREATE TABLE IF NOT EXISTS t_vipday (          -- code spells it t_vipDay / t_vi
   useLevel   INTEGER,
   days       TEXT,                             -- comma list, e.g. '1,15'
   priceType  INTEGER,
-  offValue   DECIMAL,
-  multiple   DECIMAL,
+  offValue   REAL,
+  multiple   REAL,
   isAll      BOOLEAN,
   PRIMARY KEY (id, pharmacyId)
 );
@@ -176,7 +176,7 @@ CREATE TABLE IF NOT EXISTS t_vip (
   sendUser     INTEGER,
   sendUsername TEXT,
   password     TEXT,
-  value        DECIMAL DEFAULT 0,              -- stored value; "value=value-@value"
+  value        REAL DEFAULT 0,                 -- stored value; "value=value-@value"
   fullName     TEXT,
   sex          INTEGER,
   certType     TEXT,
@@ -191,7 +191,7 @@ CREATE TABLE IF NOT EXISTS t_vip (
   remark       TEXT,
   status       INTEGER,                        -- queries require status = 1
   send         INTEGER,                        -- queries require send = 1
-  credit       DECIMAL DEFAULT 0,              -- points; "credit=credit+@credit"
+  credit       REAL DEFAULT 0,                 -- points; "credit=credit+@credit"
   address      TEXT,
   ixbenexCode  TEXT,
   pinyin       TEXT,
@@ -229,7 +229,7 @@ CREATE TABLE IF NOT EXISTS t_material (
   licenseNumDate DATETIME,
   isRx           BOOLEAN,
   isDelete       BOOLEAN,
-  purchasePrice  DECIMAL,
+  purchasePrice  REAL,
   isUsePiats     BOOLEAN DEFAULT 0,
   typeNum        TEXT,      -- 'Z' herbal, 'F' non-stock, NULL => derived from matCode prefix
   productArea    TEXT,
@@ -241,15 +241,15 @@ CREATE TABLE IF NOT EXISTS t_material (
 CREATE TABLE IF NOT EXISTS t_material_sales (  -- joined on t_material_sales.id = t_material.id
   id          INTEGER NOT NULL,
   pharmacyId  INTEGER NOT NULL,
-  retail      DECIMAL,
-  wholeSale   DECIMAL,
-  vipPrice    DECIMAL,
+  retail      REAL,
+  wholeSale   REAL,
+  vipPrice    REAL,
   isCredit    BOOLEAN,
   isOffer     BOOLEAN,
   isSplit     BOOLEAN,
   splitUnitId INTEGER,
-  splitSpac   DECIMAL,
-  splitAmount DECIMAL,
+  splitSpac   REAL,
+  splitAmount REAL,
   PRIMARY KEY (id, pharmacyId)
 );
 
@@ -258,7 +258,7 @@ CREATE TABLE IF NOT EXISTS t_storage (
   pharmacyId     INTEGER NOT NULL,
   shelfId        INTEGER,
   matId          INTEGER,
-  amount         DECIMAL DEFAULT 0,
+  amount         REAL DEFAULT 0,
   unitId         INTEGER,
   batchNum       TEXT,
   storeDate      DATETIME,
@@ -269,7 +269,7 @@ CREATE TABLE IF NOT EXISTS t_storage (
   unitName       TEXT,
   isInventory    BOOLEAN DEFAULT 0,
   disabled       BOOLEAN DEFAULT 0,
-  cost           DECIMAL,
+  cost           REAL,
   PRIMARY KEY (id, pharmacyId)
 );
 
@@ -280,7 +280,7 @@ CREATE TABLE IF NOT EXISTS t_material_piats (  -- drug tracing codes
   matCode     TEXT,
   CreatUserID INTEGER,
   codeLevel   INTEGER,
-  pkgAmount   DECIMAL,
+  pkgAmount   REAL,
   updateDate  DATETIME,
   isDelete    BOOLEAN,
   PRIMARY KEY (pharmacyId, matId, piats)
@@ -290,7 +290,7 @@ CREATE TABLE IF NOT EXISTS t_mat_warn (
   id         INTEGER NOT NULL,
   pharmacyId INTEGER NOT NULL,
   matId      INTEGER,
-  maxUnit    DECIMAL,
+  maxUnit    REAL,
   warnType   INTEGER,                          -- WarnType: 0 SYYP, 1 TSGLYP
   PRIMARY KEY (id, pharmacyId)
 );
@@ -321,10 +321,10 @@ CREATE TABLE IF NOT EXISTS t_promotionHead (
   startTime      TEXT,
   endTime        TEXT,
   limitedMethod  INTEGER,
-  limitedNum     DECIMAL,
+  limitedNum     REAL,
   limitedClass   TEXT,
   discountMethod INTEGER,
-  scoreMultiple  DECIMAL,
+  scoreMultiple  REAL,
   salestype      TEXT,
   state          INTEGER DEFAULT 0,            -- only state = 0 is loaded
   PRIMARY KEY (id, pharmacyId)
@@ -338,17 +338,17 @@ CREATE TABLE IF NOT EXISTS t_promotionItem (
   matId             INTEGER,
   matCode           TEXT,
   matName           TEXT,
-  baseLine          DECIMAL,
-  retailPrice       DECIMAL,
-  promotionPrice    DECIMAL,
-  promotionVipPrice DECIMAL,
-  limitedCount      DECIMAL,
-  limitedNum        DECIMAL,
-  discountRadix     DECIMAL,
-  lessenAmount      DECIMAL,
-  giveNum           DECIMAL,
-  givelimited       DECIMAL,
-  differencePrice   DECIMAL,
+  baseLine          REAL,
+  retailPrice       REAL,
+  promotionPrice    REAL,
+  promotionVipPrice REAL,
+  limitedCount      REAL,
+  limitedNum        REAL,
+  discountRadix     REAL,
+  lessenAmount      REAL,
+  giveNum           REAL,
+  givelimited       REAL,
+  differencePrice   REAL,
   giveMatId         INTEGER,
   remark            TEXT,
   state             INTEGER,
@@ -441,19 +441,19 @@ CREATE TABLE IF NOT EXISTS t_sales (
   posNum         TEXT,
   casher         INTEGER,
   casherName     TEXT,
-  allOff         DECIMAL,
-  round          DECIMAL,
-  total          DECIMAL,
+  allOff         REAL,
+  round          REAL,
+  total          REAL,
   createDate     DATETIME,
   upState        BOOLEAN DEFAULT 0,             -- written '1'/'0'
   tieshu         INTEGER DEFAULT 1,             -- repeat count (herbal doses)
   timeStamp      INTEGER,
   orderDAte      DATETIME,                      -- sic, case-insensitive
-  orderOff       DECIMAL,
+  orderOff       REAL,
   rowCount       INTEGER,
   ixbenexCode    TEXT,
-  ixbenexOff     DECIMAL DEFAULT 0,
-  yunRebatePh    DECIMAL DEFAULT 0,
+  ixbenexOff     REAL DEFAULT 0,
+  yunRebatePh    REAL DEFAULT 0,
   yunPromType    INTEGER,
   isDelete       BOOLEAN DEFAULT 0,
   isOnline       BOOLEAN DEFAULT 0,
@@ -478,12 +478,12 @@ CREATE TABLE IF NOT EXISTS t_sales_item (
   unitId          INTEGER,
   unitName        TEXT,
   batchNum        TEXT,
-  amount          DECIMAL,
-  price           DECIMAL,
-  off             DECIMAL,
-  total           DECIMAL,
+  amount          REAL,
+  price           REAL,
+  off             REAL,
+  total           REAL,
   saler           INTEGER,
-  credit          DECIMAL,
+  credit          REAL,
   shelfId         INTEGER,
   validateDate    DATETIME,
   pricingId       INTEGER,
@@ -497,7 +497,7 @@ CREATE TABLE IF NOT EXISTS t_sales_payment (
   pharmacyId INTEGER NOT NULL,
   salesId    INTEGER NOT NULL,
   payType    INTEGER,                           -- 0 change,1 cash,2 bank,3 stored value,4 voucher,5 medicare, else t_payment_type.id
-  payment    DECIMAL,
+  payment    REAL,
   content    text,                              -- also DbRepair Action7
   couponType integer                            -- also DbRepair Action9
 );
@@ -616,9 +616,9 @@ CREATE TABLE IF NOT EXISTS t_prescription_itemnew (
   spec             TEXT,
   unitName         TEXT,
   manufName        TEXT,
-  amount           DECIMAL,
-  price            DECIMAL,
-  priceTotal       DECIMAL,
+  amount           REAL,
+  price            REAL,
+  priceTotal       REAL,
   useMethod        TEXT,
   matName          TEXT,
   productArea      TEXT,
@@ -697,9 +697,9 @@ CREATE TABLE IF NOT EXISTS t_prescription_itemChain (
   spec             TEXT,
   unitName         TEXT,
   manufName        TEXT,
-  amount           DECIMAL,
-  price            DECIMAL,
-  priceTotal       DECIMAL,
+  amount           REAL,
+  price            REAL,
+  priceTotal       REAL,
   useMethod        TEXT,
   matName          TEXT,
   matId            INTEGER,

@@ -118,7 +118,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             Assert.Equal(8, Count("t_user"));
             Assert.Equal(2, Count("t_vip"));
             Assert.Equal(2, Count("t_viptype"));
-            Assert.Equal(1, Count("t_promotionItem"));
+            Assert.Equal(2, Count("t_promotionItem"));
             Assert.Equal(5, Count("t_payment_type"));
             Assert.Equal(2, Count("t_mat_warn"));
             Assert.Equal(1, Count("t_material_piats"));
@@ -164,10 +164,11 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             order.Casher = GlobalState.CurrentUser.Id;
             order.PosNum = AppConfig.PosNum;
             order.RowCount = order.Items.Count;
+            order.CreateDate = ServiceTime.Now;
             order.VipCode = order.Member.CardCode;
             order.Payments.Add(new SalesPayment { PayType = 1, Payment = 20M });
             order.Payments.Add(new SalesPayment { PayType = PayType.Member, Payment = 8.4M });
-            var rx = new Rx { PatientName = "孙丽", Doctor = "周医生", PrescriptionCode = "CF001" };
+            var rx = new Rx { PatientName = "孙丽", Doctor = "周医生", PrescriptionCode = "CF001", CardCode = "110101199001011234", PharmacyId = GlobalState.CurrentPharmacy.Id.ToString() };
             rx.RegisterItems.AddRange(order.Items.Select(CopyHelp.SalesItemToRegisterItem));
             order.Rxes.Add(rx);
             Singleton<StorageAndSalesService>.GetInstance().SaveSalesData(order);
@@ -186,8 +187,10 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             Assert.Equal(2, Count("t_sales_item"));
             Assert.Equal(2, Count("t_sales_payment"));
             Assert.Equal(1, Count("t_sales_promotions"));
-            Assert.Equal(1, Count("t_prescriptionChain"));
-            Assert.Equal(2, Count("t_prescription_itemChain"));
+            // The seed's chain store keeps its prescriptions where upload and the daily limit read them.
+            Assert.Equal(1, Count("t_prescriptionnew"));
+            Assert.Equal(2, Count("t_prescription_itemnew"));
+            Assert.Equal(2M, Singleton<StorageAndSalesService>.GetInstance().GetMatAmount(303, "110101199001011234"));
             Assert.Equal(198M, Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250401'")));
             Assert.Equal(59M, Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250301'")));
             Assert.Equal(148.46M, Convert.ToDecimal(Scalar("select credit from t_vip where cardCode = 'V0001'")));
@@ -202,6 +205,22 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             Assert.ThrowsAny<Exception>(() => Singleton<StorageAndSalesService>.GetInstance().SaveSalesData(SalesService.CurrentOrder));
             Assert.Equal(1, Count("t_sales"));
             Assert.Equal(stock, Convert.ToDecimal(Scalar("select amount from t_storage where batchNum = 'B20250401'")));
+        }
+
+        [Fact]
+        public void BuyingTheGiftPromotionsBaselineOffersItsGift()
+        {
+            LoginAndSync();
+            Singleton<PromotionService>.ReBuildInstance();
+            Singleton<StorageAndSalesService>.ReBuildInstance();
+            SalesService.CurrentOrder = new SalesOrder { SalesModel = "常规模式" };
+            Line("Y0002", 2);
+            Assert.Empty(Singleton<StorageAndSalesService>.GetInstance().GetPromotionGifts(SalesService.CurrentOrder));
+            SalesService.CurrentOrder = new SalesOrder { SalesModel = "常规模式" };
+            Line("Y0002", 3);
+            var gift = Assert.Single(Singleton<StorageAndSalesService>.GetInstance().GetPromotionGifts(SalesService.CurrentOrder));
+            Assert.Equal("Y0003", gift.MatCode);
+            Assert.Equal(1, SalesService.GetBuyGivingOffer(gift));
         }
 
         [Fact]
@@ -220,6 +239,9 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
             var server = CloudServer.Server.Store.Db;
             Assert.Equal(198M, (decimal)server["storage"].First(x => (string)x["batchNum"] == "B20250401")["amount"]);
             Assert.Equal(148.46M, (decimal)server["vips"].First(x => (string)x["cardCode"] == "V0001")["credit"]);
+            var rx = Assert.Single(server["sales"].Last()["rxlogs"]);
+            Assert.Equal("CF001", (string)rx["prescriptionCode"]);
+            Assert.Equal(2, rx["registerItems"].Count());
             // Nothing is left to upload; a refused sale keeps upState 0.
             Assert.Equal(0, SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true)));
             SqliteQueryRunner.SaveOrUpdate("update t_sales set upState = 0, vipCode = 'NOPE', timeStamp = timeStamp + 1");

@@ -352,6 +352,9 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
             {
                 Assert.Equal("营业员甲", Assert.Single(form.Query()).FullName);
             }
+            // The first order of a session (none yet) starts in the current mode, as later ones do.
+            SalesService.CurrentOrder = null;
+            Assert.Equal("常规模式", SalesService.CurrentOrder.SalesModel);
             using (var form = new ModeChange())
             {
                 Assert.NotNull(form.ChangeMode(true, true, DateTime.Today.AddDays(1)));

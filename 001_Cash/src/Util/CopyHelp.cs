@@ -16,6 +16,7 @@ namespace Cash.Util
             item.ShelfName = s.ShelfName;
             item.ValidateDate = s.ValidateDate;
             item.Cost = s.Cost;
+            item.Price = item.Retail;
         }
 
         /// <summary>

@@ -37,9 +37,9 @@ namespace Cash.Entity.Enum
         LM = JoinIn,
         Chains = JoinIn,
         /// <summary>
-        /// 关联药店
+        /// 关联药店（同 Oneself，处方与直营连锁店同表保存、上传）
         /// </summary>
-        Relation = 4,
+        Relation = Oneself,
         /// <summary>
         /// 固定支付方式的药店
         /// </summary>

@@ -42,11 +42,11 @@ namespace Cash.Core.Sales
 			get
 			{
 				// A missing order is created through the setter, so the collection handler is
-				// always attached.
+				// always attached; it starts in the current sales mode, as the other new orders do.
 				SalesOrder result = _currentOrder;
 				if (result == null)
 				{
-					result = new SalesOrder();
+					result = new SalesOrder { SalesModel = SalesModel };
 					CurrentOrder = result;
 				}
 				return result;
