@@ -1,4 +1,4 @@
-using Cash.LogManager;
+using NLog;
 using System;
 using System.Threading.Tasks;
 
@@ -6,6 +6,8 @@ namespace Cash.Core.Extend
 {
     public static class ConvertExtend
     {
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+
         /// <summary>
         /// Only the text "1" is true; "true", "True" or 2 give false.
         /// </summary>
@@ -91,7 +93,7 @@ namespace Cash.Core.Extend
             {
                 var aggException = t.Exception.Flatten();
                 foreach (var exception in aggException.InnerExceptions)
-                    Log4NetManager.ErrorLog("Task异常",exception);
+                    Logger.Error(exception, "Task异常");
             },
             TaskContinuationOptions.OnlyOnFaulted);
         }

@@ -1,4 +1,3 @@
-using Cash.Model.Enum;
 using System;
 
 namespace Cash.Core.Scan

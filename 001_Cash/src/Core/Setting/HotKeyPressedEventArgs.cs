@@ -1,6 +1,4 @@
-using Cash.Common.Global;
-using Cash.Interfaces;
-using Cash.LogManager;
+using Cash.Forms.Common;
 using System;
 
 namespace Cash.Core.Setting

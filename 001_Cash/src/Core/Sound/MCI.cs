@@ -1,4 +1,3 @@
-using Cash.Common.Global;
 using System;
 
 namespace Cash.Core.Sound
