@@ -93,13 +93,15 @@ namespace Cash.Tests
         public void FailedDownloadRollsBackAndReportsTheFailure()
         {
             Run("Launcher.exe", 60000);
-            Publish("pos/release/1.0.1.0", "a.dll", "new a");
-            FilesXml("pos/release/1.0.1.0", "a.dll", "gone.dll");                 // listed but not on the server
+            Write(Till, "Templates/Bill.xml", "old bill");
+            Publish("pos/release/1.0.1.0", "a.dll", "new a", "Templates/Bill.xml", "new bill");
+            FilesXml("pos/release/1.0.1.0", "a.dll", "Templates/Bill.xml", "gone.dll");   // gone.dll: listed but not on the server
 
             // In a window, the updater stays open on a failure: stop it once it has said so.
             Run("updater.exe -appid 1 -app pos -channel release -target 1.0.1.0", 60000, () => Log().Contains("更新失败"));
 
             Assert.Equal("old a", File.ReadAllText(Path.Combine(Till, "a.dll")));
+            Assert.Equal("old bill", File.ReadAllText(Path.Combine(Till, "Templates", "Bill.xml")));   // a subfolder's file too
             Assert.Equal("1.0.0.0", Sql("select appVer from apps where appId = 1"));
             Assert.Contains("更新失败。", Log());
             Assert.Contains("UpdateApps error!", Log());

@@ -215,21 +215,7 @@ namespace ixbenex.updater.engines
             string historyFolder = Path.Combine(dirPath, application.AppName + "old" + application.AppVer);
             if (Directory.Exists(historyFolder))
             {
-                var folderInfo = new DirectoryInfo(historyFolder);
-                FileInfo[] files = folderInfo.GetFiles();
-                try
-                {
-                    foreach (FileInfo file in files)
-                    {
-                        File.Copy(Path.Combine(historyFolder, file.Name),
-                                  Path.Combine(dirPath, file.Name), true);
-                    }
-
-                }
-                catch (Exception ex)
-                {
-                    Logger.Error(ex.Message, ex);
-                }
+                CopyDirectory(historyFolder, dirPath);
             }
             Logger.Debug("End");
             
@@ -244,13 +230,13 @@ namespace ixbenex.updater.engines
             {
                 foreach (var file in files)
                 {
-                    File.Copy(String.Format("{0}\\{1}", sourcePath, file.Name),
-                              String.Format("{0}\\{1}", destPath, file.Name), true);
+                    File.Copy(Path.Combine(sourcePath, file.Name),
+                              Path.Combine(destPath, file.Name), true);
                 }
                 foreach (var folder in folders)
                 {
-                    CopyDirectory(String.Format("{0}\\{1}", sourcePath, folder.Name),
-                                  String.Format("{0}\\{1}", destPath, folder.Name));
+                    CopyDirectory(Path.Combine(sourcePath, folder.Name),
+                                  Path.Combine(destPath, folder.Name));
                 }
             }
             catch (Exception ex)
