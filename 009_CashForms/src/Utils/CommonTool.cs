@@ -44,9 +44,7 @@ namespace Cash.Forms.Utils
                 {
                     if (autoRun)
                     {
-                        var dir = AppDomain.CurrentDomain.BaseDirectory;
-                        var launcher = Path.Combine(dir, "Launcher.exe");
-                        key.SetValue(RunName, File.Exists(launcher) ? $"\"{launcher}\"" : $"\"{Path.Combine(dir, "gsp_pos.exe")}\" -s 1");
+                        key.SetValue(RunName, $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Launcher.exe")}\"");
                     }
                     else if (key.GetValue(RunName) != null)
                     {
