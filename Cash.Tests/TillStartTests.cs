@@ -94,6 +94,8 @@ namespace Cash.Tests
                     OnSta(() => { using (var login = new Login()) result = login.ShowDialog(); });
                 }
                 Assert.Equal(new[] { Resource("UserPwdError") }, messages);
+                // The server's client-time answer (1) is the complement question under either of its names.
+                Assert.Equal(Resource("Complement"), Resource(Cash.Entity.Enum.LoginResult.Complement.ToString()));
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Equal("示例大药房(人民路店)", GlobalState.CurrentPharmacy.Name);
                 Assert.Equal("sy01", GlobalState.CurrentUser.UserName);

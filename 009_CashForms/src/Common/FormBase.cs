@@ -228,6 +228,15 @@ namespace Cash.Forms.Common
 		{
 			base.OnClosed(e);
 			FormManager.RemoveForm(this);
+			// A closed dialog is disposed once its caller has read it (the next idle), so it and the
+			// message boxes it owned are never left to the finalizer, which under Mono lays out
+			// their owner with fonts already finalized.
+			if (Modal)
+			{
+				EventHandler idle = null;
+				idle = (sender, args) => { Application.Idle -= idle; Dispose(); };
+				Application.Idle += idle;
+			}
 		}
 
 		~FormBase()

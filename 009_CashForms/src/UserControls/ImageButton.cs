@@ -202,7 +202,7 @@ namespace Cash.Forms.UserControls
             // ImageButton
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.lbl_name);
             this.Controls.Add(this.p_iconParent);
             this.Name = "ImageButton";

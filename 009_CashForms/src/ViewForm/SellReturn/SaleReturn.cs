@@ -182,7 +182,8 @@ namespace Cash.Forms.ViewForm.SellReturn
 
         private void OnReturnCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            RefreshReturnList();
+            // 编辑结束后再刷新：在 CellEndEdit 中重置绑定，Mono 的表格会越界
+            BeginInvoke(new Action(RefreshReturnList));
         }
 
         private void OnReturnDataError(object sender, DataGridViewDataErrorEventArgs e)

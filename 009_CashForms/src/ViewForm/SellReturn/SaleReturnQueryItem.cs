@@ -657,6 +657,7 @@ namespace Cash.Forms.ViewForm.SellReturn
                 this.tieshu,
                 this.amount,
                 this.returnableAmount});
+            this.bsReturnItem.DataSource = typeof(ReturnSalesItem);
             this.dataGridView1.DataSource = this.bsReturnItem;
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = Color.FromArgb(241, 241, 241);
