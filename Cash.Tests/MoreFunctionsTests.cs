@@ -78,7 +78,7 @@ INSERT INTO t_sales_payment(pharmacyId,salesId,payType,payment) VALUES (1001,1,1
         private static List<ReturnSalesItem> OrderLines(string code)
         {
             var order = Assert.Single(SalesService.GetReturnOrder(new Dictionary<string, string> { { "saleCode", code }, { "startDate", "" }, { "endDate", "" } }));
-            return SalesService.GetReturnItemByOrder(Convert.ToInt32(order[0]), Convert.ToString(order[1])).Select(SaleReturn.ToReturnItem).ToList();
+            return SalesService.GetReturnItemByOrder(Convert.ToInt32(order[0]), Convert.ToString(order[1])).Select(SaleReturnQueryItem.ToReturnItem).ToList();
         }
 
         private static string ReturnOne(string code)

@@ -36,42 +36,6 @@ namespace Cash.Forms.ViewForm.SellReturn
         }
 
         /// <summary>
-        /// 服务器返回的销售明细行（与 SaleReturnQueryItem 查询的行相同）转为退货明细
-        /// </summary>
-        public static ReturnSalesItem ToReturnItem(object[] o)
-        {
-            return new ReturnSalesItem
-            {
-                Id = Convert.ToInt32(o[0]),
-                Code = o[1] == null ? "" : o[1].ToString(),
-                MatCode = o[2] == null ? "" : o[2].ToString(),
-                MatName = o[3] == null ? "" : o[3].ToString(),
-                UnitName = o[4] == null ? "" : o[4].ToString(),
-                Spec = o[5] == null ? "" : o[5].ToString(),
-                ManufName = o[6] == null ? "" : o[6].ToString(),
-                BatchNum = o[7] == null ? "" : o[7].ToString(),
-                ShelfName = o[16] == null ? "" : o[16].ToString(),
-                ShelfId = Convert.ToInt32(o[17]),
-                PurchasePrice = Decimal.Round(Convert.ToDecimal(o[19]), 6),
-                ValidateDate = Convert.ToDateTime(o[8]),
-                Repeat = Convert.ToInt32(o[23]),
-                Amount = Convert.ToDecimal(o[9]),
-                ReturnableAmount = Convert.ToDecimal(o[21]),
-                ReturnAmount = Convert.ToDecimal(o[21]),
-                Price = Decimal.Round(Convert.ToDecimal(o[10]), 6),
-                Off = Decimal.Round(Convert.ToDecimal(o[30]), 4),
-                OrderOff = Decimal.Round(Convert.ToDecimal(o[31]), 4),
-                TotalAfterOrderOff = Decimal.Round(Convert.ToDecimal(o[27]), 2),
-                ItemOffMoney = Decimal.Round(Convert.ToDecimal(o[24]), 2),
-                OrderOffMoney = Decimal.Round(Convert.ToDecimal(o[26]), 2),
-                TotalAfterOff = Decimal.Round(Convert.ToDecimal(o[25]), 2),
-                Total = Decimal.Round(Convert.ToDecimal(o[12]), 2),
-                SalorName = o[14] == null ? "" : o[14].ToString(),
-                Salor = Convert.ToInt32(o[13])
-            };
-        }
-
-        /// <summary>
         /// 检查退货明细，返回错误提示；可以退货时返回 null
         /// </summary>
         public static string CheckReturn(List<ReturnSalesItem> items)
@@ -143,7 +107,7 @@ namespace Cash.Forms.ViewForm.SellReturn
                 MessageBox.Show("该销售单没有可退货的药品！", "提示信息");
                 return;
             }
-            AddItems(items.Select(ToReturnItem).ToList());
+            AddItems(items.Select(SaleReturnQueryItem.ToReturnItem).ToList());
         }
 
         private void OnQueryItemClick(object sender, EventArgs e)

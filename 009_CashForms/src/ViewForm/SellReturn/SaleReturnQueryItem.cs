@@ -181,6 +181,46 @@ namespace Cash.Forms.ViewForm.SellReturn
             bsReturnItem.ResetBindings(false);
         }
 
+        /// <summary>
+        /// 服务器返回的销售明细行转为退货明细（SaleReturn 按单据加入的明细也由此转换）
+        /// </summary>
+        public static ReturnSalesItem ToReturnItem(object[] oItem)
+        {
+            // Prices are rounded to 6 places, rates to 4 places and money to 2 places. For
+            // example, 12.3456789 becomes 12.345679 as a price and 12.35 as money.
+            // ReturnAmount starts at the full returnable quantity.
+            return new ReturnSalesItem
+            {
+                IsChecked = false,
+                Id = Convert.ToInt32(oItem[0]),
+                Code = oItem[1] == null ? "" : oItem[1].ToString(),
+                MatCode = oItem[2] == null ? "" : oItem[2].ToString(),
+                MatName = oItem[3] == null ? "" : oItem[3].ToString(),
+                UnitName = oItem[4] == null ? "" : oItem[4].ToString(),
+                Spec = oItem[5] == null ? "" : oItem[5].ToString(),
+                ManufName = oItem[6] == null ? "" : oItem[6].ToString(),
+                BatchNum = oItem[7] == null ? "" : oItem[7].ToString(),
+                ShelfName = oItem[16] == null ? "" : oItem[16].ToString(),
+                ShelfId = Convert.ToInt32(oItem[17]),
+                PurchasePrice = Decimal.Round(Convert.ToDecimal(oItem[19]), 6),
+                ValidateDate = Convert.ToDateTime(oItem[8]),
+                Repeat = Convert.ToInt32(oItem[23]),
+                Amount = Convert.ToDecimal(oItem[9]),
+                ReturnableAmount = Convert.ToDecimal(oItem[21]),
+                ReturnAmount = Convert.ToDecimal(oItem[21]),
+                Price = Decimal.Round(Convert.ToDecimal(oItem[10]), 6),
+                Off = Decimal.Round(Convert.ToDecimal(oItem[30]), 4),
+                OrderOff = Decimal.Round(Convert.ToDecimal(oItem[31]), 4),
+                TotalAfterOrderOff = Decimal.Round(Convert.ToDecimal(oItem[27]), 2),
+                ItemOffMoney = Decimal.Round(Convert.ToDecimal(oItem[24]), 2),
+                OrderOffMoney = Decimal.Round(Convert.ToDecimal(oItem[26]), 2),
+                TotalAfterOff = Decimal.Round(Convert.ToDecimal(oItem[25]), 2),
+                Total = Decimal.Round(Convert.ToDecimal(oItem[12]), 2),
+                SalorName = oItem[14] == null ? "" : oItem[14].ToString(),
+                Salor = Convert.ToInt32(oItem[13])
+            };
+        }
+
         public void RefreshData()
         {
 
@@ -210,39 +250,7 @@ namespace Cash.Forms.ViewForm.SellReturn
             DataSource = new List<ReturnSalesItem>();
             foreach (var oItem in response.list)
             {
-                // Prices are rounded to 6 places, rates to 4 places and money to 2 places. For
-                // example, 12.3456789 becomes 12.345679 as a price and 12.35 as money.
-                // ReturnAmount starts at the full returnable quantity.
-                var iNew = new ReturnSalesItem
-                {
-                    IsChecked = false,
-                    Id = Convert.ToInt32(oItem[0]),
-                    Code = oItem[1] == null ? "" : oItem[1].ToString(),
-                    MatCode = oItem[2] == null ? "" : oItem[2].ToString(),
-                    MatName = oItem[3] == null ? "" : oItem[3].ToString(),
-                    UnitName = oItem[4] == null ? "" : oItem[4].ToString(),
-                    Spec = oItem[5] == null ? "" : oItem[5].ToString(),
-                    ManufName = oItem[6] == null ? "" : oItem[6].ToString(),
-                    BatchNum = oItem[7] == null ? "" : oItem[7].ToString(),
-                    ShelfName = oItem[16] == null ? "" : oItem[16].ToString(),
-                    ShelfId = Convert.ToInt32(oItem[17]),
-                    PurchasePrice = Decimal.Round(Convert.ToDecimal(oItem[19]), 6),
-                    ValidateDate = Convert.ToDateTime(oItem[8]),
-                    Repeat = Convert.ToInt32(oItem[23]),
-                    Amount = Convert.ToDecimal(oItem[9]),
-                    ReturnableAmount = Convert.ToDecimal(oItem[21]),
-                    ReturnAmount = Convert.ToDecimal(oItem[21]),
-                    Price = Decimal.Round(Convert.ToDecimal(oItem[10]), 6),
-                    Off = Decimal.Round(Convert.ToDecimal(oItem[30]), 4),
-                    OrderOff = Decimal.Round(Convert.ToDecimal(oItem[31]), 4),
-                    TotalAfterOrderOff = Decimal.Round(Convert.ToDecimal(oItem[27]), 2),
-                    ItemOffMoney = Decimal.Round(Convert.ToDecimal(oItem[24]), 2),
-                    OrderOffMoney = Decimal.Round(Convert.ToDecimal(oItem[26]), 2),
-                    TotalAfterOff = Decimal.Round(Convert.ToDecimal(oItem[25]), 2),
-                    Total = Decimal.Round(Convert.ToDecimal(oItem[12]), 2),
-                    SalorName = oItem[14] == null ? "" : oItem[14].ToString(),
-                    Salor = Convert.ToInt32(oItem[13])
-                };
+                var iNew = ToReturnItem(oItem);
 
                 // A line is skipped if the return list already has one with the same sale number,
                 // batch, product code and quantity. Skipped lines still count in TotalCount, so a
