@@ -124,6 +124,8 @@ INSERT INTO t_sales_payment(pharmacyId,salesId,payType,payment) VALUES (1001,1,1
         [Fact]
         public void ShiftSummaryCountsTakingsByPayTypeLessTheServersReturns()
         {
+            // 40 in cash for the 30 due, 10 given back as change (payType 0)
+            SqliteQueryRunner.SaveOrUpdate("UPDATE t_sales_payment SET payment=40 WHERE payType=1; INSERT INTO t_sales_payment(pharmacyId,salesId,payType,payment) VALUES (1001,1,0,10);");
             ReturnOne(Upload());
             var rows = ShiftsWork.GetShiftSummary(1001, 101, _from, _to, Singleton<PaymentService>.GetInstance().PayTypes)
                 .Rows.Cast<DataRow>().ToDictionary(r => (string)r["Name"], r => (decimal)r["Value"]);

@@ -64,7 +64,11 @@ namespace Cash.Forms.ViewForm.MoreFunctions
             table.Rows.Add("销售总额", total);
             foreach (var payType in payTypes)
             {
-                table.Rows.Add(payType.Name, SalesService.GetSalesPayment(pharmacyId, casher, startTime, endTime, payType.Id));
+                var payment = SalesService.GetSalesPayment(pharmacyId, casher, startTime, endTime, payType.Id);
+                // 找零记为付款方式 0，以现金（1）找出
+                if (payType.Id == 1)
+                    payment -= SalesService.GetSalesPayment(pharmacyId, casher, startTime, endTime, 0);
+                table.Rows.Add(payType.Name, payment);
             }
             var returnMoney = SalesService.GetSalesReturnTotalMoney(casher, startTime, endTime);
             table.Rows.Add("退货金额", returnMoney);
