@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Cash.Configuration;
-using Cash.Core.Pharmacy;
 using Cash.Core.Sales;
 using Cash.Core.Vip;
 using Cash.Support.Tools;
-using Cash.Core.Sync;
 using Cash.Core.User;
 using Cash.Entity;
 using Cash.Entity.Enum;
@@ -26,7 +21,7 @@ namespace Cash.Tests
     [Collection("db")]
     public class CoreTests : IDisposable
     {
-        private readonly int _port = FreePort();
+        private readonly int _port = TestDb.FreePort();
 
         public CoreTests()
         {
@@ -42,32 +37,7 @@ namespace Cash.Tests
             AppConfig.AutoRound = false;
         }
 
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         private static long Count(string table) => Convert.ToInt64(SqliteQueryRunner.QueryForScalar<object>("select count(*) from " + table));
-
-        /// <summary>Logs in online as the till does at its login screen, then syncs every table.</summary>
-        private static void LoginAndSync()
-        {
-            Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
-            GlobalState.CurrentPharmacy = PharmacyService.GetPharmacyByUserNameOnline("sy01");
-            var service = new SynchronousDataService();
-            var done = new ManualResetEventSlim();
-            Exception error = null;
-            service.UpdateComplete += s => done.Set();
-            service.CatchException += e => { error = e; done.Set(); };
-            service.SyncData(GlobalState.CurrentPharmacy.ChainType, true);
-            Assert.True(done.Wait(60000));
-            Assert.Null(error);
-            GlobalState.CurrentUser = UserService.GetUser("sy01");
-        }
 
         [Fact]
         public void OnlineLoginTakesTheServersVerdict()
@@ -109,7 +79,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
                 storage.Add(new JObject { ["id"] = 10000 + i, ["shelfId"] = 21, ["matId"] = 303, ["amount"] = 1, ["unitId"] = 2, ["batchNum"] = "P" + i,
                     ["validateDate"] = "2029-01-01 00:00:00", ["shelfName"] = "A01西药架", ["isInventory"] = 0, ["disabled"] = 0, ["cost"] = 3 });
             }
-            LoginAndSync();
+            TestDb.LoginAndSync();
 
             Assert.Equal(1001, GlobalState.CurrentPharmacy.Id);
             Assert.Equal(3106, Count("t_storage"));
@@ -180,7 +150,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void SellingPricesTheLinesAndSavesTheSaleStockAndMemberTogether()
         {
-            LoginAndSync();
+            TestDb.LoginAndSync();
             var order = SellToMember();
 
             Assert.Equal(1, Count("t_sales"));
@@ -210,7 +180,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void BuyingTheGiftPromotionsBaselineOffersItsGift()
         {
-            LoginAndSync();
+            TestDb.LoginAndSync();
             Singleton<PromotionService>.ReBuildInstance();
             Singleton<StorageAndSalesService>.ReBuildInstance();
             SalesService.CurrentOrder = new SalesOrder { SalesModel = "常规模式" };
@@ -226,7 +196,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void UploadSendsUnuploadedSalesAndMarksThemWithTheServersCode()
         {
-            LoginAndSync();
+            TestDb.LoginAndSync();
             var order = SellToMember();
             var sales = SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true);
             Assert.Equal(1, SalesUploadService.UploadSalesOrder(sales));
@@ -252,7 +222,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void ReturnsAndTheDayReportWorkOnTheUploadedSale()
         {
-            LoginAndSync();
+            TestDb.LoginAndSync();
             SellToMember();
             SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true));
             var code = (string)Scalar("select code from t_sales");
@@ -279,7 +249,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void PrescriptionsAndPricingSlipsComeFromTheServer()
         {
-            LoginAndSync();
+            TestDb.LoginAndSync();
             SalesService.SalesModel = "常规模式";
             var rx = Assert.Single(SalesService.GetPrescriptions());
             Assert.Equal("CF20251201001", rx.PrescriptionCode);
@@ -305,7 +275,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void SyncedRolesAndDrugRulesReachTheTillsChecks()
         {
-            LoginAndSync();
+            TestDb.LoginAndSync();
             SalesService.SalesModel = "常规模式";
             Assert.Equal(new[] { 106, 107 }, UserService.GetSYYYY("").Select(u => u.Id).OrderBy(i => i));
             Assert.Equal("吴婷", Assert.Single(UserService.GetSYYYY("吴")).FullName);
@@ -325,7 +295,7 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         [Fact]
         public void MembersAreFoundLocallyAndEMembersBindThroughTheServer()
         {
-            LoginAndSync();
+            TestDb.LoginAndSync();
             var vips = Singleton<VipService>.GetInstance();
             Assert.Equal(2, vips.GetMemberForPaging("V000", 10, 1).DataCount);
             var member = vips.GetMemberByVipCode("V0002");

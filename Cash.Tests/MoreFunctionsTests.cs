@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Cash.Configuration;
-using Cash.Core.Pharmacy;
 using Cash.Core.Sales;
-using Cash.Core.Sync;
 using Cash.Core.User;
 using Cash.Entity;
 using Cash.Entity.Enum;
@@ -29,7 +25,7 @@ namespace Cash.Tests
     [Collection("db")]
     public class MoreFunctionsTests : IDisposable
     {
-        private readonly int _port = FreePort();
+        private readonly int _port = TestDb.FreePort();
         private readonly DateTime _from = DateTime.Now.AddHours(-2), _to = DateTime.Now.AddMinutes(5);
 
         public MoreFunctionsTests()
@@ -38,15 +34,7 @@ namespace Cash.Tests
             CloudServer.Server.Start(_port);
             AppConfig.CurrentServer = "127.0.0.1:" + _port;
             GlobalState.Clear();
-            Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
-            GlobalState.CurrentPharmacy = PharmacyService.GetPharmacyByUserNameOnline("sy01");
-            var service = new SynchronousDataService();
-            var done = new ManualResetEventSlim();
-            service.UpdateComplete += s => done.Set();
-            service.CatchException += e => done.Set();
-            service.SyncData(GlobalState.CurrentPharmacy.ChainType, true);
-            Assert.True(done.Wait(60000));
-            GlobalState.CurrentUser = UserService.GetUser("sy01");
+            TestDb.LoginAndSync();
             Singleton<PaymentService>.ReBuildInstance();
             var at = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss");
             SqliteQueryRunner.SaveOrUpdate(string.Format(@"
@@ -58,15 +46,6 @@ INSERT INTO t_sales_payment(pharmacyId,salesId,payType,payment) VALUES (1001,1,1
         }
 
         public void Dispose() => CloudServer.Server.Stop();
-
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
 
         private string Upload()
         {

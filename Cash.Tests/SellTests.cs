@@ -181,23 +181,12 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
         {
             // Logged in and synced from the stand-in server, as the till does at its login screen.
             TestDb.Reset();
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            var port = TestDb.FreePort();
             CloudServer.Server.Start(port);
             try
             {
                 AppConfig.CurrentServer = "127.0.0.1:" + port;
-                Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
-                GlobalState.CurrentPharmacy = Cash.Core.Pharmacy.PharmacyService.GetPharmacyByUserNameOnline("sy01");
-                var sync = new Cash.Core.Sync.SynchronousDataService();
-                var done = new System.Threading.ManualResetEventSlim();
-                sync.UpdateComplete += x => done.Set();
-                sync.CatchException += x => done.Set();
-                sync.SyncData(GlobalState.CurrentPharmacy.ChainType, true);
-                Assert.True(done.Wait(60000));
-                GlobalState.CurrentUser = UserService.GetUser("sy01");
+                TestDb.LoginAndSync();
                 Singleton<PaymentService>.ReBuildInstance();
 
                 var item = Singleton<StorageAndSalesService>.GetInstance().GetSalesItems("Y0001").First(s => s.BatchNum == "B20250101");

@@ -1,5 +1,13 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Cash.Configuration;
+using Cash.Core.Pharmacy;
+using Cash.Core.Sync;
+using Cash.Core.User;
+using Cash.Entity.Enum;
 using Cash.Support.Data;
 using Xunit;
 
@@ -25,6 +33,32 @@ namespace Cash.Tests
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.sqlite"));
             SqliteQueryRunner.SaveOrUpdate(sql ?? Schema);
+        }
+
+        /// <summary>A free loopback port for the stand-in cloud server.</summary>
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            var port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>Logs in online as sy01, as the till does at its login screen, then syncs every table.</summary>
+        public static void LoginAndSync()
+        {
+            Assert.Equal(LoginResult.Success, AuthService.Login("sy01", "123456", false));
+            GlobalState.CurrentPharmacy = PharmacyService.GetPharmacyByUserNameOnline("sy01");
+            var service = new SynchronousDataService();
+            var done = new ManualResetEventSlim();
+            Exception error = null;
+            service.UpdateComplete += s => done.Set();
+            service.CatchException += e => { error = e; done.Set(); };
+            service.SyncData(GlobalState.CurrentPharmacy.ChainType, true);
+            Assert.True(done.Wait(60000));
+            Assert.Null(error);
+            GlobalState.CurrentUser = UserService.GetUser("sy01");
         }
     }
 }

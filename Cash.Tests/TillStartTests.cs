@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Resources;
 using System.Threading;
@@ -64,7 +62,7 @@ namespace Cash.Tests
         public void LoginRefusesAWrongPasswordThenSyncsAndStartsTheShift()
         {
             TestDb.Reset();
-            var port = FreePort();
+            var port = TestDb.FreePort();
             CloudServer.Server.Start(port);
             try
             {
@@ -307,14 +305,5 @@ namespace Cash.Tests
 
         private static void Call(object o, string name, params object[] args) =>
             o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
     }
 }
