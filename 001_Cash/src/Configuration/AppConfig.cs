@@ -154,12 +154,6 @@ namespace Cash.Configuration
                 }
                 ConfigurationService.SaveConfigProperty(key, value);
 
-                //强制换班的处理
-                if (key.Equals("forceChange"))
-                {
-                    ForceChangeProc(oldValue);
-                }
-
 
 
                 // Builds the property name by upper-casing the first letter, so "printerName"
@@ -170,7 +164,13 @@ namespace Cash.Configuration
                 // The in-memory value stays as it was until the next load.
                 if (propertyInfos != null)
                 {
-                    propertyInfos.SetValue(null, value, null);
+                    propertyInfos.SetValue(null, Convert.ChangeType(value, propertyInfos.PropertyType), null);
+                }
+
+                //强制换班的处理
+                if (key.Equals("forceChange"))
+                {
+                    ForceChangeProc(oldValue);
                 }
             }
             catch (Exception ex)
