@@ -181,10 +181,10 @@ values(@pharmacyId,@formName,@gridIndex,@columnName,@visible,@index,@width,@alig
                                               DatabaseProvider.GetDbParameter(columnStyle.Width, "@width"),
                                               DatabaseProvider.GetDbParameter(columnStyle.Align, "@align")
                                           };
-                // REPLACE relies on the table's unique key to overwrite an existing row. Unlike
-                // the insert in SaveColumnSetting, it does not write gridIndex.
-                SqliteQueryRunner.SaveOrUpdate(@" replace into t_column ([pharmacyId],[formName],[columnName],[visible],[index],[width],[align])
-values(@pharmacyId,@formName,@columnName,@visible,@index,@width,@align);", paramArray, CommandType.Text);
+                // REPLACE relies on the table's unique key to overwrite an existing row. It keeps
+                // the gridIndex already stored for the column.
+                SqliteQueryRunner.SaveOrUpdate(@" replace into t_column ([pharmacyId],[formName],[gridIndex],[columnName],[visible],[index],[width],[align])
+values(@pharmacyId,@formName,(select [gridIndex] from t_column where pharmacyId=@pharmacyId and formName=@formName and columnName=@columnName),@columnName,@visible,@index,@width,@align);", paramArray, CommandType.Text);
                 return true;
             }
             catch (Exception ex)
