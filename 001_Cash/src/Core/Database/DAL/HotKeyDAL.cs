@@ -160,13 +160,13 @@ namespace Cash.Core.Database.DAL
         /// <returns></returns>
         public bool QueryHotKey()
         {
-            // count(1) always returns exactly one row, even when the table is empty, so this is
-            // true whenever the query runs. It does not show whether hot_key holds data.
+            // count(1) always returns exactly one row, even when the table is empty, so the
+            // count value itself is checked to show whether hot_key holds data.
             string sql = "select count(1) from hot_key";
             // This method has no try/catch, so a missing table or a database error reaches the
             // caller.
             var dt = SqLiteHelper.ExecuteDataTable(sql);
-            if (dt != null && dt.Rows.Count > 0)
+            if (dt != null && dt.Rows.Count > 0 && Convert.ToInt64(dt.Rows[0][0]) > 0)
             {
                 return true;
             }
