@@ -160,7 +160,7 @@ namespace Cash.Core.Database.DAL
 
             try
             {
-                var sql = "Select * From MAIN.[printer_config_info] limit 1";
+                var sql = "Select * From MAIN.[printer_config_info] order by [is_default] desc limit 1";
                 var dt = SqLiteHelper.ExecuteDataTable(sql);
                 if ((dt != null) && (dt.Rows.Count > 0))
                 {
@@ -365,9 +365,7 @@ namespace Cash.Core.Database.DAL
             PrinterConfigModel model= new PrinterConfigModel();
             model.is_scancode_kitchen = false;
             model.is_scancode_settle = false;
-            // On an empty table SUM returns NULL, so Convert.ToInt32 on DBNull throws
-            // InvalidCastException. That exception is not a SQLiteException and is not caught
-            // here.
+            // On an empty table SUM returns NULL, which is read as false.
             string sql = @" select sum(is_scancode_kitchen) as is_scancode_kitchen ,
                     sum(is_scancode_settle) as is_scancode_settle from printer_config_info ";
             try
@@ -375,8 +373,8 @@ namespace Cash.Core.Database.DAL
                 var dt = SqLiteHelper.ExecuteDataTable(sql);
                 if ((dt != null) && (dt.Rows.Count > 0))
                 {
-                    model.is_scancode_kitchen = Convert.ToInt32(dt.Rows[0]["is_scancode_kitchen"]) > 0;
-                    model.is_scancode_settle = Convert.ToInt32(dt.Rows[0]["is_scancode_settle"]) > 0;
+                    model.is_scancode_kitchen = dt.Rows[0]["is_scancode_kitchen"] != DBNull.Value && Convert.ToInt32(dt.Rows[0]["is_scancode_kitchen"]) > 0;
+                    model.is_scancode_settle = dt.Rows[0]["is_scancode_settle"] != DBNull.Value && Convert.ToInt32(dt.Rows[0]["is_scancode_settle"]) > 0;
                 }
             }
             catch (SQLiteException ex)
