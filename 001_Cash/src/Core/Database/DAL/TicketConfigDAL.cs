@@ -207,8 +207,8 @@ namespace Cash.Core.Database.DAL
         /// <returns></returns>
         public bool Clear(int lx)
         {
-            string strSql = @"UPDATE ticket_config
-                           ticket_type = 1,
+            string strSql = @"UPDATE ticket_config SET
+                           ticket_type = ticket_type,
                            ticket_count = 1,
                            merchant_custom=0,
                            is_qrcode = 0,
