@@ -265,8 +265,12 @@ namespace Cash.Core.Database
                         SQLiteDataAdapter dbDA = new SQLiteDataAdapter(cmd);
                         DataTable dt = new DataTable();
                         dbDA.Fill(dt);
-                        // With no rows, Rows[0] throws IndexOutOfRangeException, which is not
-                        // caught here, and a DBNull value comes back as an empty string.
+                        // With no rows, null is returned, and a DBNull value comes back as an
+                        // empty string.
+                        if (dt.Rows.Count == 0)
+                        {
+                            return null;
+                        }
                         return dt.Rows[0][0].ToString();
                     }
                 }
