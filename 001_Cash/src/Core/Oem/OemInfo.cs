@@ -70,6 +70,8 @@ namespace Cash.Core.Oem
             // The logo downloads write into tempDir, so it is created first.
             if (!Directory.Exists(tempDir))
                 Directory.CreateDirectory(tempDir);
+            if (!Directory.Exists(brandDir))
+                Directory.CreateDirectory(brandDir);
 
          
             //下载声音文件
