@@ -53,9 +53,8 @@ namespace Cash.Core.Pay
         {
             if (GlobalData.isPay)
             {
-                // Pay_Fail returns when isPay is false. Here isPay is true, so it clears the flag
-                // of the payment already running.
-                Pay_Fail("正在支付中，无法交易");
+                // The payment already running keeps its flag; only this caller is told.
+                PayFailEvent?.Invoke("正在支付中，无法交易");
                 return;
             }
 
@@ -67,9 +66,15 @@ namespace Cash.Core.Pay
             // 为避免阻塞Console线程，启一个Task去发请求
             TaskExHelper.Run(() =>
             {
-                // An exception here is not caught inside the task, so neither an event nor polling
-                // follows it.
-                result = server.MemberRecharge(member_no, model.payCode.code, model.total, Pay_trace, Pay_time, model.attach, model.sence_no);
+                // An exception here leaves the result unknown, so the order is polled.
+                try
+                {
+                    result = server.MemberRecharge(member_no, model.payCode.code, model.total, Pay_trace, Pay_time, model.attach, model.sence_no);
+                }
+                catch (Exception ex)
+                {
+                    Log4NetManager.ErrorLog("会员充值请求异常", ex);
+                }
                 if (!string.IsNullOrEmpty(result))
                 {
                     QueryMemberOrder obj = null;
@@ -259,9 +264,17 @@ namespace Cash.Core.Pay
                 return;
             }
             // Success is reported together with the refreshed member info. If this query or its
-            // deserialization throws, isPay stays set and no event fires.
-            string result = server.QueryMember(member_no, Guid.NewGuid().ToString("N"));
-            QueryMemberInfo memberInfo = JsonConvert.DeserializeObject<QueryMemberInfo>(result);
+            // deserialization fails, success is still reported without member info.
+            QueryMemberInfo memberInfo = null;
+            try
+            {
+                string result = server.QueryMember(member_no, Guid.NewGuid().ToString("N"));
+                memberInfo = JsonConvert.DeserializeObject<QueryMemberInfo>(result);
+            }
+            catch (Exception ex)
+            {
+                Log4NetManager.ErrorLog("会员信息查询异常", ex);
+            }
             GlobalData.isPay = false;
             SuccessEvent?.Invoke(obj, memberInfo);
         }
