@@ -37,11 +37,11 @@ namespace Cash.Core.Pay
 
         public override void Pay(PayCodeModel mode, string total, string fenqi_num = null, string attach = null)
         {
-            // A payment is already running. Pre_Fail clears GlobalData.isPay, so this rejection
-            // also frees the flag for the running flow.
+            // A payment is already running. This rejection leaves GlobalData.isPay set for the
+            // running flow.
             if (GlobalData.isPay)
             {
-                Pre_Fail("正在支付中，无法交易");
+                PayFailEvent?.Invoke("正在支付中，无法交易");
                 return;
             }
 
