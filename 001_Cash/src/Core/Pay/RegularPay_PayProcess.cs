@@ -36,9 +36,9 @@ namespace Cash.Core.Pay
         {
             if (GlobalData.isPay)
             {
-                // Pay_Fail clears isPay, so this rejection also frees the flag for the payment
-                // already running.
-                Pay_Fail("正在支付中，无法交易");
+                // The rejection is reported directly so isPay stays set for the payment already
+                // running.
+                PayFailEvent?.Invoke("正在支付中，无法交易");
                 return;
             }
 
@@ -54,8 +54,10 @@ namespace Cash.Core.Pay
             // 为避免阻塞Console线程，启一个Task去发请求
             TaskExHelper.Run(() =>
             {
-                // The face-pay call and the barcode member lookup are not wrapped in try/catch
-                // here. An exception ends the task with no event, and isPay stays set.
+                // An exception from the face-pay call, the member lookup or the barcode pay call
+                // leaves the result unknown, so polling decides it.
+                try
+                {
                 if (mode.isFaceCode)
                 {
                     //facepay
@@ -98,6 +100,14 @@ namespace Cash.Core.Pay
                         }
                     }
                     result = server.Pay_BarcodePay(mode.code, total, Pay_trace, Pay_time, attach, memInfo);
+                }
+                }
+                catch (Exception ex)
+                {
+                    Log4NetManager.ErrorLog("支付请求异常", ex);
+                    UnAnsweredEvent?.Invoke();   //表示此情况（未知结果）
+                    Pay_Polling();
+                    return;
                 }
                 if (!string.IsNullOrEmpty(result))
                 {
