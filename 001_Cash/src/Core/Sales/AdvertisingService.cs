@@ -237,6 +237,15 @@ namespace Cash.Core.Sales
                         outStream.Write(buffer, 0, readSize);
                 } while (readSize > 0);
             }
+            catch
+            {
+                // A partly written file is removed, so the next sync downloads it again.
+                if (outStream != null)
+                    outStream.Close();
+                if (File.Exists(savePath))
+                    File.Delete(savePath);
+                throw;
+            }
             finally
             {
                 if (outStream != null)
