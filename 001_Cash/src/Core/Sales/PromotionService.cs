@@ -267,10 +267,9 @@ namespace Cash.Core.Sales
         //>>满赠
         private void SetLessPromotion(SalesItem salesItem, PromotionItem promotionItem, Promotion promotion)
         {
-            // The cast truncates the ratio of this line's Amount to the order total toward zero.
-            // For example, Amount 150 against a total of 100 gives 1 × LessenAmount, and 90
-            // against 100 gives 0.
-            salesItem.OffValue = promotionItem.LessenAmount * (int)(salesItem.Amount / salesItem.TotalOrderAmount);
+            // The reduction is shared by the ratio of this line's Amount to the order total.
+            // For example, Amount 90 against a total of 100 gives 0.9 × LessenAmount.
+            salesItem.OffValue = promotionItem.LessenAmount * salesItem.Amount / salesItem.TotalOrderAmount;
             salesItem.Off = 1;
             salesItem.Price = salesItem.Retail;
             var member = SalesService.CurrentOrder.Member?.MemberType;
