@@ -61,7 +61,7 @@ namespace Cash.Core.Sales
                                     s.orderOff,
                                     si.off as matOff,
                                     si.piats,
-                                    s.round,
+                                    (case si.id=(select id from t_sales_item where salesId=s.id order by id limit 1) when 1 then s.round else 0 end) as round,
                                     (case si.id=(select id from t_sales_item where salesId=s.id order by id limit 1) when 1 then s.ixbenexOff else 0 end) as ixbenexOff,
                                     (case si.id=(select id from t_sales_item where salesId=s.id order by id limit 1) when 1 then s.yunRebatePh else 0 end) as yunRebatePh,
                                     (case when si.id=(select id from t_sales_item where salesId=s.id order by id limit 1) and ixbenexOff=0 and yunRebatePh>0 then '是' 
@@ -172,14 +172,15 @@ namespace Cash.Core.Sales
             decimal roundMoney = 0.00m;
             if (salesItems != null && salesItems.Count > 0)
             {
-                // Round is taken once per distinct (Code, Round) pair, so a sale's rounding is not
-                // counted once per item. Sales whose code is blank and whose Round is equal
-                // collapse into one group and count only once. For example, two blank-code sales
-                // each with Round 0.3 add 0.3, not 0.6.
+                // Online data: Round is taken once per distinct (Code, Round) pair, so a sale's
+                // rounding is not counted once per item. Local data carries Round only on the
+                // first item of each sale, so it is summed over all items.
                 var sortedSales = from item in salesItems
                                   group item by new { item.Code, item.Round } into groups
                                   select groups;
-                roundMoney += sortedSales.Sum(item => item.Key.Round ?? decimal.Zero);
+                roundMoney += islocal
+                    ? salesItems.Sum(item => item.Round ?? decimal.Zero)
+                    : sortedSales.Sum(item => item.Key.Round ?? decimal.Zero);
             }
 
             //有抹零金额，将整单抹零金额加入到订单中
