@@ -938,7 +938,7 @@ namespace Cash.Core.Sales
 			string text = JsonConvert.SerializeObject(para);
 			FFResponse<Data> fFResponse = JsonConvert.DeserializeObject<FFResponse<Data>>(NetworkProvider.DownloadString(ApiUrlResource.GetCommunityPrescriptions, null, 20000, isGzip: true, "application/x-www-form-urlencoded", text));
 			// An empty or missing reply gives an empty list, not null.
-			if (fFResponse.Data?.Prescriptions == null || !fFResponse.Data.Prescriptions.Any())
+			if (fFResponse?.Data?.Prescriptions == null || !fFResponse.Data.Prescriptions.Any())
 			{
 				return new List<Prescription>();
 			}
