@@ -100,8 +100,8 @@ namespace Cash.Core.Sales
             where s.upState = @upState 
             and s.isDelete=0 
             and s.pharmacyId = @pharmacyId 
-            and s.orderDAte>=@startTime
-            and s.orderDAte<=@endTime ", parameters, CommandType.Text);
+            and s." + (isSalesUp ? "createDate" : "orderDAte") + @">=@startTime
+            and s." + (isSalesUp ? "createDate" : "orderDAte") + @"<=@endTime ", parameters, CommandType.Text);
             salesOrders.AddRange(orders);
             //销售单附属信息
             IList<SalesOrderVice> vices = SqliteQueryRunner.QueryForObjectList<SalesOrderVice>(string.Format(@"select sv.*
