@@ -219,19 +219,21 @@ namespace Cash.Core.Sound
             // clip, is logged and returns false.
             try
             {
-                using (FileStream outputStream = new FileStream(outputfullName, FileMode.OpenOrCreate))
+                using (FileStream outputStream = new FileStream(outputfullName, FileMode.Create))
                 {
                     foreach (string file in inputFiles)
                     {
-                        Mp3FileReader reader = new Mp3FileReader(file);
-                        if (outputStream.Position == 0 && reader.Id3v2Tag != null)
+                        using (Mp3FileReader reader = new Mp3FileReader(file))
                         {
-                            outputStream.Write(reader.Id3v2Tag.RawData, 0, reader.Id3v2Tag.RawData.Length);
-                        }
-                        Mp3Frame frame;
-                        while ((frame = reader.ReadNextFrame()) != null)
-                        {
-                            outputStream.Write(frame.RawData, 0, frame.RawData.Length);
+                            if (outputStream.Position == 0 && reader.Id3v2Tag != null)
+                            {
+                                outputStream.Write(reader.Id3v2Tag.RawData, 0, reader.Id3v2Tag.RawData.Length);
+                            }
+                            Mp3Frame frame;
+                            while ((frame = reader.ReadNextFrame()) != null)
+                            {
+                                outputStream.Write(frame.RawData, 0, frame.RawData.Length);
+                            }
                         }
                     }
                 }
