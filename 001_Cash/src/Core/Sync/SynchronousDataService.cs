@@ -16,8 +16,8 @@ namespace Cash.Core.Sync
 {
 	/// <summary>
 	/// Runs the chosen updaters one after another on a background thread and reports through events
-	/// raised on that thread, so UI handlers must marshal to the UI thread. Exceptions is never
-	/// cleared, so errors from earlier runs on the same instance carry over.
+	/// raised on that thread, so UI handlers must marshal to the UI thread. Exceptions is
+	/// cleared at the start of each run, so errors from earlier runs do not carry over.
 	/// </summary>
 	public class SynchronousDataService
 	{
@@ -46,6 +46,7 @@ namespace Cash.Core.Sync
 		public void SyncData(PharmacyChainType chanType, Boolean isAllSync, List<String> updaterNames = null)
 		{
 			IsAllSync = isAllSync;
+			Exceptions.Clear();
 
 			Updaters = new List<IDataUpdater>();
 
