@@ -187,8 +187,7 @@ order by length(cardCode) ",where);
 
         /// <summary>
         /// Matches the card code exactly and only among sent, active members. GetMemberType is
-        /// called on the result without a null check, so a card with no match fails here rather
-        /// than returning null.
+        /// only called when a member is found, so a card with no match returns null.
         /// </summary>
         public Member GetMemberByVipCode(string code)
         {
@@ -199,7 +198,10 @@ order by length(cardCode) ",where);
             var member =
                 SqliteQueryRunner.QueryForObject<Member>(
                     "select * from t_vip where cardCode=@cardCode and pharmacyId=@pharmacyId and send = 1 and status = 1 ", parameterList);
-            member.GetMemberType();
+            if (member != null)
+            {
+                member.GetMemberType();
+            }
             return member;
         }
 
