@@ -43,7 +43,8 @@ namespace Cash.PrintComponent.CommonTools
                 renderer.WriteToStream(qrCode.Matrix, System.Drawing.Imaging.ImageFormat.Jpeg, mStream);
                 mStream.Position = 0;
                 // The bitmap is created while the stream is still open.
-                image = new Bitmap(mStream);
+                using (var streamImage = new Bitmap(mStream))
+                    image = new Bitmap(streamImage);
             }
             return image;
         }
