@@ -126,12 +126,15 @@ namespace Cash.PrintComponent.Driver
             var overlapped = new Overlapped();
             var buffer = Encoding.GetEncoding("GB18030").GetBytes(text);
 
-            // A failed write is only logged, never thrown, so the caller sees success.
+            // A failed write is logged and then thrown, so the caller sees the failure.
             var isSuccess = WriteFile(_iHandle, buffer, buffer.Length, out iBytesWritten, out overlapped);
 
             if (!isSuccess)
+            {
                 Logger.Warn(string.Format("{0}:未能成功打印到并口。状态：NumberOfBytesWritten --> {1} , LastError  -->{2}",
                     "WriteFile", iBytesWritten, GetLastError()));
+                throw new IOException("未能成功打印到并口" + PortName + "。");
+            }
         }
 
         /// <summary>
@@ -159,8 +162,11 @@ namespace Cash.PrintComponent.Driver
 
             var isSuccess = WriteFile(_iHandle, sendBytes, count, out iBytesWritten, out overlapped);
             if (!isSuccess)
+            {
                 Logger.Warn(string.Format("{0}:未能成功打印到并口。状态：NumberOfBytesWritten --> {1} , LastError  -->{2}",
                     "WriteFile", iBytesWritten, GetLastError()));
+                throw new IOException("未能成功打印到并口" + PortName + "。");
+            }
         }
 
         /// <summary>
