@@ -26,6 +26,7 @@ namespace Cash.PrintComponent.Driver
 
             //查询指定端口的打印机,支持共享打印
             PrintServer printServer;
+            var queueName = _printerConfig.PrinterPort;
             // A name like \\server\printer uses that server's queue; any other name uses the local
             // print server.
             if (Regex.IsMatch(_printerConfig.PrinterPort, @"^(\\\\[^\\]+)\\.*"))
@@ -34,13 +35,14 @@ namespace Cash.PrintComponent.Driver
                 printServer = new PrintServer(string.IsNullOrEmpty(match.Groups[1].Value)
                     ? match.Groups[2].Value
                     : match.Groups[1].Value);
+                queueName = _printerConfig.PrinterPort.Substring(match.Groups[1].Value.Length + 1);
             }
             else
             {
                 printServer = new LocalPrintServer();
             }
-            // The full configured name is passed as the queue name.
-            _queue = printServer.GetPrintQueue(_printerConfig.PrinterPort);
+            // For a shared printer the name after the server part is passed as the queue name.
+            _queue = printServer.GetPrintQueue(queueName);
         }
 
         public override void Write(byte[] buf, int offset, int length)
