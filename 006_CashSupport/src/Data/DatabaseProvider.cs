@@ -68,12 +68,23 @@ namespace Cash.Support.Data
                 DbSemaphore.WaitOne();
                 Logger.Debug("Got a connection");
             }
-            conn.Open();
+            try
+            {
+                conn.Open();
+            }
+            catch
+            {
+                if (isTransaction)
+                {
+                    DbSemaphore.Release();
+                }
+                throw;
+            }
 
             if (isTransaction)
             {
                 // The handler is attached only after Open succeeds; if Open throws, the permit
-                // taken above is not given back.
+                // taken above is given back before the exception propagates.
                 conn.StateChange += Conn_StateChange;
             }
 
@@ -84,6 +95,7 @@ namespace Cash.Support.Data
         {
             if (e.CurrentState == ConnectionState.Closed)
             {
+                ((DbConnection)sender).StateChange -= Conn_StateChange;
                 DbSemaphore.Release();
                 Logger.Debug("Release a connection");
             }
