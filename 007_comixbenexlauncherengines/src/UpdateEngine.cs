@@ -433,7 +433,7 @@ namespace com.ixbenex.launcher.engines
                 foreach (var file in list.Where(f => f.AppId == app.AppId))
                 {
                     if (file.DownOnce)
-                        if (File.Exists(target + file.FilePath))
+                        if (File.Exists(target + "\\" + file.FilePath))
                         {
                             FireEvent(ItemResolved, null, null);
                             continue;
@@ -469,6 +469,11 @@ namespace com.ixbenex.launcher.engines
             catch (Exception ex)
             {
                 Logger.Error("Install App Error!", ex);
+                FireEvent(UpdateFail, Thread.CurrentThread, new UpdateFailEventArgs()
+                {
+                    Message = ex.Message,
+                    CauseException = ex
+                });
             }
         }
 
