@@ -125,10 +125,16 @@ namespace ixbenex.updater.engines
                 throw;
             }
             
-            var stream = webResponse.GetResponseStream();
-            if (stream != null) 
+            using (webResponse)
+            using (var stream = webResponse.GetResponseStream())
             {
-                html = new StreamReader(stream).ReadToEnd();
+                if (stream != null)
+                {
+                    using (var reader = new StreamReader(stream))
+                    {
+                        html = reader.ReadToEnd();
+                    }
+                }
             }
             return html.Trim();
         }
