@@ -36,6 +36,9 @@ namespace ixbenex.updater.engines
         {
             var conn = ConnHelper.GetConnection();
             var cmd = conn.CreateCommand();
+            using (conn)
+            using (cmd)
+            {
             if (_options.ContainsKey(key))
             {
                 _options[key] = value;
@@ -50,7 +53,7 @@ namespace ixbenex.updater.engines
             cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, key, "@k", ParameterDirection.Input));
             cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, value, "@v", ParameterDirection.Input));
             cmd.ExecuteNonQuery();
-
+            }
         }
 
         public static bool IsInited
