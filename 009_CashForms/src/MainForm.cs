@@ -393,10 +393,18 @@ namespace Cash.Forms
             SalesItem item = sender as SalesItem;
             if (item != null)
             {
-                if (this.CheckIsSelSaler() && (item.Saler == 0))
+                if (this.CheckIsSelSaler())
                 {
-                    item.SalerName = GlobalState.CurrentSaler?.FullName ?? "";
-                    item.Saler = GlobalState.CurrentSaler?.Id ?? 0;
+                    if (item.Saler == 0)
+                    {
+                        item.SalerName = GlobalState.CurrentSaler?.FullName ?? "";
+                        item.Saler = GlobalState.CurrentSaler?.Id ?? 0;
+                    }
+                }
+                else if (item.Saler == 0)
+                {
+                    e.Cancel = true;
+                    return;
                 }
                 // Stock rule: the amount SumAmountSalesItem reports for this drug and batch, plus
                 // the new amount times the order's Repeat, must not exceed BatchAmount. A null
@@ -1494,7 +1502,7 @@ namespace Cash.Forms
                 return true;
             }
             this.SelSaler();
-            return true;
+            return GlobalState.CurrentSaler != null;
         }
 
         private void tbModeSelect_Click(object sender, EventArgs e)
