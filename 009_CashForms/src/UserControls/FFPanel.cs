@@ -9,6 +9,11 @@ namespace Cash.Forms.UserControls
         private Color _borderColor = Color.Gray;
         private int _borderThickness = 1;
 
+        public FFPanel()
+        {
+            ResizeRedraw = true;
+        }
+
         public BorderStyle BorderStyle { get; set; }
 
         [Browsable(true)]
