@@ -144,7 +144,7 @@ namespace Cash.Forms.UserControls
                     // Tags are compared as strings ("1" icon, "2" title, "3" state panel), so a
                     // tag such as "10" would sort before "2". Rebuilding the collection in this
                     // order puts the icon back in its slot rather than at the end.
-                    var list = controls.OrderBy(x => x.Tag);
+                    var list = controls.OrderByDescending(x => x.Tag);
                     Controls.Clear();
                     Controls.AddRange(list.ToArray());
                 }
@@ -349,9 +349,8 @@ namespace Cash.Forms.UserControls
         public FormHead()
         {
             InitializeComponent();
-            // This runs before the SizeChanged handlers are attached. Those handlers call
-            // SetIconImage, which clears BackgroundImage when no image is set, so resizing now
-            // keeps the designer's images.
+            // This runs before the SizeChanged handlers are attached. Those handlers redraw only
+            // an image that has been set, so the designer's images stay.
             InitSize();
             InitEventRegister();
 
@@ -374,13 +373,13 @@ namespace Cash.Forms.UserControls
             // Each icon is drawn into a bitmap of the box's current pixel size, so it must be
             // redrawn whenever that size changes.
             pic_Icon.SizeChanged +=
-                (sender, e) => { SetIconImage(pic_Icon, IconImage, IconPadding); };
+                (sender, e) => { if (IconImage != null) SetIconImage(pic_Icon, IconImage, IconPadding); };
             pic_Min.SizeChanged +=
-                (sender, e) => { SetIconImage(pic_Min, MinStateImage, MinStateIconPadding); };
+                (sender, e) => { if (MinStateImage != null) SetIconImage(pic_Min, MinStateImage, MinStateIconPadding); };
             pic_Close.SizeChanged +=
-                (sender, e) => { SetIconImage(pic_Close, CloseImage, CloseIconPadding); };
+                (sender, e) => { if (CloseImage != null) SetIconImage(pic_Close, CloseImage, CloseIconPadding); };
             pic_Set.SizeChanged +=
-                (sender, e) => { SetIconImage(pic_Set, SettingImage, SettingIconPadding); };
+                (sender, e) => { if (SettingImage != null) SetIconImage(pic_Set, SettingImage, SettingIconPadding); };
 
             // Only the icon, the title and empty parts of the state panel start a drag. Pressing
             // on a button does not.
