@@ -112,7 +112,7 @@ namespace Cash.Forms.UserControls
         [Browsable(true)]
         [Description( "获取或设置按钮显示名称")]
         [Category("显示")]
-        [DefaultValue( "")]
+        [DefaultValue( "lable")]
         public string TextValue
         {
             get => lbl_Text.Text;
