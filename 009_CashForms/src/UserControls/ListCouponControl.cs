@@ -71,6 +71,13 @@ namespace Cash.Forms.UserControls
             {
                 DataSource[i].Index = i;
             }
+            if (Items != null)
+            {
+                foreach (var old in Items)
+                {
+                    old.Dispose();
+                }
+            }
             Items = DataSource.Select(i => new CouponControl(i)).ToArray();
             foreach (var item in Items)
             {
@@ -111,7 +118,10 @@ namespace Cash.Forms.UserControls
                 return;
             }
             // Clears the old flag before setting the new one, so only one coupon stays marked.
-            SelectedCoupon.select = false;
+            if (SelectedCoupon != null)
+            {
+                SelectedCoupon.select = false;
+            }
             DataSource[index].select = true;
             this.SelectedCoupon = DataSource[index];
             Refresh();
