@@ -252,7 +252,7 @@ namespace Cash.Forms.ViewForm.Evip
         private void OnCellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Only the "绑定" button column binds on a single click.
-            if (e.ColumnIndex != 0)
+            if (e.ColumnIndex != 0 || e.RowIndex < 0)
             {
                 return;
             }
