@@ -53,9 +53,9 @@ namespace Cash.Forms.ViewForm.Sell
             List<SalesItem> list = new List<SalesItem>();
             foreach (DataGridViewRow row in this.dataView.Rows)
             {
-                // This reads the cell's selection, not its tick. With full-row selection, a
-                // highlighted row counts as picked.
-                if (((DataGridViewCheckBoxCell) row.Cells["checkColumn"]).Selected)
+                // This reads the cell's tick, including an edit not yet committed, so only
+                // ticked rows count as picked.
+                if (Convert.ToBoolean(((DataGridViewCheckBoxCell) row.Cells["checkColumn"]).EditedFormattedValue))
                 {
                     SalesItem item = row.DataBoundItem as SalesItem;
                     // The first picked row per MatId wins, so two batches of one good yield a
