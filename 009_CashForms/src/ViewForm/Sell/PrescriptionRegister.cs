@@ -177,10 +177,9 @@ namespace Cash.Forms.ViewForm.Sell
                 tbPatientName.Text = currentOrder.Member.FullName;
             }
             // Shows the amount before the whole-order discount. For example, Total 90, OrderOff
-            // 0.9 and Round 0.2 give 90 / 0.9 + 0.2 = 100.20. OrderOff must be non-null and
-            // non-zero here. A null makes the sum null and .Value throws, and zero throws on
-            // division.
-            tbTotal.Text = decimal.Round((currentOrder.Total / currentOrder.OrderOff + currentOrder.Round).Value, 2).ToString("N");
+            // 0.9 and Round 0.2 give 90 / 0.9 + 0.2 = 100.20. A null or zero OrderOff means no
+            // whole-order discount, so Total + Round is shown.
+            tbTotal.Text = decimal.Round(currentOrder.OrderOff == null || currentOrder.OrderOff == 0 ? currentOrder.Total + currentOrder.Round : (currentOrder.Total / currentOrder.OrderOff + currentOrder.Round).Value, 2).ToString("N");
             tbRound.Text = currentOrder.Round.ToString("N");
             tbOrderOff.Text = currentOrder.OrderOff == null ? null : currentOrder.OrderOff.Value.ToString("N");
             tbMoney.Text = currentOrder.Total.ToString("N");
@@ -236,6 +235,29 @@ namespace Cash.Forms.ViewForm.Sell
             {
                 box.SelectedIndex = 1;
             }
+        }
+
+        private static void SelectByName(ComboBox box, string name)
+        {
+            int index = box.FindStringExact(name);
+            if (index >= 0) box.SelectedIndex = index;
+        }
+
+        private void CopyDosing(IEnumerable<RegisterItem> savedItems)
+        {
+            if (savedItems == null) return;
+            int i = 0;
+            foreach (RegisterItem saved in savedItems)
+            {
+                if (i >= _listItem.Count) break;
+                RegisterItem item = _listItem[i++];
+                if (!Equals(item.MatCode, saved.MatCode)) continue;
+                item.DailyFrequency = saved.DailyFrequency;
+                item.FrequencyDay = saved.FrequencyDay;
+                item.DosePerIntake = saved.DosePerIntake;
+                item.UseMethod = saved.UseMethod;
+            }
+            dataView.Refresh();
         }
 
         /// <summary>
@@ -397,10 +419,10 @@ namespace Cash.Forms.ViewForm.Sell
                 tbAgentCard.Text = rx.AgentCard;
                 tbAgentName.Text = rx.AgentName;
 
-                if (!string.IsNullOrEmpty(rx.AuditUserName)) comAuditUserName.SelectedText = rx.AuditUserName;
-                if (!string.IsNullOrEmpty(rx.DeploymentUserName)) comDeploymentUserName.SelectedText = rx.DeploymentUserName;
-                if (!string.IsNullOrEmpty(rx.RecheckUserName)) comRecheckUserName.SelectedText = rx.RecheckUserName;
-                if (!string.IsNullOrEmpty(rx.GrantUserName)) comGrantUserName.SelectedText = rx.GrantUserName;
+                if (!string.IsNullOrEmpty(rx.AuditUserName)) SelectByName(comAuditUserName, rx.AuditUserName);
+                if (!string.IsNullOrEmpty(rx.DeploymentUserName)) SelectByName(comDeploymentUserName, rx.DeploymentUserName);
+                if (!string.IsNullOrEmpty(rx.RecheckUserName)) SelectByName(comRecheckUserName, rx.RecheckUserName);
+                if (!string.IsNullOrEmpty(rx.GrantUserName)) SelectByName(comGrantUserName, rx.GrantUserName);
 
                 tbCardCode.Text = rx.CardCode;
                 tbClinical.Text = rx.Clinical;
@@ -410,6 +432,7 @@ namespace Cash.Forms.ViewForm.Sell
                 // Liver, Renal and Sex must be non-null and a valid index, or loading the saved
                 // prescription throws.
                 comLiver.SelectedIndex = rx.Liver.Value;
+                comPayType.SelectedIndex = Convert.ToInt32(rx.PayType);
                 tbMedicalType.Text = rx.MedicalType;
                 // Replaces the order total with the saved amount, without the "N" format.
                 tbMoney.Text = rx.Money.ToString();
@@ -418,9 +441,9 @@ namespace Cash.Forms.ViewForm.Sell
                 tbPhone.Text = rx.Phone;
                 tbPrescriptionCode.Text = rx.PrescriptionCode;
                 
-                // Points the saved prescription at the freshly built list so the grid and the
-                // stored prescription share one list.
-                rx.RegisterItems = _listItem;
+                // Copies the saved dosing into the freshly built list, item by item, so earlier
+                // entries show in the grid.
+                CopyDosing(rx.RegisterItems);
                 comRenal.SelectedIndex = rx.Renal.Value;
                 comSex.SelectedIndex = rx.Sex.Value;
                 tbVipCode.Text = rx.VipCode;
