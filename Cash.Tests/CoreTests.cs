@@ -194,10 +194,26 @@ INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,1,'52'),(
         }
 
         [Fact]
+        public void AFullReductionIsSharedOverTheLinesOfItsDrug()
+        {
+            TestDb.LoginAndSync();
+            // Vitamin C's promotion made a full reduction of 2 元 from one box on.
+            SqliteQueryRunner.SaveOrUpdate("update t_promotionItem set promotionType = 2, lessenAmount = 2 where matCode = 'Y0003'");
+            Singleton<PromotionService>.ReBuildInstance();
+            Singleton<StorageAndSalesService>.ReBuildInstance();
+            SalesService.CurrentOrder = new SalesOrder { SalesModel = "常规模式" };
+            Line("Y0003", 1);
+            Line("Y0003", 1);
+            Assert.Equal(11.6M, SalesService.CurrentOrder.Total);
+        }
+
+        [Fact]
         public void UploadSendsUnuploadedSalesAndMarksThemWithTheServersCode()
         {
             TestDb.LoginAndSync();
             var order = SellToMember();
+            // A back-dated (补单) sale is sent by the day it was made.
+            SqliteQueryRunner.SaveOrUpdate("update t_sales set orderDAte = '2020-01-01 00:00:00'");
             var sales = SalesUploadService.GetSales(DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1), false, GlobalState.IsDa, true);
             Assert.Equal(1, SalesUploadService.UploadSalesOrder(sales));
 

@@ -130,6 +130,17 @@ INSERT INTO t_sales_payment(pharmacyId,salesId,payType,payment) VALUES (1001,1,1
         }
 
         [Fact]
+        public void DayReportTakesOffTheRoundingOfEachLocalSale()
+        {
+            // A second sale like the first, both not uploaded and each rounded by 0.30
+            SqliteQueryRunner.SaveOrUpdate(@"UPDATE t_sales SET round=0.3;
+CREATE TEMP TABLE s AS SELECT * FROM t_sales; UPDATE s SET id=2; INSERT INTO t_sales SELECT * FROM s;
+CREATE TEMP TABLE i AS SELECT * FROM t_sales_item; UPDATE i SET id=2, salesId=2; INSERT INTO t_sales_item SELECT * FROM i;");
+            var local = ReportDay.GetReport(true, 101, "销售", _from, _to, "", out _);
+            Assert.Equal(-0.6M, local.Single(x => x.MatName == "整单抹零").Total);
+        }
+
+        [Fact]
         public void SystemSettingsAreSavedAndReadBackAtTheNextStart()
         {
             using (var form = new Cash.Forms.ViewForm.SystemSetting.SystemSettings())

@@ -285,6 +285,21 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
         }
 
         [Fact]
+        public void AReopenedPrescriptionRegisterKeepsItsPayTypeAndDosing()
+        {
+            Line(1, "B-FAR", 1M);
+            var saved = new Rx { PayType = 2, Liver = 0, Renal = 0, Sex = 1 };
+            saved.RegisterItems.Add(new RegisterItem { MatCode = "M001", DailyFrequency = 2 });
+            SalesService.CurrentOrder.Rxes.Add(saved);
+            using (var form = new PrescriptionRegister(SalesService.CurrentOrder))
+            {
+                var rx = form.GetValue();
+                Assert.Equal(2, rx.PayType);
+                Assert.Equal(2, Assert.Single(rx.RegisterItems).DailyFrequency);
+            }
+        }
+
+        [Fact]
         public void ACloudPrescriptionAndAPricingSlipBecomeOrderLines()
         {
             var rx = new Rx { Id = "RX1", Repeat = 1, VipCode = "V0001" };
