@@ -457,7 +457,7 @@ order by validateDate");
 
                         // Only member-card payments add to memberCash. Example: a 30 cash payment
                         // plus a 20 member payment gives memberCash = 20.
-                        if (payment.PayType == (int)PayType.Member)
+                        if (payment.PayType == PayType.Member)
                         {
                             memberCash += payment.Payment;
                         }

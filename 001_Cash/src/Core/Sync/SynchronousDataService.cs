@@ -193,7 +193,7 @@ namespace Cash.Core.Sync
 					{
 						var vipService = Singleton<VipService>.GetInstance();
 						var member = vipService.GetMemberByVipCode(order.VipCode);
-						var paymentList = payments.Where(x => x.SalesId == order.Id && x.PayType == 3).ToList();
+						var paymentList = payments.Where(x => x.SalesId == order.Id && x.PayType == PayType.Member).ToList();
 						cardValue += paymentList.Sum(payment => payment.Payment);
 						vipService.UpdateMember(member, credit, cardValue);
 					}
