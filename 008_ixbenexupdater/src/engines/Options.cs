@@ -39,20 +39,20 @@ namespace ixbenex.updater.engines
             using (conn)
             using (cmd)
             {
-            if (_options.ContainsKey(key))
-            {
-                _options[key] = value;
-                cmd.CommandText = "update options set optValue = @v where optKey = @k;";
+                if (_options.ContainsKey(key))
+                {
+                    _options[key] = value;
+                    cmd.CommandText = "update options set optValue = @v where optKey = @k;";
+                    cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, key, "@k", ParameterDirection.Input));
+                    cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, value, "@v", ParameterDirection.Input)); 
+                    cmd.ExecuteNonQuery();
+                    return;
+                }
+                _options.Add(key, value);
+                cmd.CommandText = "insert into options values (@k, @v);";
                 cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, key, "@k", ParameterDirection.Input));
-                cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, value, "@v", ParameterDirection.Input)); 
+                cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, value, "@v", ParameterDirection.Input));
                 cmd.ExecuteNonQuery();
-                return;
-            }
-            _options.Add(key, value);
-            cmd.CommandText = "insert into options values (@k, @v);";
-            cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, key, "@k", ParameterDirection.Input));
-            cmd.Parameters.Add(ConnHelper.GetParameter(DbType.String, value, "@v", ParameterDirection.Input));
-            cmd.ExecuteNonQuery();
             }
         }
 

@@ -58,49 +58,49 @@ namespace Cash.Core.Pay
                 // leaves the result unknown, so polling decides it.
                 try
                 {
-                if (mode.isFaceCode)
-                {
-                    //facepay
-                    result = server.Pay_FacePay(mode.code, total, Pay_trace, Pay_time, null, attach);
-                }
-                else
-                {
-                    //barcodepay
-                    //会员支付单独逻辑
-                    BarCodePayMemberInfo memInfo = new BarCodePayMemberInfo();
-                    // When members are enabled, the customer's card number is attached only if the
-                    // lookup succeeds, member_status is "1" and a card number is present.
-                    // Otherwise the payment goes ahead without it.
-                    if (GlobalData.IsMemberOpen)
+                    if (mode.isFaceCode)
                     {
-                        string memberRes= server.QueryMember(mode.code, trace_no);
-                        var _code = ValidatorHelper.ValidateCode(mode.code);
-                        if (_code.paymentType==PaymentType.Tenpay)  //微信支付下需要申请sence_no
-                        {
-                            memInfo.sence_no = trace_no;
-                        }
-                        if (!string.IsNullOrEmpty(memberRes))
-                        {
-                            QueryMemberInfo memberInfo = null;
-                            try
-                            {
-                                // Any parse error only drops the member card, so the payment
-                                // continues.
-                                memberInfo = RequestHelper.ResponseCheck<QueryMemberInfo>(memberRes);
-                            }
-                            catch (Exception ex)
-                            {
-                                memberInfo = null;
-                                Log4NetManager.ErrorLog($"普通支付查询会员解析异常", ex);
-                            }
-                            if (memberInfo != null && memberInfo.success && "1".Equals(memberInfo.member_status) && !string.IsNullOrEmpty(memberInfo.member_card_no))
-                            {
-                                memInfo.user_info = memberInfo.member_card_no;
-                            }
-                        }
+                        //facepay
+                        result = server.Pay_FacePay(mode.code, total, Pay_trace, Pay_time, null, attach);
                     }
-                    result = server.Pay_BarcodePay(mode.code, total, Pay_trace, Pay_time, attach, memInfo);
-                }
+                    else
+                    {
+                        //barcodepay
+                        //会员支付单独逻辑
+                        BarCodePayMemberInfo memInfo = new BarCodePayMemberInfo();
+                        // When members are enabled, the customer's card number is attached only if the
+                        // lookup succeeds, member_status is "1" and a card number is present.
+                        // Otherwise the payment goes ahead without it.
+                        if (GlobalData.IsMemberOpen)
+                        {
+                            string memberRes= server.QueryMember(mode.code, trace_no);
+                            var _code = ValidatorHelper.ValidateCode(mode.code);
+                            if (_code.paymentType==PaymentType.Tenpay)  //微信支付下需要申请sence_no
+                            {
+                                memInfo.sence_no = trace_no;
+                            }
+                            if (!string.IsNullOrEmpty(memberRes))
+                            {
+                                QueryMemberInfo memberInfo = null;
+                                try
+                                {
+                                    // Any parse error only drops the member card, so the payment
+                                    // continues.
+                                    memberInfo = RequestHelper.ResponseCheck<QueryMemberInfo>(memberRes);
+                                }
+                                catch (Exception ex)
+                                {
+                                    memberInfo = null;
+                                    Log4NetManager.ErrorLog($"普通支付查询会员解析异常", ex);
+                                }
+                                if (memberInfo != null && memberInfo.success && "1".Equals(memberInfo.member_status) && !string.IsNullOrEmpty(memberInfo.member_card_no))
+                                {
+                                    memInfo.user_info = memberInfo.member_card_no;
+                                }
+                            }
+                        }
+                        result = server.Pay_BarcodePay(mode.code, total, Pay_trace, Pay_time, attach, memInfo);
+                    }
                 }
                 catch (Exception ex)
                 {
