@@ -208,7 +208,6 @@ namespace Cash.Core.Database.DAL
         public bool Clear(int lx)
         {
             string strSql = @"UPDATE ticket_config SET
-                           ticket_type = ticket_type,
                            ticket_count = 1,
                            merchant_custom=0,
                            is_qrcode = 0,
