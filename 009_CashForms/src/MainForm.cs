@@ -100,7 +100,7 @@ namespace Cash.Forms
         private void MainForm_Load(object sender, EventArgs e)
         {
             this.Text = GlobalState.CurrentPharmacy.Name;
-            // One synchronous pass, with flag true, fills the status bar before the looping thread
+            // One synchronous pass, with singlePass true, fills the status bar before the looping thread
             // starts.
             this.RefreshToolsState(true);
             this.StartRefreshState();
@@ -305,9 +305,9 @@ namespace Cash.Forms
         {
             this.SetValue(false);
             // The received amount is the sum of payments with a PayType above 0.
-            decimal num = SalesService.PreviousOrder.Payments.Where<SalesPayment>(x => x.PayType > 0).Sum<SalesPayment>(p => p.Payment);
+            decimal received = SalesService.PreviousOrder.Payments.Where<SalesPayment>(x => x.PayType > 0).Sum<SalesPayment>(p => p.Payment);
             this.tbPreReceivable.Text = decimal.Round(SalesService.PreviousOrder.Total, 2).ToString("￥0.00");
-            this.tbPreTotal.Text = decimal.Round(num, 2).ToString("￥0.00");
+            this.tbPreTotal.Text = decimal.Round(received, 2).ToString("￥0.00");
             this.tbPrePayback.Text = decimal.Round(SalesService.PreviousOrder.PayBack, 2).ToString("￥0.00");
             if (AppConfig.AutoCash)
             {
@@ -424,28 +424,28 @@ namespace Cash.Forms
                 }
                 else
                 {
-                    decimal num = 0M;
-                    decimal num2 = 0M;
-                    bool flag = false;
-                    bool flag2 = false;
+                    decimal price = 0M;
+                    decimal off = 0M;
+                    bool hasPrice = false;
+                    bool hasOff = false;
                     if (!string.IsNullOrEmpty(this.tbPrice.Text))
                     {
-                        flag = true;
-                        decimal.TryParse(this.tbPrice.Text, out num);
+                        hasPrice = true;
+                        decimal.TryParse(this.tbPrice.Text, out price);
                     }
                     if (!string.IsNullOrEmpty(this.tbOff.Text))
                     {
-                        flag2 = true;
-                        decimal.TryParse(this.tbOff.Text, out num2);
+                        hasOff = true;
+                        decimal.TryParse(this.tbOff.Text, out off);
                     }
                     // The typed price and discount replace the item's own values only when one of
                     // them differs, the item has no promotions and PromState is still 0. The line
                     // is then marked with PromState 2 and IsModifyInfo. An empty price or discount
                     // box leaves that value to the item.
-                    if (((flag && (item.Price != num)) || (flag2 && (item.Off != num2))) && ((item.Promotions.Count == 0) && (item.PromState == 0)))
+                    if (((hasPrice && (item.Price != price)) || (hasOff && (item.Off != off))) && ((item.Promotions.Count == 0) && (item.PromState == 0)))
                     {
-                        item.Price = num;
-                        item.Off = num2;
+                        item.Price = price;
+                        item.Off = off;
                         item.IsModifyInfo = true;
                         item.PromState = 2;
                     }
@@ -507,7 +507,7 @@ namespace Cash.Forms
         /// </summary>
         private bool SelMaterialAndStorage()
         {
-            bool flag;
+            bool loaded;
             try
             {
                 // With ShowBatchNum on, the picker is always shown. Otherwise a single storage
@@ -565,15 +565,15 @@ namespace Cash.Forms
                     return false;
                 }
                 this.SelectedStorage(storage2, item);
-                flag = true;
+                loaded = true;
             }
             catch (Exception exception)
             {
                 Logger.Warn<string, string, string>(CashResource.ExceptionStrFormat, "查询商品出错", exception.Message, exception.StackTrace);
                 MessageBox.Show("查询商品出错，错误信息：" + exception.Message, "提示信息");
-                flag = false;
+                loaded = false;
             }
-            return flag;
+            return loaded;
         }
 
         private bool SelMaterial()
@@ -618,7 +618,7 @@ namespace Cash.Forms
 
         private void btDelMaterial_Click(object sender, EventArgs e)
         {
-            int num = 1;
+            int noDiscount = 1;
             foreach (object obj2 in this.dataView.SelectedRows)
             {
                 SalesItem dataBoundItem = ((DataGridViewRow)obj2).DataBoundItem as SalesItem;
@@ -629,7 +629,7 @@ namespace Cash.Forms
                     // 0.
                     if (SalesService.CurrentOrder.Items.Count == 0)
                     {
-                        SalesService.CurrentOrder.OrderOff = num;
+                        SalesService.CurrentOrder.OrderOff = noDiscount;
                         SalesService.CurrentOrder.Round = 0M;
                     }
                     SalesService.SaveChanges(true);
@@ -668,26 +668,26 @@ namespace Cash.Forms
                     }
                     else
                     {
-                        decimal num;
-                        num = 0M;
-                        if (!decimal.TryParse(s, out num))
+                        decimal amount;
+                        amount = 0M;
+                        if (!decimal.TryParse(s, out amount))
                         {
                             MessageBox.Show("药品数据输入不正确！", "提示信息");
                             this.tbAmount.Focus();
                         }
-                        else if (num <= 0M)
+                        else if (amount <= 0M)
                         {
                             MessageBox.Show("药品数量必须大于0！", "提示信息");
                             this.tbAmount.Focus();
                         }
-                        else if (((num - ((int)num)) > 0M) && (MessageBox.Show("您输入了小数，是否继续？", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No))
+                        else if (((amount - ((int)amount)) > 0M) && (MessageBox.Show("您输入了小数，是否继续？", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No))
                         {
                             this.tbAmount.Text = "";
                             this.tbAmount.Focus();
                         }
                         else
                         {
-                            this._salesItem.Amount = num;
+                            this._salesItem.Amount = amount;
                             if (string.IsNullOrEmpty(this.tbPrice.Text.Trim()))
                             {
                                 MessageBox.Show("请输入行价格！", "提示信息");
@@ -695,14 +695,14 @@ namespace Cash.Forms
                             }
                             else
                             {
-                                decimal num2;
-                                num2 = 0M;
-                                if (!decimal.TryParse(this.tbPrice.Text.Trim(), out num2))
+                                decimal price;
+                                price = 0M;
+                                if (!decimal.TryParse(this.tbPrice.Text.Trim(), out price))
                                 {
                                     MessageBox.Show("价格信息错误，请重新输入！", "提示信息");
                                     this.tbPrice.Focus();
                                 }
-                                else if (num2 < 0M)
+                                else if (price < 0M)
                                 {
                                     MessageBox.Show("价格信息错误，药品价格不可以小于0请重新输入！", "提示信息");
                                     this.tbPrice.Focus();
@@ -714,14 +714,14 @@ namespace Cash.Forms
                                 }
                                 else
                                 {
-                                    decimal num3;
-                                    num3 = 0M;
-                                    if (!decimal.TryParse(this.tbOff.Text.Trim(), out num3))
+                                    decimal off;
+                                    off = 0M;
+                                    if (!decimal.TryParse(this.tbOff.Text.Trim(), out off))
                                     {
                                         MessageBox.Show("行折扣输入有误，请重新输入！", "提示信息");
                                         this.tbOff.Focus();
                                     }
-                                    else if (num3 <= 0M || num3 > 1M)
+                                    else if (off <= 0M || off > 1M)
                                     {
                                         MessageBox.Show("行折扣率必须大于0小于等于1!", "提示信息");
                                         this.tbOff.Focus();
@@ -733,14 +733,14 @@ namespace Cash.Forms
                                     }
                                     else
                                     {
-                                        decimal num4;
-                                        num4 = 0M;
-                                        if (!decimal.TryParse(this.tbOrderOff.Text.Trim(), out num4))
+                                        decimal orderOff;
+                                        orderOff = 0M;
+                                        if (!decimal.TryParse(this.tbOrderOff.Text.Trim(), out orderOff))
                                         {
                                             MessageBox.Show("整单折扣输入有误，请重新输入！", "提示信息");
                                             this.tbOrderOff.Focus();
                                         }
-                                        else if (num4 > 0M && num4 <= 1M)
+                                        else if (orderOff > 0M && orderOff <= 1M)
                                         {
                                             this._salesItem.OrderOff = Convert.ToDecimal(this.tbOrderOff.Text);
                                             // A clone is added, not _salesItem itself.
@@ -811,25 +811,25 @@ namespace Cash.Forms
                 {
                     if (item.IsRx)
                     {
-                        bool flag = true;
-                        bool flag2 = true;
+                        bool authorised = true;
+                        bool registered = true;
                         // The auditor is asked for only while AuditUserId is empty. Once it is
                         // set, later Rx lines skip the dialog.
                         if (AppConfig.NeedRxAuth && string.IsNullOrEmpty(SalesService.CurrentOrder.AuditUserId))
                         {
                             Cash.Forms.ViewForm.Sell.UserAuth auth = new Cash.Forms.ViewForm.Sell.UserAuth("处方审核人");
-                            flag = auth.ShowDialog(this) == DialogResult.OK;
+                            authorised = auth.ShowDialog(this) == DialogResult.OK;
                         }
-                        if (!flag)
+                        if (!authorised)
                         {
                             return;
                         }
                         if ((AppConfig.ForceRx && (SalesService.CurrentOrder.Rxes.Count == 0)))
                         {
                             Cash.Forms.ViewForm.Sell.PrescriptionRegister register = new Cash.Forms.ViewForm.Sell.PrescriptionRegister(SalesService.CurrentOrder);
-                            flag2 = register.ShowDialog(this) == DialogResult.OK;
+                            registered = register.ShowDialog(this) == DialogResult.OK;
                         }
-                        if (!flag2)
+                        if (!registered)
                         {
                             return;
                         }
@@ -838,14 +838,14 @@ namespace Cash.Forms
                     {
                         if (warn.WarnType == Cash.Entity.Enum.WarnType.Forbid)
                         {
-                            bool flag3 = true;
-                            bool flag4 = true;
+                            bool qualityAuthorised = true;
+                            bool warnRegistered = true;
                             if ((AppConfig.Forbiden && string.IsNullOrEmpty(SalesService.CurrentOrder.QualityUserId)))
                             {
                                 Cash.Forms.ViewForm.Sell.UserAuth auth2 = new Cash.Forms.ViewForm.Sell.UserAuth("");
-                                flag3 = auth2.ShowDialog(this) == DialogResult.OK;
+                                qualityAuthorised = auth2.ShowDialog(this) == DialogResult.OK;
                             }
-                            if (!flag3)
+                            if (!qualityAuthorised)
                             {
                                 return;
                             }
@@ -856,27 +856,27 @@ namespace Cash.Forms
                                 if (AppConfig.ForcePrescription)
                                 {
                                     Cash.Forms.ViewForm.Sell.MaterialWarnRegister register2 = new Cash.Forms.ViewForm.Sell.MaterialWarnRegister(SalesService.CurrentOrder);
-                                    flag4 = register2.ShowDialog(this) == DialogResult.OK;
+                                    warnRegistered = register2.ShowDialog(this) == DialogResult.OK;
                                 }
                             }
-                            if (!flag4)
+                            if (!warnRegistered)
                             {
                                 return;
                             }
-                            decimal num = 0M;
+                            decimal boughtToday = 0M;
                             if (((SalesService.CurrentOrder.Rxes.Count > 0) && !string.IsNullOrEmpty(SalesService.CurrentOrder.Rxes[0].CardCode)))
                             {
-                                num = Singleton<StorageAndSalesService>.GetInstance().GetMatAmount(item.MatId, SalesService.CurrentOrder.Rxes[0].CardCode);
+                                boughtToday = Singleton<StorageAndSalesService>.GetInstance().GetMatAmount(item.MatId, SalesService.CurrentOrder.Rxes[0].CardCode);
                             }
                             // Limit: this drug's amount in the order plus what the first
                             // prescription's CardCode bought today must not exceed MaxUnit.
                             // Example: MaxUnit 5, 3 bought today and 3 now gives 6 > 5, so
                             // settlement stops.
-                            if ((((SalesService.SumAmountSalesItem(item.MatId) + num) > Convert.ToDecimal(warn.MaxUnit)) && (warn.WarnType == Cash.Entity.Enum.WarnType.Forbid)))
+                            if ((((SalesService.SumAmountSalesItem(item.MatId) + boughtToday) > Convert.ToDecimal(warn.MaxUnit)) && (warn.WarnType == Cash.Entity.Enum.WarnType.Forbid)))
                             {
-                                if (num > 0M)
+                                if (boughtToday > 0M)
                                 {
-                                    MessageBox.Show(string.Concat(new object[] { "药品：", item.MatName, ",身份证号：", SalesService.CurrentOrder.Rxes[0].CardCode, ",今天已购", num.ToString(), ",加本次购买数量", item.Amount, ",超过了最大剂量,不允许销售！" }), "提示信息");
+                                    MessageBox.Show(string.Concat(new object[] { "药品：", item.MatName, ",身份证号：", SalesService.CurrentOrder.Rxes[0].CardCode, ",今天已购", boughtToday.ToString(), ",加本次购买数量", item.Amount, ",超过了最大剂量,不允许销售！" }), "提示信息");
                                     // CardCode is cleared, so the next attempt treats the order as
                                     // having no card.
                                     SalesService.CurrentOrder.Rxes[0].CardCode = "";
@@ -915,20 +915,20 @@ namespace Cash.Forms
                         {
                             // A discountMaxPrice of "-1" is shown as 不限. Any other value is shown
                             // as that amount in 元.
-                            string str = (evipInfo?.firstOrderRule?.discount?.discountMaxPrice == "-1") ? "不限" : (evipInfo?.firstOrderRule?.discount?.discountMaxPrice + "元");
-                            MessageBox.Show(string.Format("e会员首单享受{0}折优惠，", evipInfo.firstOrderRule.discount.discount) + string.Format("最大优惠金额{0}", str), "提示");
+                            string maxPrice = (evipInfo?.firstOrderRule?.discount?.discountMaxPrice == "-1") ? "不限" : (evipInfo?.firstOrderRule?.discount?.discountMaxPrice + "元");
+                            MessageBox.Show(string.Format("e会员首单享受{0}折优惠，", evipInfo.firstOrderRule.discount.discount) + string.Format("最大优惠金额{0}", maxPrice), "提示");
                             SalesService.CurrentOrder.EvipActivityId = evipInfo.ruleInfo.id;
                         }
                         else
                         {
-                            string text = "";
+                            string message = "";
                             if (!string.IsNullOrEmpty(evipInfo?.firstOrderRule?.gift?.giftsName))
                             {
-                                text = text + string.Format("e会员首单赠送礼品：\n{0}", evipInfo?.firstOrderRule?.gift?.giftsName);
+                                message = message + string.Format("e会员首单赠送礼品：\n{0}", evipInfo?.firstOrderRule?.gift?.giftsName);
                             }
-                            if (!string.IsNullOrEmpty(text))
+                            if (!string.IsNullOrEmpty(message))
                             {
-                                MessageBox.Show(text, "提示");
+                                MessageBox.Show(message, "提示");
                                 SalesService.CurrentOrder.EvipActivityId = evipInfo.ruleInfo.id;
                             }
                         }
@@ -947,11 +947,11 @@ namespace Cash.Forms
                     else
                     {
                         SalesService.CurrentOrder.MemberCardCode = "";
-                        foreach (SalesItem item2 in (from item in SalesService.CurrentOrder.Items
+                        foreach (SalesItem gift in (from item in SalesService.CurrentOrder.Items
                                                      where item.PromState == 0xff0000
                                                      select item).ToList<SalesItem>())
                         {
-                            SalesService.CurrentOrder.Items.Remove(item2);
+                            SalesService.CurrentOrder.Items.Remove(gift);
                         }
                         SalesService.SaveChanges(true);
                     }
@@ -995,13 +995,13 @@ namespace Cash.Forms
             {
                 if (!string.IsNullOrEmpty(this.tbOrderOff.Text))
                 {
-                    decimal num = Convert.ToDecimal(this.tbOrderOff.Text);
+                    decimal orderOff = Convert.ToDecimal(this.tbOrderOff.Text);
                     // The accepted range is (0.1, 1], so 0.1 itself is rejected and 0.85 is
                     // accepted. A non-number makes Convert.ToDecimal throw, which ends in the same
                     // message. Empty text leaves the order discount as it was.
-                    if ((num <= 1M) && (num > 0.1M))
+                    if ((orderOff <= 1M) && (orderOff > 0.1M))
                     {
-                        SalesService.CurrentOrder.OrderOff = new decimal?(num);
+                        SalesService.CurrentOrder.OrderOff = new decimal?(orderOff);
                         SalesService.SaveChanges(false);
                     }
                     else
@@ -1104,13 +1104,13 @@ namespace Cash.Forms
         /// </summary>
         private void btPrescriptionRegister_Click(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool authorised = true;
             if ((SalesService.CurrentOrder.Items.Any<SalesItem>(x => x.IsRx) && AppConfig.NeedRxAuth) && string.IsNullOrEmpty(SalesService.CurrentOrder.AuditUserId))
             {
                 Cash.Forms.ViewForm.Sell.UserAuth auth = new Cash.Forms.ViewForm.Sell.UserAuth("处方审核人");
-                flag = auth.ShowDialog(this) == DialogResult.OK;
+                authorised = auth.ShowDialog(this) == DialogResult.OK;
             }
-            if (flag)
+            if (authorised)
             {
                 if (SalesService.CurrentOrder.Items.Count > 0)
                 {
@@ -1174,12 +1174,12 @@ namespace Cash.Forms
                 this.ListSource.DataSource = SalesService.CurrentOrder.Items;
                 this.ListSource.ResetBindings(false);
             }
-            int num = 1;
+            int rowNumber = 1;
             foreach (DataGridViewRow row in (IEnumerable)this.dataView.Rows)
             {
                 // Row headers are numbered from 1.
-                row.HeaderCell.Value = num.ToString();
-                num++;
+                row.HeaderCell.Value = rowNumber.ToString();
+                rowNumber++;
                 SalesItem dataBoundItem = row.DataBoundItem as SalesItem;
                 // The code and name cells are coloured by IsRx and IsSubmit. Color1 marks Rx
                 // submitted, Color3 Rx not submitted, Color2 non-Rx submitted, and Color4 non-Rx
@@ -1445,13 +1445,13 @@ namespace Cash.Forms
                 // EvipInfo must be set before ShowSelectMember so that the e-member icon shows.
                 SalesService.CurrentOrder.EvipInfo = vipinfo;
                 string discount = vipinfo.firstOrderRule?.discount?.discount;
-                string text = "";
+                string message = "";
                 if (!string.IsNullOrEmpty(discount))
                 {
-                    string str2 = (vipinfo.firstOrderRule?.discount?.discountMaxPrice == "-1") ? "不限" : (vipinfo.firstOrderRule?.discount?.discountMaxPrice + "元");
-                    text = string.Format("e会员首单享受{0}折优惠，", discount) + string.Format("最大优惠金额{0}", str2);
+                    string maxPrice = (vipinfo.firstOrderRule?.discount?.discountMaxPrice == "-1") ? "不限" : (vipinfo.firstOrderRule?.discount?.discountMaxPrice + "元");
+                    message = string.Format("e会员首单享受{0}折优惠，", discount) + string.Format("最大优惠金额{0}", maxPrice);
                 }
-                this.ShowSelectMember(EvipService.EVip2Member(vipinfo), text);
+                this.ShowSelectMember(EvipService.EVip2Member(vipinfo), message);
                 SalesService.SaveChanges(true);
             }
         }
@@ -1581,27 +1581,27 @@ namespace Cash.Forms
                 {
                     // Convert.ToInt32 throws on "2.5" or on text, and the catch then resets the
                     // box to 1. Zero or a negative number gets the message below instead.
-                    int num = Convert.ToInt32(this.tbRepeat.Text);
-                    int num2 = SalesService.CurrentOrder.Repeat ?? 1;
-                    if (num > 0)
+                    int repeat = Convert.ToInt32(this.tbRepeat.Text);
+                    int oldRepeat = SalesService.CurrentOrder.Repeat ?? 1;
+                    if (repeat > 0)
                     {
                         // Repeat is assigned before the stock loop so the loop sees the new value.
                         // On a shortage the old value is put back, and the order is saved either
                         // way.
-                        SalesService.CurrentOrder.Repeat = num;
-                        bool flag = true;
+                        SalesService.CurrentOrder.Repeat = repeat;
+                        bool inStock = true;
                         foreach (SalesItem item in SalesService.CurrentOrder.Items)
                         {
                             if (SalesService.SumAmountSalesItem(item.MatId, item.BatchNum) > item.BatchAmount)
                             {
                                 MessageBox.Show("药品：" + item.CommonName + ",库存批号:" + item.BatchNum + ",库存不足！", "提示信息");
-                                flag = false;
+                                inStock = false;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!inStock)
                         {
-                            SalesService.CurrentOrder.Repeat = num2;
+                            SalesService.CurrentOrder.Repeat = oldRepeat;
                         }
                         SalesService.SaveChanges(true);
                     }
@@ -2043,7 +2043,7 @@ namespace Cash.Forms
         /// </summary>
         private void RefreshToolsState(object obj)
         {
-            bool flag = (bool)obj;
+            bool singlePass = (bool)obj;
             do
             {
                 try
@@ -2082,12 +2082,12 @@ namespace Cash.Forms
                     MessageBox.Show("设置状态栏出现异常，错误信息：" + exception.Message, "提示信息");
                     Logger.Warn("设置状态栏出现异常，错误信息：" + exception.Message);
                 }
-                if (!flag)
+                if (!singlePass)
                 {
                     Thread.Sleep(0x3e8);
                 }
             }
-            while (!flag);
+            while (!singlePass);
         }
 
         private void StartRefreshState()
@@ -2195,15 +2195,15 @@ namespace Cash.Forms
             if ((this._dicAdvertising != null) && (this._dicAdvertising.Count > 0))
             {
                 // _showIndex already points past the ad on screen, hence the minus 1.
-                int num = (this._showIndex - 1) % this._dicAdvertising.Count;
+                int adIndex = (this._showIndex - 1) % this._dicAdvertising.Count;
                 List<string> source = this._dicAdvertising.Values.ToList<string>();
-                if ((source.Count != 0) && (source.Count >= num))
+                if ((source.Count != 0) && (source.Count >= adIndex))
                 {
-                    if (num >= 0)
+                    if (adIndex >= 0)
                     {
                         Uri uri;
                         // Only absolute http or https links are opened.
-                        if (Uri.TryCreate(source[num], UriKind.Absolute, out uri) && ((uri.Scheme == Uri.UriSchemeHttp) || (uri.Scheme == Uri.UriSchemeHttps)))
+                        if (Uri.TryCreate(source[adIndex], UriKind.Absolute, out uri) && ((uri.Scheme == Uri.UriSchemeHttp) || (uri.Scheme == Uri.UriSchemeHttps)))
                         {
                             Process.Start(uri.AbsoluteUri);
                         }
@@ -2288,13 +2288,13 @@ namespace Cash.Forms
             // a value outside (0, 1] returns focus to it.
             if (!this.tbOff.ReadOnly && !string.IsNullOrEmpty(this.tbOff.Text))
             {
-                decimal num;
-                if (!decimal.TryParse(this.tbOff.Text, out num))
+                decimal off;
+                if (!decimal.TryParse(this.tbOff.Text, out off))
                 {
                     MessageBox.Show("折扣率输入格式错误！", "提示信息");
                     this.tbOff.Text = "1.00";
                 }
-                else if ((!(0M < num) || !(num <= 1M)))
+                else if ((!(0M < off) || !(off <= 1M)))
                 {
                     MessageBox.Show("折扣率只能输入大于0且小于等于1的数！", "提示信息");
                     this.tbOff.Focus();
