@@ -251,8 +251,8 @@ namespace Cash.Core.Sales
 			// Dates are stamped again on every recalculation. In complement mode the date stays
 			// null while no complement date is set.
 			CurrentOrder.CreateDate = ServiceTime.Now;
-			decimal num;
-			decimal num2;
+			decimal total;
+			decimal roundedTotal;
 			if (GlobalState.IsComplement)
 			{
 				SalesOrder currentOrder = CurrentOrder;
@@ -278,21 +278,21 @@ namespace Cash.Core.Sales
 			// Round is taken off before rounding and added back by AutoRound, so a Round carried
 			// over from a pass without ClearProm is not counted twice. The cents cut off are added
 			// to Round, and the rounded figure becomes the order total at the end.
-			num = CurrentOrder.Total - CurrentOrder.Round;
-			num2 = AutoRound(num, CurrentOrder.Round);
-			CurrentOrder.Round += num - num2;
-			num = num2;
+			total = CurrentOrder.Total - CurrentOrder.Round;
+			roundedTotal = AutoRound(total, CurrentOrder.Round);
+			CurrentOrder.Round += total - roundedTotal;
+			total = roundedTotal;
 			if (CurrentOrder.Items.Any())
 			{
 				if (CurrentOrder.Items.Count == 1)
 				{
-					SalesItem item2 = CurrentOrder.Items.First();
-					item2.SalesItemVice.round = CurrentOrder.Round;
-					CalcItemVice(item2);
+					SalesItem singleItem = CurrentOrder.Items.First();
+					singleItem.SalesItemVice.round = CurrentOrder.Round;
+					CalcItemVice(singleItem);
 				}
 				else
 				{
-					foreach (SalesItem item3 in CurrentOrder.Items.Skip(1))
+					foreach (SalesItem laterItem in CurrentOrder.Items.Skip(1))
 					{
 						// Every line except the first gets its share of Round in proportion to
 						// SumTotal, rounded to cents. The first line then takes the remainder, so
@@ -301,12 +301,12 @@ namespace Cash.Core.Sales
 						// further down. Example: Round 0.04 with lines of 2.00 and 10.34 (Total
 						// 12.34) gives the second line 0.0335, rounded to 0.03, and the first line
 						// 0.01.
-						item3.SalesItemVice.round = ((!(CurrentOrder.Total != decimal.Zero)) ? decimal.Zero : Math.Round(item3.SumTotal / CurrentOrder.Total * CurrentOrder.Round, 2, MidpointRounding.AwayFromZero));
-						CalcItemVice(item3);
+						laterItem.SalesItemVice.round = ((!(CurrentOrder.Total != decimal.Zero)) ? decimal.Zero : Math.Round(laterItem.SumTotal / CurrentOrder.Total * CurrentOrder.Round, 2, MidpointRounding.AwayFromZero));
+						CalcItemVice(laterItem);
 					}
-					SalesItem item = CurrentOrder.Items.First();
-					item.SalesItemVice.round = CurrentOrder.Round - CurrentOrder.Items.Skip(1).Sum((SalesItem i) => i.SalesItemVice.round);
-					CalcItemVice(item);
+					SalesItem firstItem = CurrentOrder.Items.First();
+					firstItem.SalesItemVice.round = CurrentOrder.Round - CurrentOrder.Items.Skip(1).Sum((SalesItem i) => i.SalesItemVice.round);
+					CalcItemVice(firstItem);
 				}
 			}
 			CurrentOrder.SalesOrderVice = new SalesOrderVice
@@ -322,7 +322,7 @@ namespace Cash.Core.Sales
 					select i.MatId).Distinct().Count(),
 				createDate = CurrentOrder.CreateDate
 			};
-			CurrentOrder.Total = num;
+			CurrentOrder.Total = total;
 			CurrentOrder.FirstOffValue = decimal.Zero;
 			CurrentOrder.FirstOff = decimal.One;
 			GetFirstOffValue();
@@ -356,20 +356,20 @@ namespace Cash.Core.Sales
 				// held in round. Example: sum 12.34 with round 0 gives 12.30, and CalculateSum
 				// records 0.04 as Round.
 				result = sum + round;
-				decimal num = result * 100m % 10m;
-				decimal num2 = round * 100m % 10m;
-				num -= num2;
-				result = sum - num / 100m;
+				decimal cents = result * 100m % 10m;
+				decimal roundCents = round * 100m % 10m;
+				cents -= roundCents;
+				result = sum - cents / 100m;
 			}
 			else if (AppConfig.RoundOption == "1")
 			{
 				// Option "1" drops the whole fractional part in the same way. Example: sum 12.34
 				// with round 0 gives 12.00, and CalculateSum records 0.34 as Round.
 				result = sum + round;
-				decimal num3 = result * 100m % 100m;
-				decimal num4 = round * 100m % 100m;
-				num3 -= num4;
-				result = sum - num3 / 100m;
+				decimal fraction = result * 100m % 100m;
+				decimal roundFraction = round * 100m % 100m;
+				fraction -= roundFraction;
+				result = sum - fraction / 100m;
 			}
 			return result;
 		}
@@ -459,34 +459,34 @@ namespace Cash.Core.Sales
 
 		private static void CalculateCredit(SalesItem item)
 		{
-			decimal num;
+			decimal memberRate;
 			decimal? creditRate = item.Head.Member?.MemberType?.CreditRate;
-			num = (creditRate.HasValue ? creditRate.GetValueOrDefault() : decimal.Zero);
+			memberRate = (creditRate.HasValue ? creditRate.GetValueOrDefault() : decimal.Zero);
 			// Points are the line total times the line's own rate times the member type's rate.
 			// With no member, or no member type, the rate is zero and so are the points.
-			item.Credit = (item.IsCredit ? (item.SumTotal * item.CreditRate * num) : decimal.Zero);
+			item.Credit = (item.IsCredit ? (item.SumTotal * item.CreditRate * memberRate) : decimal.Zero);
 			Member member = item.Head.Member;
-			bool? flag;
+			bool? memberTypeNotInt;
 			if (member == null)
 			{
-				flag = null;
+				memberTypeNotInt = null;
 			}
 			else
 			{
 				MemberType memberType = member.MemberType;
 				if (memberType == null)
 				{
-					flag = null;
+					memberTypeNotInt = null;
 				}
 				else
 				{
-					flag = !memberType.IsInt;
+					memberTypeNotInt = !memberType.IsInt;
 				}
 			}
-			bool? flag2 = flag;
+			bool? cutToWhole = memberTypeNotInt;
 			// When the member type's IsInt is false, the points are cut to a whole number toward
 			// zero. Example: 12.7 becomes 12.
-			if (flag2 ?? false)
+			if (cutToWhole ?? false)
 			{
 				item.Credit = (int)item.Credit;
 			}
@@ -509,9 +509,9 @@ namespace Cash.Core.Sales
 
 		public static void SetDelayToCurrentOrder(string name)
 		{
-			if (PendingOrders.TryGetValue(name, out SalesOrder value))
+			if (PendingOrders.TryGetValue(name, out SalesOrder pendingOrder))
 			{
-				CurrentOrder = value;
+				CurrentOrder = pendingOrder;
 				PendingOrders.Remove(name);
 			}
 		}
@@ -532,7 +532,7 @@ namespace Cash.Core.Sales
 
 		public static int GetBuyGivingOffer(SalesItem salesItem)
 		{
-			decimal num = 0m;
+			decimal boughtAmount = 0m;
 			PromotionItem promotionItem = null;
 			foreach (SalesItem item in CurrentOrder.Items)
 			{
@@ -544,17 +544,17 @@ namespace Cash.Core.Sales
 					{
 						promotionItem = item.PromotionSaleItem;
 					}
-					num += item.Amount * ((decimal?)item.Head.Repeat ?? 1m);
+					boughtAmount += item.Amount * ((decimal?)item.Head.Repeat ?? 1m);
 				}
 			}
 			if (promotionItem != null)
 			{
 				// Example: buying 5 with a baseline of 2 and 1 given gives 2.5. Convert.ToInt32
 				// rounds half to even, so the result is 2, and it is then capped at GiveLimited.
-				int num2 = Convert.ToInt32(num / promotionItem.Baseline * promotionItem.GiveNum);
-				if (num2 < promotionItem.GiveLimited)
+				int giftAmount = Convert.ToInt32(boughtAmount / promotionItem.Baseline * promotionItem.GiveNum);
+				if (giftAmount < promotionItem.GiveLimited)
 				{
-					return num2;
+					return giftAmount;
 				}
 				return promotionItem.GiveLimited;
 			}
@@ -563,7 +563,7 @@ namespace Cash.Core.Sales
 
 		public static decimal GetSalesTotalMoney(int pharmacyId, int userId, DateTime startTime, DateTime endTime)
 		{
-			DbParameter[] cmdParams = new DbParameter[4]
+			DbParameter[] parameters = new DbParameter[4]
 			{
 				DatabaseProvider.GetDbParameter(pharmacyId, "@pharmacyId"),
 				DatabaseProvider.GetDbParameter(userId, "@casher"),
@@ -572,7 +572,7 @@ namespace Cash.Core.Sales
 			};
 			// The time range is half-open (from ≤ t < to), and only non-deleted sales count. With
 			// no rows the sum is 0.
-			return (decimal)SqliteQueryRunner.QueryForScalar<decimal>(" select ifnull(SUM(total),0) as total \r\n                                  from t_sales \r\n                                  where pharmacyId=@pharmacyId \r\n                                  and isDelete=0 \r\n                                  and casher=@casher \r\n                                  and orderDAte>=@fromTime \r\n                                  and orderDAte<@toTime \r\n                                  and salesType='销售'", cmdParams, CommandType.Text);
+			return (decimal)SqliteQueryRunner.QueryForScalar<decimal>(" select ifnull(SUM(total),0) as total \r\n                                  from t_sales \r\n                                  where pharmacyId=@pharmacyId \r\n                                  and isDelete=0 \r\n                                  and casher=@casher \r\n                                  and orderDAte>=@fromTime \r\n                                  and orderDAte<@toTime \r\n                                  and salesType='销售'", parameters, CommandType.Text);
 		}
 
 		public static decimal GetSalesReturnTotalMoney(int userId, DateTime fromDate, DateTime toDate)
@@ -592,11 +592,11 @@ namespace Cash.Core.Sales
 			formData.Add("salesType", "退货");
 			try
 			{
-				Dictionary<string, string> dictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(NetworkProvider.DownloadString(ApiUrlResource.GetReturnMoney, formData, 5000, isGzip: true));
-				if (dictionary.Count > 0)
+				Dictionary<string, string> returnMoney = JsonConvert.DeserializeObject<Dictionary<string, string>>(NetworkProvider.DownloadString(ApiUrlResource.GetReturnMoney, formData, 5000, isGzip: true));
+				if (returnMoney.Count > 0)
 				{
 					// A returned amount is the total plus rounding. An empty reply gives 0.
-					return Convert.ToDecimal(dictionary["total"]) + Convert.ToDecimal(dictionary["round"]);
+					return Convert.ToDecimal(returnMoney["total"]) + Convert.ToDecimal(returnMoney["round"]);
 				}
 			}
 			catch (Exception ex)
@@ -610,7 +610,7 @@ namespace Cash.Core.Sales
 		public static decimal GetSalesPayment(int pharmacyId, int casher, DateTime fromTime, DateTime toTime, int payType)
 		{
 			decimal result = 0m;
-			DbParameter[] cmdParams = new DbParameter[5]
+			DbParameter[] parameters = new DbParameter[5]
 			{
 				DatabaseProvider.GetDbParameter(pharmacyId, "@pharmacyId"),
 				DatabaseProvider.GetDbParameter(casher, "@casher"),
@@ -622,7 +622,7 @@ namespace Cash.Core.Sales
 			{
 				// A failed query is logged and gives 0, so a missing figure looks the same as no
 				// takings.
-				result = (decimal)SqliteQueryRunner.QueryForScalar<decimal>("select ifnull(sum(payment),0) as payment \r\n                                  from t_sales s \r\n                                  left join t_sales_payment p on s.id = p.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and p.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  and payType = @payType", cmdParams, CommandType.Text);
+				result = (decimal)SqliteQueryRunner.QueryForScalar<decimal>("select ifnull(sum(payment),0) as payment \r\n                                  from t_sales s \r\n                                  left join t_sales_payment p on s.id = p.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and p.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  and payType = @payType", parameters, CommandType.Text);
 			}
 			catch (Exception ex)
 			{
@@ -633,7 +633,7 @@ namespace Cash.Core.Sales
 
 		public static Dictionary<string, decimal> GetPaymentClasses(int pharmacyId, int casher, DateTime fromTime, DateTime toTime)
 		{
-			DbParameter[] cmdParams = new DbParameter[4]
+			DbParameter[] parameters = new DbParameter[4]
 			{
 				DatabaseProvider.GetDbParameter(pharmacyId, "@pharmacyId"),
 				DatabaseProvider.GetDbParameter(casher, "@casher"),
@@ -645,7 +645,7 @@ namespace Cash.Core.Sales
 				// Line totals are multiplied by tieshu. The order-level ixbenexOff and round are
 				// taken off only against the first item of each sale, so they are counted once. A
 				// separate 'Rebate' row sums ixbenexOff. Any error gives an empty dictionary.
-				return (from x in (List<Dictionary<string, object>>)SqliteQueryRunner.QueryForDictionaryList("select m.typeNum as typeNum,\r\n                                  ifnull(sum(i.total*s.tieshu)-sum(case i.id=(select id from t_sales_item where salesId=s.id order by id limit 1) when 1 then s.[ixbenexOff]+s.[round] else 0 end),0) as total \r\n                                  from t_sales_item i  \r\n                                  join t_material m on i.matId=m.id \r\n                                  join t_sales s on s.pharmacyId = i.pharmacyId and s.id=i.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  group by m.typeNum\r\n                                  UNION\r\n                                  select 'Rebate' as typeNum,sum(ixbenexOff) as total\r\n                                  from t_sales s \r\n                                  where s.casher = @casher \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.isDelete=0 \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime ", cmdParams, CommandType.Text)
+				return (from x in (List<Dictionary<string, object>>)SqliteQueryRunner.QueryForDictionaryList("select m.typeNum as typeNum,\r\n                                  ifnull(sum(i.total*s.tieshu)-sum(case i.id=(select id from t_sales_item where salesId=s.id order by id limit 1) when 1 then s.[ixbenexOff]+s.[round] else 0 end),0) as total \r\n                                  from t_sales_item i  \r\n                                  join t_material m on i.matId=m.id \r\n                                  join t_sales s on s.pharmacyId = i.pharmacyId and s.id=i.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  group by m.typeNum\r\n                                  UNION\r\n                                  select 'Rebate' as typeNum,sum(ixbenexOff) as total\r\n                                  from t_sales s \r\n                                  where s.casher = @casher \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.isDelete=0 \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime ", parameters, CommandType.Text)
 					select new
 					{
 						typeNum = x["typeNum"],
@@ -676,11 +676,11 @@ namespace Cash.Core.Sales
 			{
 				return null;
 			}
-			string text = " select id,code,timeStamp,orderDate as orderTime,salesModel,casher as cashier,casherName as cashierName,total,round,\r\n                            orderOff as discount,tieshu as repeat,vipCode\r\n                            from t_sales ";
+			string sql = " select id,code,timeStamp,orderDate as orderTime,salesModel,casher as cashier,casherName as cashierName,total,round,\r\n                            orderOff as discount,tieshu as repeat,vipCode\r\n                            from t_sales ";
 			// A code made of digits only is matched against timeStamp. Any other code is matched
 			// against the sales code.
-			text = (Regex.IsMatch(code, "^\\d+$") ? (text + " where timeStamp = @code and pharmacyId = @pharmacyId ") : (text + " where code = @code and pharmacyId = @pharmacyId "));
-			SalesPrintData salesPrintData = SqliteQueryRunner.QueryForObject<SalesPrintData>(text, new DbParameter[2]
+			sql = (Regex.IsMatch(code, "^\\d+$") ? (sql + " where timeStamp = @code and pharmacyId = @pharmacyId ") : (sql + " where code = @code and pharmacyId = @pharmacyId "));
+			SalesPrintData salesPrintData = SqliteQueryRunner.QueryForObject<SalesPrintData>(sql, new DbParameter[2]
 			{
 				DatabaseProvider.GetDbParameter(code, "@code"),
 				DatabaseProvider.GetDbParameter(GlobalState.CurrentPharmacy.Id, "@pharmacyId")
@@ -689,35 +689,35 @@ namespace Cash.Core.Sales
 			{
 				return null;
 			}
-			text = " select userCode,fullName from t_user where id = @userId ";
-			Dictionary<string, object> dictionary = SqliteQueryRunner.QueryForDictionary(text, new DbParameter[1]
+			sql = " select userCode,fullName from t_user where id = @userId ";
+			Dictionary<string, object> cashier = SqliteQueryRunner.QueryForDictionary(sql, new DbParameter[1]
 			{
 				DatabaseProvider.GetDbParameter(salesPrintData.Cashier, "@userId")
 			}, CommandType.Text);
 			// DBNull and null both become an empty string.
-			salesPrintData.CashierCode = ((!Convert.IsDBNull(dictionary["userCode"])) ? (dictionary["userCode"]?.ToString() ?? "") : "");
-			salesPrintData.CashierName = ((!Convert.IsDBNull(dictionary["fullName"])) ? (dictionary["fullName"]?.ToString() ?? "") : "");
-			DbParameter[] cmdParams = new DbParameter[2]
+			salesPrintData.CashierCode = ((!Convert.IsDBNull(cashier["userCode"])) ? (cashier["userCode"]?.ToString() ?? "") : "");
+			salesPrintData.CashierName = ((!Convert.IsDBNull(cashier["fullName"])) ? (cashier["fullName"]?.ToString() ?? "") : "");
+			DbParameter[] parameters = new DbParameter[2]
 			{
 				DatabaseProvider.GetDbParameter(salesPrintData.Id, "@id"),
 				DatabaseProvider.GetDbParameter(GlobalState.CurrentPharmacy.Id, "@pharmacyId")
 			};
-			text = " select item.matCode,item.matName as name,mat.commonName,item.manufName as productArea,item.spec,item.batchNum,\r\n\t\t\t         strftime('%Y-%m-%d %H:%M:%S', item.validateDate) as validateDate,\r\n                     item.price,item.amount,item.off as Discount,item.total as total,item.credit,item.Saler as salerId,\r\n                     item.promDescription\r\n                     from t_sales_item  as item \r\n                     left join t_material as mat on item.matId = mat.id\r\n                     where item.salesId = @id and item.pharmacyId = @pharmacyId ";
-			List<SalesPrintData.SalesItem> items = SqliteQueryRunner.QueryForObjectList<SalesPrintData.SalesItem>(text, cmdParams, CommandType.Text);
+			sql = " select item.matCode,item.matName as name,mat.commonName,item.manufName as productArea,item.spec,item.batchNum,\r\n\t\t\t         strftime('%Y-%m-%d %H:%M:%S', item.validateDate) as validateDate,\r\n                     item.price,item.amount,item.off as Discount,item.total as total,item.credit,item.Saler as salerId,\r\n                     item.promDescription\r\n                     from t_sales_item  as item \r\n                     left join t_material as mat on item.matId = mat.id\r\n                     where item.salesId = @id and item.pharmacyId = @pharmacyId ";
+			List<SalesPrintData.SalesItem> items = SqliteQueryRunner.QueryForObjectList<SalesPrintData.SalesItem>(sql, parameters, CommandType.Text);
 			salesPrintData.SalesItems.AddRange(items);
-			text = "select case sp.payType when 1 then '现金'\r\n\t\t\t\t\t\t\t\t\t\t\t when 2 then '银行卡'\r\n\t\t\t\t\t\t\t\t\t\t\t when 3 then '储值卡'\r\n\t\t\t\t\t\t\t\t\t\t\t when 4 then '购物券'\r\n\t\t\t\t\t\t\t\t\t\t\t when 5 then '医保卡'\r\n                                             when 0 then '找零'\r\n\t\t\t\t\t\t\t\t\t\t\t else ifnull(ptype.name,'') end as name,\r\n\t\t\t               sp.payment\r\n                    from t_sales_payment as sp \r\n                    left join t_payment_type as ptype on sp.payType = ptype.id \r\n                    where sp.salesId = @id and sp.pharmacyId = @pharmacyId ";
-			List<SalesPrintData.SalesPayment> items2 = SqliteQueryRunner.QueryForObjectList<SalesPrintData.SalesPayment>(text, cmdParams, CommandType.Text);
-			salesPrintData.SalesPayments.AddRange(items2);
+			sql = "select case sp.payType when 1 then '现金'\r\n\t\t\t\t\t\t\t\t\t\t\t when 2 then '银行卡'\r\n\t\t\t\t\t\t\t\t\t\t\t when 3 then '储值卡'\r\n\t\t\t\t\t\t\t\t\t\t\t when 4 then '购物券'\r\n\t\t\t\t\t\t\t\t\t\t\t when 5 then '医保卡'\r\n                                             when 0 then '找零'\r\n\t\t\t\t\t\t\t\t\t\t\t else ifnull(ptype.name,'') end as name,\r\n\t\t\t               sp.payment\r\n                    from t_sales_payment as sp \r\n                    left join t_payment_type as ptype on sp.payType = ptype.id \r\n                    where sp.salesId = @id and sp.pharmacyId = @pharmacyId ";
+			List<SalesPrintData.SalesPayment> payments = SqliteQueryRunner.QueryForObjectList<SalesPrintData.SalesPayment>(sql, parameters, CommandType.Text);
+			salesPrintData.SalesPayments.AddRange(payments);
 			if (!string.IsNullOrEmpty(salesPrintData.VipCode?.Trim()))
 			{
-				text = " select fullName as name,credit as integralCount,value,cardCode as code  from t_vip where cardCode = @vipCode and status = 1 and pharmacyId = @pharmacyId";
-				DbParameter[] cmdParams2 = new DbParameter[2]
+				sql = " select fullName as name,credit as integralCount,value,cardCode as code  from t_vip where cardCode = @vipCode and status = 1 and pharmacyId = @pharmacyId";
+				DbParameter[] memberParameters = new DbParameter[2]
 				{
 					DatabaseProvider.GetDbParameter(salesPrintData.VipCode, "@vipCode"),
 					DatabaseProvider.GetDbParameter(GlobalState.CurrentPharmacy.Id, "@pharmacyId")
 				};
-				SalesPrintData.Member value = SqliteQueryRunner.QueryForObject<SalesPrintData.Member>(text, cmdParams2, CommandType.Text);
-				salesPrintData.Members.Add(value);
+				SalesPrintData.Member member = SqliteQueryRunner.QueryForObject<SalesPrintData.Member>(sql, memberParameters, CommandType.Text);
+				salesPrintData.Members.Add(member);
 				if (salesPrintData.SalesPayments.Any((SalesPrintData.SalesPayment x) => x.Name.Equals("储值卡：")))
 				{
 					salesPrintData.ShowMemberInfo = true;
@@ -725,23 +725,23 @@ namespace Cash.Core.Sales
 			}
 			if (AppConfig.PrintSaler)
 			{
-				List<int> list = (from x in salesPrintData.SalesItems
+				List<int> salerIds = (from x in salesPrintData.SalesItems
 					select x.SalerId).Distinct().ToList();
 				// Joins the distinct saler ids with commas for the IN clause.
-				string text2 = "";
-				foreach (int item in list)
+				string joinedSalerIds = "";
+				foreach (int salerId in salerIds)
 				{
-					text2 += item;
-					if (list.IndexOf(item) == list.Count - 1)
+					joinedSalerIds += salerId;
+					if (salerIds.IndexOf(salerId) == salerIds.Count - 1)
 					{
 						break;
 					}
-					text2 += ",";
+					joinedSalerIds += ",";
 				}
-				text = $" select userCode as SalerCode,fullName as SalerName from t_user where pharmacyId = {GlobalState.CurrentPharmacy.Id} ";
-				text += $" and id in ({text2}) and lock = 0";
-				List<SalesPrintData.Saler> list2 = SqliteQueryRunner.QueryForObjectList<SalesPrintData.Saler>(text);
-				salesPrintData.Salers.AddRange(list2);
+				sql = $" select userCode as SalerCode,fullName as SalerName from t_user where pharmacyId = {GlobalState.CurrentPharmacy.Id} ";
+				sql += $" and id in ({joinedSalerIds}) and lock = 0";
+				List<SalesPrintData.Saler> salers = SqliteQueryRunner.QueryForObjectList<SalesPrintData.Saler>(sql);
+				salesPrintData.Salers.AddRange(salers);
 			}
 			ComputeOrderData(salesPrintData);
 			return salesPrintData;
@@ -751,12 +751,12 @@ namespace Cash.Core.Sales
 		{
 			FormData formData = new FormData();
 			formData.Add("code", code);
-			string text = NetworkProvider.DownloadString(ApiUrlResource.GetSalesPrintData, formData, 20000, isGzip: true);
-			if (string.IsNullOrEmpty(text))
+			string json = NetworkProvider.DownloadString(ApiUrlResource.GetSalesPrintData, formData, 20000, isGzip: true);
+			if (string.IsNullOrEmpty(json))
 			{
 				return null;
 			}
-			SalesPrintData salesPrintData = JsonConvert.DeserializeObject<SalesPrintData>(text);
+			SalesPrintData salesPrintData = JsonConvert.DeserializeObject<SalesPrintData>(json);
 			if (salesPrintData == null)
 			{
 				return null;
@@ -767,25 +767,25 @@ namespace Cash.Core.Sales
 
 		private static void ComputeOrderData(SalesPrintData order)
 		{
-			decimal num = default(decimal);
-			decimal num2 = default(decimal);
-			decimal num3 = default(decimal);
-			decimal num4 = default(decimal);
+			decimal discount = default(decimal);
+			decimal beforeDiscount = default(decimal);
+			decimal less = default(decimal);
+			decimal points = default(decimal);
 			foreach (SalesPrintData.SalesItem salesItem in order.SalesItems)
 			{
 				salesItem.BeforeDiscount = salesItem.Price * salesItem.Amount;
-				// num collects the line discounts, num2 the pre-discount value, and num4 the
-				// points shown as the member's current points.
-				num += salesItem.BeforeDiscount * (decimal.One - salesItem.Discount);
-				num2 += salesItem.BeforeDiscount;
-				num4 += salesItem.Credit;
+				// discount collects the line discounts, beforeDiscount the pre-discount value, and
+				// points the points shown as the member's current points.
+				discount += salesItem.BeforeDiscount * (decimal.One - salesItem.Discount);
+				beforeDiscount += salesItem.BeforeDiscount;
+				points += salesItem.Credit;
 				// The gap between the line's discounted value and its total with the order
 				// discount taken out. It counts toward Less only above 0.01, and is then
 				// multiplied by repeat.
-				decimal d = salesItem.Price * salesItem.Discount * salesItem.Amount - salesItem.Total / order.Discount;
-				if (d > 0.01m)
+				decimal gap = salesItem.Price * salesItem.Discount * salesItem.Amount - salesItem.Total / order.Discount;
+				if (gap > 0.01m)
 				{
-					num3 += d * (decimal)order.Repeat;
+					less += gap * (decimal)order.Repeat;
 				}
 				salesItem.Total = Math.Round(salesItem.Total, 2, MidpointRounding.AwayFromZero);
 				if (AppConfig.PrintPromStr)
@@ -793,30 +793,30 @@ namespace Cash.Core.Sales
 					salesItem.Name = string.IsNullOrEmpty(salesItem.PromDescription?.Trim()) ? salesItem.Name : $"[{salesItem.PromDescription}]{salesItem.Name}";
 				}
 			}
-			order.Less = num3;
+			order.Less = less;
 			SalesPrintData.Member member = order.Members.FirstOrDefault();
 			if (member != null)
 			{
-				member.CurrentIntegral = num4;
+				member.CurrentIntegral = points;
 			}
 			// With PrintItemOff, Count is the pre-discount value and SingleCount the line
 			// discounts. Without it, Count is already net and SingleCount is 0.
-			order.Count = (AppConfig.PrintItemOff ? num2 : (num2 - num));
-			order.SingleCount = (AppConfig.PrintItemOff ? num : decimal.Zero);
+			order.Count = (AppConfig.PrintItemOff ? beforeDiscount : (beforeDiscount - discount));
+			order.SingleCount = (AppConfig.PrintItemOff ? discount : decimal.Zero);
 			// The order discount is applied to the value after line discounts.
-			num = (num2 - num) * (decimal.One - order.Discount);
-			order.AllDiscount = num;
+			discount = (beforeDiscount - discount) * (decimal.One - order.Discount);
+			order.AllDiscount = discount;
 		}
 
 		public static List<Pricing> GetAllPricing()
 		{
-			List<Pricing> list = JsonConvert.DeserializeObject<List<Pricing>>(NetworkProvider.DownloadString(ApiUrlResource.GetAllPricings));
-			if (list != null && list.Count > 0)
+			List<Pricing> pricings = JsonConvert.DeserializeObject<List<Pricing>>(NetworkProvider.DownloadString(ApiUrlResource.GetAllPricings));
+			if (pricings != null && pricings.Count > 0)
 			{
 				// Only the first price list has its items loaded here. The others load on demand.
-				GetPricingItems(list[0]);
+				GetPricingItems(pricings[0]);
 			}
-			return list;
+			return pricings;
 		}
 
 		public static void GetPricingItems(Pricing pri)
@@ -826,8 +826,8 @@ namespace Cash.Core.Sales
 			{
 				FormData formData = new FormData();
 				formData.Add("headId", pri.Id.ToString());
-				List<SalesItem> list = JsonConvert.DeserializeObject<List<SalesItem>>(NetworkProvider.DownloadString(ApiUrlResource.GetPricingItems, formData));
-				foreach (SalesItem item in list)
+				List<SalesItem> items = JsonConvert.DeserializeObject<List<SalesItem>>(NetworkProvider.DownloadString(ApiUrlResource.GetPricingItems, formData));
+				foreach (SalesItem item in items)
 				{
 					// Pnum may arrive as a decimal string, so it goes through decimal before int.
 					item.Repeat = Convert.ToInt32(Convert.ToDecimal(pri.Pnum));
@@ -842,8 +842,8 @@ namespace Cash.Core.Sales
 
 		public static List<Cash.Entity.Rx> GetPrescriptions()
 		{
-			List<Cash.Entity.Rx> list = JsonConvert.DeserializeObject<List<Cash.Entity.Rx>>(NetworkProvider.DownloadString(ApiUrlResource.GetPrescriptions));
-			list?.ForEach(delegate(Cash.Entity.Rx x)
+			List<Cash.Entity.Rx> prescriptions = JsonConvert.DeserializeObject<List<Cash.Entity.Rx>>(NetworkProvider.DownloadString(ApiUrlResource.GetPrescriptions));
+			prescriptions?.ForEach(delegate(Cash.Entity.Rx x)
 			{
 				x.PreId = x.Id;
 			});
@@ -851,13 +851,13 @@ namespace Cash.Core.Sales
 			// type 6. Any other model returns the full list.
 			if (SalesModel == "常规模式" || SalesModel == "常规补单")
 			{
-				return list?.FindAll((Cash.Entity.Rx x) => x.PrescriptionType != 6 || !x.PrescriptionType.HasValue).ToList();
+				return prescriptions?.FindAll((Cash.Entity.Rx x) => x.PrescriptionType != 6 || !x.PrescriptionType.HasValue).ToList();
 			}
 			if (SalesModel == "中药模式" || SalesModel == "中药补单")
 			{
-				return list?.FindAll((Cash.Entity.Rx x) => x.PrescriptionType == 6 && x.PrescriptionType.HasValue).ToList();
+				return prescriptions?.FindAll((Cash.Entity.Rx x) => x.PrescriptionType == 6 && x.PrescriptionType.HasValue).ToList();
 			}
-			return list;
+			return prescriptions;
 		}
 
 		public static Cash.Entity.Rx Prescription2Rx(Prescription prescription)
@@ -935,22 +935,22 @@ namespace Cash.Core.Sales
 
 		public static List<Prescription> GetCommunityPrescriptions(Dictionary<string, string> para)
 		{
-			string text = JsonConvert.SerializeObject(para);
-			FFResponse<Data> fFResponse = JsonConvert.DeserializeObject<FFResponse<Data>>(NetworkProvider.DownloadString(ApiUrlResource.GetCommunityPrescriptions, null, 20000, isGzip: true, "application/x-www-form-urlencoded", text));
+			string json = JsonConvert.SerializeObject(para);
+			FFResponse<Data> response = JsonConvert.DeserializeObject<FFResponse<Data>>(NetworkProvider.DownloadString(ApiUrlResource.GetCommunityPrescriptions, null, 20000, isGzip: true, "application/x-www-form-urlencoded", json));
 			// An empty or missing reply gives an empty list, not null.
-			if (fFResponse?.Data?.Prescriptions == null || !fFResponse.Data.Prescriptions.Any())
+			if (response?.Data?.Prescriptions == null || !response.Data.Prescriptions.Any())
 			{
 				return new List<Prescription>();
 			}
 			if (SalesModel == "常规模式" || SalesModel == "常规补单")
 			{
-				return fFResponse.Data.Prescriptions.FindAll((Prescription x) => x.PrescriptionType != 6 || !x.PrescriptionType.HasValue).ToList();
+				return response.Data.Prescriptions.FindAll((Prescription x) => x.PrescriptionType != 6 || !x.PrescriptionType.HasValue).ToList();
 			}
 			if (SalesModel == "中药模式" || SalesModel == "中药补单")
 			{
-				return fFResponse.Data.Prescriptions.FindAll((Prescription x) => x.PrescriptionType == 6 && x.PrescriptionType.HasValue).ToList();
+				return response.Data.Prescriptions.FindAll((Prescription x) => x.PrescriptionType == 6 && x.PrescriptionType.HasValue).ToList();
 			}
-			return fFResponse.Data.Prescriptions;
+			return response.Data.Prescriptions;
 		}
 
 		public static ReturnResponse<object[]> GetReturnItem(Dictionary<string, string> parameters)
@@ -1007,23 +1007,23 @@ namespace Cash.Core.Sales
 
 		public static string SaveReturn(Dictionary<string, string> parameters)
 		{
-			string text = NetworkProvider.DownloadStringReturn("/saleReturn/saleReturn/SaleReturnAction_saveData.do", parameters, GlobalState.CurrentPharmacy.Id, GlobalState.CurrentUser.Id, 10000);
+			string reply = NetworkProvider.DownloadStringReturn("/saleReturn/saleReturn/SaleReturnAction_saveData.do", parameters, GlobalState.CurrentPharmacy.Id, GlobalState.CurrentUser.Id, 10000);
 			// Island pharmacies get a wrapped reply, in which arg1 carries an error and arg2 the
 			// result. Other pharmacies get the raw text, and empty text counts as a failure.
 			if (GlobalState.CurrentPharmacy.ChainType == PharmacyChainType.Island)
 			{
-				ReturnResponse<object[]> returnResponse = JsonConvert.DeserializeObject<ReturnResponse<object[]>>(text);
+				ReturnResponse<object[]> returnResponse = JsonConvert.DeserializeObject<ReturnResponse<object[]>>(reply);
 				if (!string.IsNullOrEmpty(returnResponse.arg1))
 				{
 					throw new Exception(returnResponse.arg1);
 				}
 				return returnResponse.arg2;
 			}
-			if (string.IsNullOrEmpty(text))
+			if (string.IsNullOrEmpty(reply))
 			{
 				throw new Exception("未知！");
 			}
-			return text;
+			return reply;
 		}
 
 		public static void PlayVoice(bool isReceivable)
@@ -1077,21 +1077,21 @@ namespace Cash.Core.Sales
 
 		public static bool TestSalesItemWarn(SalesItem item, bool isItemself = false)
 		{
-			foreach (MatWarn item2 in Singleton<MaterialService>.GetInstance().GetMaterialWarn(item.MatId))
+			foreach (MatWarn warn in Singleton<MaterialService>.GetInstance().GetMaterialWarn(item.MatId))
 			{
-				decimal num = SumAmountSalesItem(item.MatId);
+				decimal totalAmount = SumAmountSalesItem(item.MatId);
 				if (isItemself)
 				{
 					// isItemself adds the candidate line, which is not in the order yet, to the
 					// quantity being checked.
-					decimal num2 = num;
-					decimal num3 = item.Amount;
+					decimal amountInOrder = totalAmount;
+					decimal itemAmount = item.Amount;
 					int? repeat = CurrentOrder.Repeat;
-					num = num2 + num3 * (decimal)(repeat ?? 1);
+					totalAmount = amountInOrder + itemAmount * (decimal)(repeat ?? 1);
 				}
-				if (num > Convert.ToDecimal(item2.MaxUnit))
+				if (totalAmount > Convert.ToDecimal(warn.MaxUnit))
 				{
-					if (item2.WarnType == WarnType.禁止销售)
+					if (warn.WarnType == WarnType.禁止销售)
 					{
 						MessageBox.Show($"药品：{item.MatName}销售数量超过了最大剂量,不允许销售！", "提示信息");
 						return false;
@@ -1107,10 +1107,10 @@ namespace Cash.Core.Sales
 
 		public static bool TextSalesItemIsRxHaveForbiden(SalesItem item)
 		{
-			string value = Singleton<MaterialService>.GetInstance().HaveForbiden(item.MatId, CurrentOrder.Items);
-			if (!string.IsNullOrEmpty(value))
+			string forbiddenNames = Singleton<MaterialService>.GetInstance().HaveForbiden(item.MatId, CurrentOrder.Items);
+			if (!string.IsNullOrEmpty(forbiddenNames))
 			{
-				MessageBox.Show($"{item.MatName}与{value}配合应用，将出现毒副作用，或降低疗效等后果的用药禁忌，请谨慎服用", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show($"{item.MatName}与{forbiddenNames}配合应用，将出现毒副作用，或降低疗效等后果的用药禁忌，请谨慎服用", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			if (item.IsRx && AppConfig.TipRx)
 			{
@@ -1124,7 +1124,7 @@ namespace Cash.Core.Sales
 		{
 			// The first-order discount is worked on the total before till rounding (Total +
 			// Round).
-			decimal num = CurrentOrder.Total + CurrentOrder.Round;
+			decimal preRoundTotal = CurrentOrder.Total + CurrentOrder.Round;
 			if (GlobalState.IsEvip && !string.IsNullOrEmpty(CurrentOrder.EvipInfo?.firstOrderRule?.discount?.discount))
 			{
 				// The discount arrives as a string in tenths, so "9" becomes a factor of 0.9. A
@@ -1135,8 +1135,8 @@ namespace Cash.Core.Sales
 				{
 					// A missing cap defaults to -1, and any negative cap means no limit. Example:
 					// a pre-rounding total of 100 at 0.9 gives 10 off, or 5 when the cap is 5.
-					decimal num2 = Convert.ToDecimal(CurrentOrder.EvipInfo.firstOrderRule?.discount?.discountMaxPrice ?? "-1");
-					CurrentOrder.FirstOffValue = ((num2 < decimal.Zero) ? (num * (decimal.One - CurrentOrder.FirstOff)) : ((!(num * (decimal.One - CurrentOrder.FirstOff) > num2)) ? (num * (decimal.One - CurrentOrder.FirstOff)) : num2));
+					decimal maxOffValue = Convert.ToDecimal(CurrentOrder.EvipInfo.firstOrderRule?.discount?.discountMaxPrice ?? "-1");
+					CurrentOrder.FirstOffValue = ((maxOffValue < decimal.Zero) ? (preRoundTotal * (decimal.One - CurrentOrder.FirstOff)) : ((!(preRoundTotal * (decimal.One - CurrentOrder.FirstOff) > maxOffValue)) ? (preRoundTotal * (decimal.One - CurrentOrder.FirstOff)) : maxOffValue));
 					CurrentOrder.FirstOffValue = decimal.Round(CurrentOrder.FirstOffValue, 2, MidpointRounding.AwayFromZero);
 				}
 			}
