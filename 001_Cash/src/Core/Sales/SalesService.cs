@@ -78,19 +78,16 @@ namespace Cash.Core.Sales
 			{
 				if (PendingOrders.Count == 0)
 				{
-					Action<bool> pendingOrderStateChanged = PendingOrderStateChanged;
-					pendingOrderStateChanged?.Invoke(obj: true);
+					PendingOrderStateChanged?.Invoke(obj: true);
 				}
 				else
 				{
-					Action<bool> pendingOrderStateChanged2 = PendingOrderStateChanged;
-					pendingOrderStateChanged2?.Invoke(obj: false);
+					PendingOrderStateChanged?.Invoke(obj: false);
 				}
 			}
 			else
 			{
-				Action<bool> pendingOrderStateChanged3 = PendingOrderStateChanged;
-				pendingOrderStateChanged3?.Invoke(obj: true);
+				PendingOrderStateChanged?.Invoke(obj: true);
 			}
 		}
 
@@ -128,8 +125,7 @@ namespace Cash.Core.Sales
 					break;
 				}
 				CurrentOrder.SalesModel = value;
-				EventHandler modelChanged = ModelChanged;
-				modelChanged?.Invoke(CurrentOrder, modelChangedEventArg);
+				ModelChanged?.Invoke(CurrentOrder, modelChangedEventArg);
 			}
 		}
 
@@ -154,14 +150,12 @@ namespace Cash.Core.Sales
 			{
 				item.Bargain = Bargain.GetBargain(Singleton<PromotionService>.GetInstance().GetBargainTypesById(item.MatId)?.SellType);
 			}
-			EventHandler<SalesItemEventArgs> rowAdding = SalesService.RowAdding;
-			rowAdding?.Invoke(item, e);
+			RowAdding?.Invoke(item, e);
 			if (!e.Cancel)
 			{
 				CurrentOrder.Items.Add(item);
 				item.Head = CurrentOrder;
-				EventHandler<SalesItemEventArgs> rowAdded = SalesService.RowAdded;
-				rowAdded?.Invoke(item, e);
+				RowAdded?.Invoke(item, e);
 				if (needCalculat)
 				{
 					CalculateSum();
@@ -178,8 +172,7 @@ namespace Cash.Core.Sales
 		{
 			// Any Settling handler can cancel, and then nothing is stamped or saved.
 			CancelEventArgs cancelEventArgs = new CancelEventArgs();
-			EventHandler<CancelEventArgs> settling = SalesService.Settling;
-			settling?.Invoke(CurrentOrder, cancelEventArgs);
+			Settling?.Invoke(CurrentOrder, cancelEventArgs);
 			if (!cancelEventArgs.Cancel)
 			{
 				try
@@ -218,8 +211,7 @@ namespace Cash.Core.Sales
 						SalesModel = SalesModel
 					};
 					// Settled is raised with the new empty order, not the one that was just saved.
-					EventHandler settled = SalesService.Settled;
-					settled?.Invoke(CurrentOrder, EventArgs.Empty);
+					Settled?.Invoke(CurrentOrder, EventArgs.Empty);
 					// Upload runs on a background thread, so a slow network does not hold up the
 					// till. The thread does not keep the process alive.
 					new Thread(UploadOrders)
@@ -326,8 +318,7 @@ namespace Cash.Core.Sales
 			CurrentOrder.FirstOffValue = decimal.Zero;
 			CurrentOrder.FirstOff = decimal.One;
 			GetFirstOffValue();
-			EventHandler orderCalculated = SalesService.OrderCalculated;
-			orderCalculated?.Invoke(CurrentOrder, EventArgs.Empty);
+			OrderCalculated?.Invoke(CurrentOrder, EventArgs.Empty);
 		}
 
 		private static void CalcItemVice(SalesItem item)
@@ -572,7 +563,7 @@ namespace Cash.Core.Sales
 			};
 			// The time range is half-open (from ≤ t < to), and only non-deleted sales count. With
 			// no rows the sum is 0.
-			return (decimal)SqliteQueryRunner.QueryForScalar<decimal>(" select ifnull(SUM(total),0) as total \r\n                                  from t_sales \r\n                                  where pharmacyId=@pharmacyId \r\n                                  and isDelete=0 \r\n                                  and casher=@casher \r\n                                  and orderDAte>=@fromTime \r\n                                  and orderDAte<@toTime \r\n                                  and salesType='销售'", parameters, CommandType.Text);
+			return SqliteQueryRunner.QueryForScalar<decimal>(" select ifnull(SUM(total),0) as total \r\n                                  from t_sales \r\n                                  where pharmacyId=@pharmacyId \r\n                                  and isDelete=0 \r\n                                  and casher=@casher \r\n                                  and orderDAte>=@fromTime \r\n                                  and orderDAte<@toTime \r\n                                  and salesType='销售'", parameters, CommandType.Text);
 		}
 
 		public static decimal GetSalesReturnTotalMoney(int userId, DateTime fromDate, DateTime toDate)
@@ -622,7 +613,7 @@ namespace Cash.Core.Sales
 			{
 				// A failed query is logged and gives 0, so a missing figure looks the same as no
 				// takings.
-				result = (decimal)SqliteQueryRunner.QueryForScalar<decimal>("select ifnull(sum(payment),0) as payment \r\n                                  from t_sales s \r\n                                  left join t_sales_payment p on s.id = p.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and p.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  and payType = @payType", parameters, CommandType.Text);
+				result = SqliteQueryRunner.QueryForScalar<decimal>("select ifnull(sum(payment),0) as payment \r\n                                  from t_sales s \r\n                                  left join t_sales_payment p on s.id = p.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and p.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  and payType = @payType", parameters, CommandType.Text);
 			}
 			catch (Exception ex)
 			{
@@ -645,7 +636,7 @@ namespace Cash.Core.Sales
 				// Line totals are multiplied by tieshu. The order-level ixbenexOff and round are
 				// taken off only against the first item of each sale, so they are counted once. A
 				// separate 'Rebate' row sums ixbenexOff. Any error gives an empty dictionary.
-				return (from x in (List<Dictionary<string, object>>)SqliteQueryRunner.QueryForDictionaryList("select m.typeNum as typeNum,\r\n                                  ifnull(sum(i.total*s.tieshu)-sum(case i.id=(select id from t_sales_item where salesId=s.id order by id limit 1) when 1 then s.[ixbenexOff]+s.[round] else 0 end),0) as total \r\n                                  from t_sales_item i  \r\n                                  join t_material m on i.matId=m.id \r\n                                  join t_sales s on s.pharmacyId = i.pharmacyId and s.id=i.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  group by m.typeNum\r\n                                  UNION\r\n                                  select 'Rebate' as typeNum,sum(ixbenexOff) as total\r\n                                  from t_sales s \r\n                                  where s.casher = @casher \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.isDelete=0 \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime ", parameters, CommandType.Text)
+				return (from x in SqliteQueryRunner.QueryForDictionaryList("select m.typeNum as typeNum,\r\n                                  ifnull(sum(i.total*s.tieshu)-sum(case i.id=(select id from t_sales_item where salesId=s.id order by id limit 1) when 1 then s.[ixbenexOff]+s.[round] else 0 end),0) as total \r\n                                  from t_sales_item i  \r\n                                  join t_material m on i.matId=m.id \r\n                                  join t_sales s on s.pharmacyId = i.pharmacyId and s.id=i.salesId \r\n                                  where s.casher = @casher \r\n                                  and s.isDelete=0 \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime \r\n                                  group by m.typeNum\r\n                                  UNION\r\n                                  select 'Rebate' as typeNum,sum(ixbenexOff) as total\r\n                                  from t_sales s \r\n                                  where s.casher = @casher \r\n                                  and s.pharmacyId = @pharmacyId \r\n                                  and s.isDelete=0 \r\n                                  and s.orderDAte >= @fromTime \r\n                                  and s.orderDAte < @toTime ", parameters, CommandType.Text)
 					select new
 					{
 						typeNum = x["typeNum"],
@@ -663,10 +654,8 @@ namespace Cash.Core.Sales
 		{
 			// Uploads the last seven days through the end of today, so orders that failed to
 			// upload before are sent again.
-			DateTime date = ServiceTime.Now.Date;
-			DateTime dateFrom = date.AddDays(-7.0);
-			date = ServiceTime.Now.Date;
-			DateTime dateTo = date.AddDays(1.0);
+			DateTime dateFrom = ServiceTime.Now.Date.AddDays(-7.0);
+			DateTime dateTo = ServiceTime.Now.Date.AddDays(1.0);
 			SalesUploadService.UploadSalesOrder(SalesUploadService.GetSales(dateFrom, dateTo, upState: false, GlobalState.IsDa, isSalesUp: true));
 		}
 
@@ -917,7 +906,7 @@ namespace Cash.Core.Sales
 				SalesId = 0,
 				SalesCode = "",
 				SalesDate = ServiceTime.Now,
-				Finish = new bool?(true),
+				Finish = true,
 				PreId = "0",
 				RegisterItems = new List<RegisterItem>
 				{
