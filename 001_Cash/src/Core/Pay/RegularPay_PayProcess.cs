@@ -105,9 +105,6 @@ namespace Cash.Core.Pay
                 catch (Exception ex)
                 {
                     Log4NetManager.ErrorLog("支付请求异常", ex);
-                    UnAnsweredEvent?.Invoke();   //表示此情况（未知结果）
-                    Pay_Polling();
-                    return;
                 }
                 if (!string.IsNullOrEmpty(result))
                 {
