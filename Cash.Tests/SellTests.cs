@@ -22,7 +22,8 @@ namespace Cash.Tests
     public class SellTests
     {
         // Drug 1 has a near batch (5), a far batch (10) and an expired one; drug 2 one batch. User 2 audits
-        // prescriptions (role 4) and is quality manager (13), user 3 is a salesperson (12). Password "123" for all.
+        // prescriptions (role 4) and is quality manager (13), user 3 is a salesperson (12), user 4 an auditor who
+        // has left. Password "123" for all.
         private const string Seed = @"
 INSERT INTO t_pharmacy(id,name,status,chainType) VALUES (1,'测试药店',3,1);
 INSERT INTO t_unit(id,pharmacyId,name) VALUES (1,1,'盒');
@@ -37,7 +38,8 @@ INSERT INTO t_storage(id,pharmacyId,shelfId,matId,amount,unitId,batchNum,storeDa
  (4,1,1,2,100,1,'V1','2024-01-01',date('now','+1 year'),'A2',0,0,1);
 INSERT INTO t_user(id,pharmacyId,username,fullName,[lock],password,usercode) VALUES
  (1,1,'cashier','收银员',0,'{0}','001'),(2,1,'auditor','审方员',0,'{0}','002'),(3,1,'clerk','营业员甲',0,'{0}','003');
-INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,2,'4'),('b',1,2,'13'),('c',1,3,'12');
+INSERT INTO t_user(id,pharmacyId,username,fullName,[lock],password,usercode,leaveDate) VALUES (4,1,'left','离职员',0,'{0}','004','2025-06-30 00:00:00');
+INSERT INTO t_auth_userRole(id,pharmacyId,userId,roleId) VALUES ('a',1,2,'4'),('b',1,2,'13'),('c',1,3,'12'),('d',1,4,'4');
 INSERT INTO t_vip(id,pharmacyId,cardCode,fullName,mobile,status,send,value,credit) VALUES (1,1,'V0001','李四','13800000001',1,1,50,120);
 INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,1,'现金',0,1,0),(3,1,'储值卡',0,1,0);";
 
@@ -261,6 +263,7 @@ INSERT INTO t_payment_type(id,pharmacyId,name,hide,[system],[delete]) VALUES (1,
             {
                 Assert.Equal(LoginResult.UserPwdError.FindDescription(), rx.Authorize("auditor", "x"));
                 Assert.NotNull(rx.Authorize("clerk", "123"));
+                Assert.Equal(LoginResult.UserLeave.FindDescription(), rx.Authorize("left", "123"));
                 Assert.Null(SalesService.CurrentOrder.AuditUserId);
                 Assert.Null(rx.Authorize("auditor", "123"));
                 Assert.Null(quality.Authorize("auditor", "123"));

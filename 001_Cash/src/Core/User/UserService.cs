@@ -35,12 +35,12 @@ namespace Cash.Core.User
                 paramsList.Add(DatabaseProvider.GetDbParameter(username.ToLower(), "@username"));
 
                 string sql = @" select u.id as Id,u.username as UserName,u.password as Password,u.fullName as FullName,
-                                             u.userCode as UserCode,u.lock as IsLock
+                                             u.userCode as UserCode,u.lock as IsLock,u.leaveDate as LeaveDate
                                       from t_user as u where lower(u.username) = @username ";
                 if (GlobalState.CurrentPharmacy != null)
                 {
                     sql = @" select u.id as Id,u.username as UserName,u.password as Password,u.fullName as FullName,
-                                             u.userCode as UserCode,u.lock as IsLock
+                                             u.userCode as UserCode,u.lock as IsLock,u.leaveDate as LeaveDate
                                       from t_user as u where lower(u.username) = @username  and u.pharmacyId = @pharmacyId";
                     paramsList.Add(DatabaseProvider.GetDbParameter(GlobalState.CurrentPharmacy.Id, "@pharmacyId"));
                 }
