@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using Cash.Entity;
 using Cash.Support.Data;
 using Xunit;
@@ -50,6 +52,28 @@ namespace Cash.Tests
 
             Assert.ThrowsAny<Exception>(() => SqliteQueryRunner.SaveOrUpdate("insert into t_servers(server, selected) values ('b', 0); insert into t_missing values (1)"));
             Assert.Equal(1, SqliteQueryRunner.QueryForScalar<int>("select count(*) from t_servers"));
+        }
+
+        [Fact]
+        public void AScopeThatFailsToBeginOrRollBackStillLetsAnotherThreadIn()
+        {
+            // A folder where the database file should be cannot be opened.
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.sqlite");
+            File.Delete(file);
+            Directory.CreateDirectory(file);
+            Assert.ThrowsAny<Exception>(() => new SqliteTranscationScope());
+            Directory.Delete(file);
+            Func<bool> otherThreadSaves = () =>
+            {
+                var thread = new Thread(() => { using (var scope = new SqliteTranscationScope()) scope.Complete(); }) { IsBackground = true };
+                thread.Start();
+                return thread.Join(10000);
+            };
+            Assert.True(otherThreadSaves());
+            TestDb.Reset();
+            // A connection lost inside the scope makes its rollback throw.
+            Assert.ThrowsAny<Exception>(() => { using (var scope = new SqliteTranscationScope()) scope.CurrentConnection.Close(); });
+            Assert.True(otherThreadSaves());
         }
     }
 }

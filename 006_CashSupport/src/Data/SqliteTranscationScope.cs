@@ -42,7 +42,15 @@ namespace Cash.Support.Data
             #region 处理事务
             if (!_isSubScope)
             {
-                BeginTransaction();
+                try
+                {
+                    BeginTransaction();
+                }
+                catch
+                {
+                    DisposeResource();
+                    throw;
+                }
             }
             #endregion
         }
@@ -102,11 +110,17 @@ namespace Cash.Support.Data
             {
                 return;
             }
-            if (!_isComplete)
+            try
             {
-                _dbTransaction.Rollback();
+                if (!_isComplete)
+                {
+                    _dbTransaction.Rollback();
+                }
             }
-            DisposeResource();
+            finally
+            {
+                DisposeResource();
+            }
         }
 
         #endregion
