@@ -228,9 +228,8 @@ namespace Cash.Forms.UserControls
         private void SetIconImage(PictureBox pictureBox, Image iconImage, int padding)
         {
             // Builds a bitmap the size of the box with the content inset by padding on every side.
-            // For a 23x23 box with padding 3, the content is 17x17 at (3,3). Padding must stay
-            // below half the box's smaller side. Otherwise the resize returns null and the draw
-            // below throws.
+            // For a 23x23 box with padding 3, the content is 17x17 at (3,3). With padding of half
+            // the box's smaller side or more the resize returns null and no icon is drawn.
             int w = pictureBox.Width;
             int h = pictureBox.Height;
             Image finalImage = new Bitmap(w, h);
@@ -266,7 +265,10 @@ namespace Cash.Forms.UserControls
             g1.FillRectangle(Brushes.Transparent, r);
             g1.DrawRectangle(Pens.Transparent, r);
             //把这个图片，画到底图中间，居中，这就是合并图片的关键语句了 
-            g1.DrawImage(img, padding, padding, img.Width, img.Height);
+            if (img != null)
+            {
+                g1.DrawImage(img, padding, padding, img.Width, img.Height);
+            }
 
             g1.Dispose();
             pictureBox.BackgroundImage = finalImage;
