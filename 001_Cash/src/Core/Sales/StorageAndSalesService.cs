@@ -320,7 +320,7 @@ order by validateDate");
                         bool booResult = false;
                         foreach (var itemStrtage in itemSales)
                         {
-                            if (itemStrtage.Amount >= item.Amount)
+                            if (itemStrtage.Amount >= (item.Amount ?? decimal.One))
                             {
                                 // A null prescribed amount becomes 1, and a null Repeat becomes 1.
                                 // The selling price starts at the retail price.
