@@ -27,9 +27,10 @@ namespace Cash.Core.Database.DAL
             {
                 StringBuilder strSql = new StringBuilder();
                 List<SQLiteParameter> parameters = new List<SQLiteParameter>();
-                // "id=1" opens the SET list so that each optional column below can always start
-                // with a comma. It also rewrites id on every row it touches.
-                strSql.Append("update printer_config_info set id=1");
+                // "id=@id" opens the SET list so that each optional column below can always start
+                // with a comma. It keeps the id of the one row it touches.
+                strSql.Append("update printer_config_info set id=@id");
+                parameters.Add(new SQLiteParameter("@id", obj.id));
                 // print_type, is_scancode_kitchen and is_scancode_settle are always written. The
                 // string columns below are written only when non-empty, so an empty value keeps
                 // the stored one and cannot clear it.
@@ -69,6 +70,7 @@ namespace Cash.Core.Database.DAL
                 // Convert.ToInt32.
                 strSql.Append(" ,is_scancode_kitchen=" + obj.is_scancode_kitchen);
                 strSql.Append(" ,is_scancode_settle=" + obj.is_scancode_settle);
+                strSql.Append(" where id=@id");
                 // Parameters are added only for the columns that were appended, so the SQL text
                 // and the parameter array stay in step.
                 return SqLiteHelper.ExecuteNonQuery(strSql.ToString(), parameters.ToArray()) > 0;
@@ -93,6 +95,7 @@ namespace Cash.Core.Database.DAL
                 DataTable dt = SqLiteHelper.ExecuteDataTable(strSql);
                 if (dt != null && dt.Rows.Count > 0)
                 {
+                    obj.id = dt.Rows[0]["id"].ToString();
                     obj.print_type = Convert.ToInt32(dt.Rows[0]["print_type"].ToString());
                     obj.print_name = dt.Rows[0]["print_name"].ToString();
                     obj.print_ip = dt.Rows[0]["print_ip"].ToString();
